@@ -1,0 +1,15 @@
+using NF_e_lib.WSUrlSefaz;
+
+namespace NF_e_lib.SEFAZ
+{
+    class SefazUrl
+    {
+        static public string GetSefazUrl(eAmbiente ambiente, string versao, string uf, string funcao)
+        {
+            GetUrlSefaz getUrl = new GetUrlSefaz();
+            getUrl.Url = "http://nfe-portal.example/portalnfe/GetUrlSefaz.asmx";
+            string retorno = getUrl.GetUrl((int)ambiente, versao, uf, funcao);
+            return retorno;
+        }
+    }
+}
