@@ -961,7 +961,7 @@ namespace telrevan
                     GerarXML.WriteLine("    </infCarga>");
 
 // [ infDoc ] INFORMAÇÕES RELATIVAS AOS DOCUMENTOS TRANSPORTADOS PELO CTE
-                    if (remInfNF[0, 1].Trim() + remInfNF[0, 11].Trim() + remInfNF[0, 13].Trim() != string.Empty)
+                    if (remInfNF.GetLength(0) > 0 && remInfNF[0, 2].Trim() + remInfNF[0, 8].Trim() + remInfNF[0, 12].Trim() + remInfNF[0, 14].Trim() != string.Empty)
                     {
                         GerarXML.WriteLine("       <infDoc>");
 
@@ -1026,7 +1026,7 @@ namespace telrevan
                     }
 
 // [ docAnt ]
-                    if (docAnt[0, 0].Length != 0)
+                    if (docAnt.GetLength(0) > 0 && docAnt[0, 0].Length != 0)
                     {
                         GerarXML.WriteLine("    <docAnt>");
                         for (int i = 0; i < docAnt.GetLength(0); i++)
@@ -1120,31 +1120,30 @@ namespace telrevan
                         // [ emiOcc Fone ] Telefone do emitente
                         if (rodo[5] != string.Empty)
                         {
-                            // The loop runs once per non-empty ';' part of rodo[5], but each pass
-                            // writes the whole unsplit fields.
+                            // rodo[4]..rodo[11] are parallel ';' lists, one part per occurrence.
                             string[] numOcc = rodo[5].Split(Convert.ToChar(";"));
                             for (int i = 0; i < numOcc.Length; i++)
                             {
                                 if (numOcc[i] != string.Empty)
                                 {
                                     GerarXML.WriteLine("        <occ>");
-                                    GerarXML.WriteLine("         <serie>" + rodo[4] + "</serie>");        
-                                    GerarXML.WriteLine("         <nOcc>" + rodo[5] + "</nOcc>");          
-                                    GerarXML.WriteLine("         <dEmi>" + rodo[6] + "</dEmi>");          
+                                    GerarXML.WriteLine("         <serie>" + rodo[4].Split(';')[i] + "</serie>");        
+                                    GerarXML.WriteLine("         <nOcc>" + numOcc[i] + "</nOcc>");          
+                                    GerarXML.WriteLine("         <dEmi>" + rodo[6].Split(';')[i] + "</dEmi>");          
                                     GerarXML.WriteLine("         <emiOcc>");
-                                    GerarXML.WriteLine("          <CNPJ>" + rodo[7] + "</CNPJ>");         
+                                    GerarXML.WriteLine("          <CNPJ>" + rodo[7].Split(';')[i] + "</CNPJ>");         
                                     if (rodo[8] != string.Empty && rodo[8] != null)
-                                        GerarXML.WriteLine("          <cInt>" + rodo[8] + "</cInt>");
+                                        GerarXML.WriteLine("          <cInt>" + rodo[8].Split(';')[i] + "</cInt>");
                                     if (rodo[9] != string.Empty && rodo[9] != null)
-                                        GerarXML.WriteLine("          <IE>" + rodo[9] + "</IE>");
+                                        GerarXML.WriteLine("          <IE>" + rodo[9].Split(';')[i] + "</IE>");
                                     if (rodo[10] != string.Empty && rodo[10] != null)
-                                        GerarXML.WriteLine("          <UF>" + rodo[10] + "</UF>");
+                                        GerarXML.WriteLine("          <UF>" + rodo[10].Split(';')[i] + "</UF>");
                                     if (rodo[11] != string.Empty && rodo[11] != null)
-                                        GerarXML.WriteLine("          <fone>" + rodo[11] + "</fone>");
+                                        GerarXML.WriteLine("          <fone>" + rodo[11].Split(';')[i] + "</fone>");
                                     GerarXML.WriteLine("         </emiOcc>");
+                                    GerarXML.WriteLine("        </occ>");
                                 }
                             }
-                            GerarXML.WriteLine("        </occ>");
                         }
 
                         // [ valePed ] VALE PEDAGIO - INFORMAÇÕES DAS DESPESAS COM PEDAGIO
@@ -1156,9 +1155,9 @@ namespace telrevan
                                 if (numFornCompraVP[i] != string.Empty)
                                 {
                                     GerarXML.WriteLine("        <valePed>");
-                                    GerarXML.WriteLine("          <CNPJforn>" + rodo[12] + "</CNPJforn>");     // CNPJ Fornecedor Vale Pedagio
-                                    GerarXML.WriteLine("          <nCompra>" + rodo[13] + "</nCompra>");       // Nº da compra Vale Pedagio
-                                    GerarXML.WriteLine("          <CNPJPg>" + rodo[14] + "</CNPJPg>");         // CNPJ Responsavel Vale Pedagio
+                                    GerarXML.WriteLine("          <CNPJforn>" + numFornCompraVP[i] + "</CNPJforn>");     // CNPJ Fornecedor Vale Pedagio
+                                    GerarXML.WriteLine("          <nCompra>" + rodo[13].Split(';')[i] + "</nCompra>");       // Nº da compra Vale Pedagio
+                                    GerarXML.WriteLine("          <CNPJPg>" + rodo[14].Split(';')[i] + "</CNPJPg>");         // CNPJ Responsavel Vale Pedagio
                                     GerarXML.WriteLine("        </valePed>");
                                 }
                             }
@@ -1179,65 +1178,59 @@ namespace telrevan
 
                         if (rodo[16] != string.Empty)
                         {
-                            // The vehicle loop is driven by the RENAVAM list in rodo[16]. The
-                            // matching </veic> is written inside the owner loop below, so vehicle
-                            // and owner counts must line up.
+                            // The vehicle loop is driven by the RENAVAM list in rodo[16]. The vehicle
+                            // fields rodo[15]..rodo[25] and the owner fields rodo[26]..rodo[31] are
+                            // parallel ';' lists; an empty owner part leaves that vehicle without prop.
                             string[] numVeic = rodo[16].Split(Convert.ToChar(";"));
                             for (int i = 0; i < numVeic.Length; i++)
                             {
                                 if (numVeic[i] != string.Empty)
                                 {
                                     GerarXML.WriteLine("        <veic>");
-                                    GerarXML.WriteLine("          <cInt>" + rodo[15] + "</cInt>");     
-                                    GerarXML.WriteLine("          <RENAVAM>" + rodo[16] + "</RENAVAM>"); 
-                                    GerarXML.WriteLine("          <placa>" + rodo[17] + "</placa>");     
-                                    GerarXML.WriteLine("          <tara>" + rodo[18] + "</tara>");       
-                                    GerarXML.WriteLine("          <capKG>" + rodo[19] + "</capKG>");     
-                                    GerarXML.WriteLine("          <capM3>" + rodo[20] + "</capM3>");     
-                                    GerarXML.WriteLine("          <tpProp>" + rodo[21] + "</tpProp>");   
-                                    GerarXML.WriteLine("          <tpVeic>" + rodo[22] + "</tpVeic>");   
-                                    GerarXML.WriteLine("          <tpRod>" + rodo[23] + "</tpRod>");     
-                                    GerarXML.WriteLine("          <tpCar>" + rodo[24] + "</tpCar>");
-                                    GerarXML.WriteLine("          <UF>" + rodo[25] + "</UF>");
-                                }
-                            }
-                        }
+                                    GerarXML.WriteLine("          <cInt>" + rodo[15].Split(';')[i] + "</cInt>");     
+                                    GerarXML.WriteLine("          <RENAVAM>" + numVeic[i] + "</RENAVAM>"); 
+                                    GerarXML.WriteLine("          <placa>" + rodo[17].Split(';')[i] + "</placa>");     
+                                    GerarXML.WriteLine("          <tara>" + rodo[18].Split(';')[i] + "</tara>");       
+                                    GerarXML.WriteLine("          <capKG>" + rodo[19].Split(';')[i] + "</capKG>");     
+                                    GerarXML.WriteLine("          <capM3>" + rodo[20].Split(';')[i] + "</capM3>");     
+                                    GerarXML.WriteLine("          <tpProp>" + rodo[21].Split(';')[i] + "</tpProp>");   
+                                    GerarXML.WriteLine("          <tpVeic>" + rodo[22].Split(';')[i] + "</tpVeic>");   
+                                    GerarXML.WriteLine("          <tpRod>" + rodo[23].Split(';')[i] + "</tpRod>");     
+                                    GerarXML.WriteLine("          <tpCar>" + rodo[24].Split(';')[i] + "</tpCar>");
+                                    GerarXML.WriteLine("          <UF>" + rodo[25].Split(';')[i] + "</UF>");
 
-                        // [ prop ] INFORMAÇÕES DO PROPRIETARIO DO VEICULO
-                        // [ prop CPF ] CPF do Proprietario
-                        // [ prop RNTRC ] RNTRC do Proprietario
-                        // [ prop xNome ] Nome do Proprietario
-                        // [ prop IE ] Inscrição Estadual do Proprietario
-                        // [ prop UF ] UF do Proprietario
-                        // [ prop tpProp ] Tipo de Proprietario
-                        if (rodo[26] != string.Empty)
-                        {
-                            // Each non-empty owner also closes the current veic and writes a
-                            // lacRodo block.
-                            string[] numProp = rodo[26].Split(Convert.ToChar(";"));
-                            for (int i = 0; i < numProp.Length; i++)
-                            {
-                                if (numProp[i] != string.Empty)
-                                {
-                                    GerarXML.WriteLine("        <prop>");
-                                    GerarXML.WriteLine("          <CPF>" + rodo[26] + "</CPF>");
-                                    GerarXML.WriteLine("          <RNTRC>" + rodo[27] + "</RNTRC>");
-                                    GerarXML.WriteLine("          <xNome>" + rodo[28] + "</xNome>");
-                                    GerarXML.WriteLine("          <IE>" + rodo[29] + "</IE>");
-                                    GerarXML.WriteLine("          <UF>" + rodo[30] + "</UF>");
-                                    GerarXML.WriteLine("          <tpProp>" + rodo[31] + "</tpProp>");
-                                    GerarXML.WriteLine("        </prop>");
+                                    // [ prop ] INFORMAÇÕES DO PROPRIETARIO DO VEICULO
+                                    // [ prop CPF ] CPF do Proprietario
+                                    // [ prop RNTRC ] RNTRC do Proprietario
+                                    // [ prop xNome ] Nome do Proprietario
+                                    // [ prop IE ] Inscrição Estadual do Proprietario
+                                    // [ prop UF ] UF do Proprietario
+                                    // [ prop tpProp ] Tipo de Proprietario
+                                    if (rodo[26] != string.Empty && rodo[26].Split(';')[i] != string.Empty)
+                                    {
+                                        GerarXML.WriteLine("        <prop>");
+                                        GerarXML.WriteLine("          <CPF>" + rodo[26].Split(';')[i] + "</CPF>");
+                                        GerarXML.WriteLine("          <RNTRC>" + rodo[27].Split(';')[i] + "</RNTRC>");
+                                        GerarXML.WriteLine("          <xNome>" + rodo[28].Split(';')[i] + "</xNome>");
+                                        GerarXML.WriteLine("          <IE>" + rodo[29].Split(';')[i] + "</IE>");
+                                        GerarXML.WriteLine("          <UF>" + rodo[30].Split(';')[i] + "</UF>");
+                                        GerarXML.WriteLine("          <tpProp>" + rodo[31].Split(';')[i] + "</tpProp>");
+                                        GerarXML.WriteLine("        </prop>");
+                                    }
                                     GerarXML.WriteLine("        </veic>");
-
-                                    // [ lacRodo ] INFORMAÇÕES DOS LACRES RODOVIÁRIOS
-                                    // [ lacRodo nLacre ] Numero do Lacre
-                                    GerarXML.WriteLine("        <lacRodo>");
-                                    if (rodo[32] != string.Empty && rodo[32] != null)
-                                        GerarXML.WriteLine("          <nLacre>" + rodo[32] + "</nLacre>");
-                                    GerarXML.WriteLine("        </lacRodo>");
                                 }
                             }
                         }
+
+                        // [ lacRodo ] INFORMAÇÕES DOS LACRES RODOVIÁRIOS
+                        // [ lacRodo nLacre ] Numero do Lacre
+                        if (rodo[32] != string.Empty && rodo[32] != null)
+                            foreach (string nLacre in rodo[32].Split(';'))
+                            {
+                                GerarXML.WriteLine("        <lacRodo>");
+                                GerarXML.WriteLine("          <nLacre>" + nLacre + "</nLacre>");
+                                GerarXML.WriteLine("        </lacRodo>");
+                            }
 
                         // [ moto ] INFORMAÇÕES DO PROPRIETARIO DO VEICULO
                         if (rodoMoto[0] != string.Empty)
@@ -1330,16 +1323,16 @@ namespace telrevan
                                 GerarXML.WriteLine("        <peri>");
 
                                 if (peri[0] != string.Empty && peri[0] != null)
-                                GerarXML.WriteLine("         <nONU>" + numONU[0] + "</nONU>");
+                                GerarXML.WriteLine("         <nONU>" + numONU[i] + "</nONU>");
 
                                 if (peri[1] != string.Empty && peri[1] != null)
-                                    GerarXML.WriteLine("         <xNomeAE>" + nomeAE[1] + "</xNomeAE>");
+                                    GerarXML.WriteLine("         <xNomeAE>" + nomeAE[i] + "</xNomeAE>");
 
                                 if (peri[2] != string.Empty && peri[2] != null)
-                                    GerarXML.WriteLine("         <xClaRisco>" + classeRisco[2] + "</xClaRisco>");
+                                    GerarXML.WriteLine("         <xClaRisco>" + classeRisco[i] + "</xClaRisco>");
 
                                 if (peri[3] != string.Empty && peri[3] != null)
-                                    GerarXML.WriteLine("         <qTotProd>" + totProd[3] + "</qTotProd>");
+                                    GerarXML.WriteLine("         <qTotProd>" + totProd[i] + "</qTotProd>");
 
                                 GerarXML.WriteLine("        </peri>");
                             }
@@ -1370,17 +1363,17 @@ namespace telrevan
                             {
                                 GerarXML.WriteLine("        <veicNovos>");
                                 if (veicNovos[0] != string.Empty && veicNovos[0] != null)
-                                    GerarXML.WriteLine("         <chassi>" + veicNovos[0] + "</chassi>");
+                                    GerarXML.WriteLine("         <chassi>" + nChassi[i] + "</chassi>");
                                 if (veicNovos[1] != string.Empty && veicNovos[1] != null)
-                                    GerarXML.WriteLine("         <cCor>" + veicNovos[1] + "</cCor>");
+                                    GerarXML.WriteLine("         <cCor>" + cCor[i] + "</cCor>");
                                 if (veicNovos[2] != string.Empty && veicNovos[2] != null)
-                                    GerarXML.WriteLine("         <xCor>" + veicNovos[2] + "</xCor>");
+                                    GerarXML.WriteLine("         <xCor>" + xCor[i] + "</xCor>");
                                 if (veicNovos[3] != string.Empty && veicNovos[3] != null)
-                                    GerarXML.WriteLine("         <cMod>" + veicNovos[3] + "</cMod>");
+                                    GerarXML.WriteLine("         <cMod>" + cMod[i] + "</cMod>");
                                 if (veicNovos[4] != string.Empty && veicNovos[4] != null)
-                                    GerarXML.WriteLine("         <vUnit>" + veicNovos[4] + "</vUnit>");
+                                    GerarXML.WriteLine("         <vUnit>" + vUnit[i] + "</vUnit>");
                                 if (veicNovos[5] != string.Empty && veicNovos[5] != null)
-                                    GerarXML.WriteLine("         <vFrete>" + veicNovos[5] + "</vFrete>");
+                                    GerarXML.WriteLine("         <vFrete>" + vFrete[i] + "</vFrete>");
                                 GerarXML.WriteLine("        </veicNovos>");
                             }
                         }
@@ -1408,13 +1401,13 @@ namespace telrevan
                                 GerarXML.WriteLine("         <fat>");
 
                                 if (cobr[0] != string.Empty && cobr[0] != null)
-                                GerarXML.WriteLine("          <nFat>" + cobr[0] + "</nFat>");
+                                GerarXML.WriteLine("          <nFat>" + numFatura[i] + "</nFat>");
                                 if (cobr[1] != string.Empty && cobr[1] != null)
-                                    GerarXML.WriteLine("          <vOrig>" + cobr[1] + "</vOrig>");
+                                    GerarXML.WriteLine("          <vOrig>" + vorig[i] + "</vOrig>");
                                 if (cobr[2] != string.Empty && cobr[2] != null)
-                                    GerarXML.WriteLine("          <vDesc>" + cobr[2] + "</vDesc>");
+                                    GerarXML.WriteLine("          <vDesc>" + vDesc[i] + "</vDesc>");
                                 if (cobr[3] != string.Empty && cobr[3] != null)
-                                    GerarXML.WriteLine("          <vLiq>" + cobr[3] + "</vLiq>");
+                                    GerarXML.WriteLine("          <vLiq>" + vLiq[i] + "</vLiq>");
 
                                 GerarXML.WriteLine("         </fat>");
                                 GerarXML.WriteLine("        </cobr>");
@@ -1440,11 +1433,11 @@ namespace telrevan
                             {
                                 GerarXML.WriteLine("          <dup>");
                                 if (dup[0] != string.Empty && dup[0] != null)
-                                GerarXML.WriteLine("           <nDup>" + dup[0] + "</nDup>");
+                                GerarXML.WriteLine("           <nDup>" + numDup[i] + "</nDup>");
                                 if (dup[1] != string.Empty && dup[1] != null)
-                                    GerarXML.WriteLine("           <dVenc>" + dup[1] + "</dVenc>");
+                                    GerarXML.WriteLine("           <dVenc>" + dataVenc[i] + "</dVenc>");
                                 if (dup[2] != string.Empty && dup[2] != null)
-                                    GerarXML.WriteLine("           <vDup>" + dup[2] + "</vDup>");
+                                    GerarXML.WriteLine("           <vDup>" + valorDup[i] + "</vDup>");
                                 GerarXML.WriteLine("          </dup>");
                             }
                         }
@@ -2063,7 +2056,7 @@ namespace telrevan
                     GerarXML.WriteLine("    </infCarga>");
 
                     // [ docAnt ]
-                    if (docAnt[0, 0] != string.Empty)
+                    if (docAnt.GetLength(0) > 0 && docAnt[0, 0] != string.Empty)
                     {
                         GerarXML.WriteLine("    <docAnt>");
                         for (int i = 0; i < docAnt.GetLength(0); i++)
@@ -2349,7 +2342,7 @@ namespace telrevan
                         // when AtivaTrace is "1".
                         xCTe.util worker = new xCTe.util();
                         //
-                        assina = worker.CCeRecepcao(util.ParametroConfig("NoSerieCertificado", "xxx"), util.ParametroConfig("CTeRecepcaoEvento", ""), mPathCTeCCe, util.ParametroConfig("AtivaTrace", "0") == "1");
+                        assina = worker.CCeRecepcao(util.ParametroConfig("NoSerieCertificado", "xxx"), util.ParametroConfig("CteRecepcaoEvento", ""), mPathCTeCCe, util.ParametroConfig("AtivaTrace", "0") == "1");
 
                         // Caso seja retornado o protocolo, salvar arquivo da CC-e na pasta procCTe
                         if (assina.ToLower().IndexOf("registrado") > 0)
@@ -2465,9 +2458,9 @@ namespace telrevan
             {
                 StringBuilder ctes = new StringBuilder();
                 ctes.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                // The batch version comes from the registry value verProc, not from the
+                // The batch version comes from the registry value VerProc, not from the
                 // per-document layout.
-                ctes.Append("<enviCTe xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + key.GetValue("verProc") + "\">");
+                ctes.Append("<enviCTe xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + key.GetValue("VerProc") + "\">");
                 ctes.Append("<idLote>" + string.Format("{0:D12}", idLote) + "</idLote>");
 
                 // Each path must name a signed file ending in "assinado.xml". Missing files are
@@ -2563,8 +2556,8 @@ namespace telrevan
                     "ID" +
                     util.CodUFIBGE(key.GetValue("UnidadeFederada").ToString()) +
                     util.LimpaTexto(key.GetValue("CNPJ").ToString()) +
-                    string.Format("{0:D2}", Convert.ToInt32(key.GetValue("modelo").ToString())) +
-                    string.Format("{0:D3}", Convert.ToInt32(key.GetValue("serie").ToString())) +
+                    string.Format("{0:D2}", Convert.ToInt32(key.GetValue("Modelo").ToString())) +
+                    string.Format("{0:D3}", Convert.ToInt32(key.GetValue("Serie").ToString())) +
                     string.Format("{0:D9}", Convert.ToInt32(nNFIni)) + 
                     string.Format("{0:D9}", Convert.ToInt32(nNFFin));
                 //
@@ -2578,17 +2571,17 @@ namespace telrevan
 
                     StreamWriter GerarXML = new StreamWriter(mNomeArquivoENV, false);
                     GerarXML.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                    // The condition returns verProc in both outcomes, so the version written is
+                    // The condition returns VerProc in both outcomes, so the version written is
                     // always the registry value.
-                    GerarXML.WriteLine("<inutCTe xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + (key.GetValue("verProc").ToString() == "1.03" ? "1.03" : key.GetValue("verProc").ToString()) + "\">");
+                    GerarXML.WriteLine("<inutCTe xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + (key.GetValue("VerProc").ToString() == "1.03" ? "1.03" : key.GetValue("VerProc").ToString()) + "\">");
                     GerarXML.WriteLine("<infInut Id=\"" + mIdXml + "\">");
                     GerarXML.WriteLine("<tpAmb>" + key.GetValue("Ambiente").ToString() + "</tpAmb>");
                     GerarXML.WriteLine("<xServ>INUTILIZAR</xServ>");
                     GerarXML.WriteLine("<cUF>" + util.CodUFIBGE(key.GetValue("UnidadeFederada").ToString()) + "</cUF>");
                     GerarXML.WriteLine("<ano>" + util.CortaTextoEsquerda(ano, 2) + "</ano>");
                     GerarXML.WriteLine("<CNPJ>" + util.LimpaTexto(key.GetValue("CNPJ").ToString()) + "</CNPJ>");
-                    GerarXML.WriteLine("<mod>" + string.Format("{0:D2}", Convert.ToInt32(key.GetValue("modelo").ToString())) + "</mod>");
-                    GerarXML.WriteLine("<serie>" + key.GetValue("serie").ToString() + "</serie>");
+                    GerarXML.WriteLine("<mod>" + string.Format("{0:D2}", Convert.ToInt32(key.GetValue("Modelo").ToString())) + "</mod>");
+                    GerarXML.WriteLine("<serie>" + key.GetValue("Serie").ToString() + "</serie>");
                     GerarXML.WriteLine("<nCTIni>" + nNFIni + "</nCTIni>");
                     GerarXML.WriteLine("<nCTFin>" + nNFFin + "</nCTFin>");
                     GerarXML.WriteLine("<xJust>" + util.RetiraCaracteres(xJust) + "</xJust>");
@@ -2740,7 +2733,7 @@ namespace telrevan
             // cOrgao here is read as an already-coded value from UnidadeFederadaCodigo, not
             // converted through CodUFIBGE.
             corpoXML.Append("<cOrgao>" + util.ParametroConfig("UnidadeFederadaCodigo", "") + "</cOrgao>");
-            corpoXML.Append("<tpAmb>" + util.ParametroConfig("ambiente", "") + "</tpAmb>");
+            corpoXML.Append("<tpAmb>" + util.ParametroConfig("Ambiente", "") + "</tpAmb>");
             corpoXML.Append("<CNPJ>" + util.ParametroConfig("CNPJ", "") + "</CNPJ>");
             corpoXML.Append("<chCTe>" + chcte + "</chCTe>");
             corpoXML.Append("<dhEvento>" + System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "</dhEvento>");
@@ -2947,14 +2940,14 @@ namespace telrevan
                         // Distribuição da CTe/Protocolo de uso
                         StringBuilder cte = new StringBuilder();
                         cte.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
-                        cte.Append("<cteProc xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + key.GetValue("verProc") + "\">");
+                        cte.Append("<cteProc xmlns=\"http://www.portalfiscal.inf.br/cte\" versao=\"" + key.GetValue("VerProc") + "\">");
                         StreamReader SR = new StreamReader(mArqCTe);
                         // Strips the 38-character declaration from each line, with the same
                         // single-line requirement as in GerarLote.
                         while (!SR.EndOfStream)
                             cte.Append(SR.ReadLine().Remove(0, 38));
                         SR.Close();
-                        cte.Append("<protCTe versao=\"" + key.GetValue("verProc") + "\" xmlns=\"http://www.portalfiscal.inf.br/cte\">");
+                        cte.Append("<protCTe versao=\"" + key.GetValue("VerProc") + "\" xmlns=\"http://www.portalfiscal.inf.br/cte\">");
                         cte.Append(cStatRetorno);
                         cte.Append("</protCTe>");
                         cte.Append("</cteProc>");

@@ -10,7 +10,6 @@ using System.Xml.Schema;
 using System.Net.Sockets;
 using System.Resources;
 using System.Text.RegularExpressions;
-using DFeRecepcaoService;
 
 namespace telrevan
 {
@@ -300,7 +299,7 @@ namespace telrevan
 
                 try
                 {
-                    vlChave = regChave.GetValue("Val-ASS").ToString();
+                    vlChave = regChave.GetValue("val-ASS").ToString();
                     if (vlChave == string.Empty)
                     {
                         erro++;
@@ -317,7 +316,7 @@ namespace telrevan
 
                 try
                 {
-                    vlChave = regChave.GetValue("Val-MD5").ToString();
+                    vlChave = regChave.GetValue("val-MD5").ToString();
                     if (vlChave == string.Empty)
                     {
                         erro++;
@@ -629,8 +628,8 @@ namespace telrevan
         /// </summary>
         public static string LimpaTexto(string strTexto)
         {
-            string strRetorno = strTexto;
-            if (strRetorno != null || strRetorno != string.Empty)
+            string strRetorno = strTexto ?? string.Empty;
+            if (strRetorno != string.Empty)
             {
                 strRetorno = strRetorno.Replace("-", string.Empty);
                 strRetorno = strRetorno.Replace("/", string.Empty);
@@ -656,8 +655,8 @@ namespace telrevan
         /// </summary>
         public static string RetiraCaracteres(string texto)
         {
-            string strRetorno = texto;
-            if (strRetorno != null || strRetorno != string.Empty)
+            string strRetorno = texto ?? string.Empty;
+            if (strRetorno != string.Empty)
             {
                 // '&' must be replaced first. If it ran after the others, the '&' of the entities
                 // just produced would be escaped a second time.

@@ -9,7 +9,7 @@ namespace NFS_e_Abrasf_Lib
     /// looking properties up by name through reflection. The constructor used decides whether an
     /// instance serves reading or writing.
     /// </summary>
-    class XmlBinder
+    public class XmlBinder
     {
         private XmlDocument _doc;
         private XmlNode _parent;

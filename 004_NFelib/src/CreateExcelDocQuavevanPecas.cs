@@ -25,6 +25,7 @@ namespace  NF_e_lib
         Workbook workbook = null;
         Worksheet worksheet = null;
         Range workSheet_range = null;
+        CultureInfo currentCulture = null;
 
         /**
           Constructor to create a base Excel doc
@@ -47,10 +48,9 @@ namespace  NF_e_lib
             try
             {
                 app = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
+                currentCulture = Thread.CurrentThread.CurrentCulture;
                 // Switches the thread culture to en-US so Interop calls are not rejected under
-                // other locales. The old culture is saved but never restored, so it stays changed
-                // for the thread.
+                // other locales. save puts the old culture back.
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
 
                 //hide app
@@ -73,7 +73,7 @@ namespace  NF_e_lib
             try
             {
                 app = new Microsoft.Office.Interop.Excel.ApplicationClass();
-                CultureInfo currentCulture = Thread.CurrentThread.CurrentCulture;
+                currentCulture = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("en-US");
 
                 //hide app
@@ -173,6 +173,7 @@ namespace  NF_e_lib
             // instance cannot be used again.
             workbook.Close(true, nm, nm);
             app.Quit();
+            Thread.CurrentThread.CurrentCulture = currentCulture;
             releaseObject(worksheet);
             releaseObject(workbook);
             releaseObject(app);

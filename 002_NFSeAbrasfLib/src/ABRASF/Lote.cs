@@ -127,7 +127,7 @@ namespace NFS_e_Abrasf_Lib.ABRASF
 
 				XmlBinder bind = new XmlBinder(_doc, element1, this);
 				bind.GetValue("NumeroLote", "NumeroLote");
-				bind.GetValue("Cnpj", "CpfCnpj");
+				bind.GetValue("CpfCnpj", "Cnpj");
 				bind.GetValue("InscricaoMunicipal", "InscricaoMunicipal");
 				bind.GetValue("QuantidadeRps", "QuantidadeRps");
 

@@ -106,11 +106,11 @@ namespace NFS_e_Abrasf_Lib.NF
             getPrestador(infnfse);
 
             //Dados do Tomador
-            dados.GetValue("Tomador", "Tomador");
+            getTomador(infnfse);
             //Dados do Intermediario
-            dados.GetValue("IntermediarioServico", "IntermediarioServico");
+            getIntermediario(infnfse);
             //Dados de construção civil
-            dados.GetValue("ConstrucaoCivil", "ConstrucaoCivil");
+            getConstrucao(infnfse);
         }
 
         #region IdentificacaoRPS
@@ -143,16 +143,14 @@ namespace NFS_e_Abrasf_Lib.NF
         }
 
         #region Dados do Contato
-        private void getContato(XmlElement parent)
+        private void getContato(XmlElement parent, Contato dadosContato)
         {
             XmlElement contato = _doc.CreateElement("Contato");
             parent.AppendChild(contato);
 
-            // Reads _rps.Prestador directly, so it relies on that having been checked non-null
-            // first.
-            if (_rps.Prestador.Contato != null)
+            if (dadosContato != null)
             {
-                XmlBinder dados = new XmlBinder(_doc, contato, _rps.Prestador.Contato);
+                XmlBinder dados = new XmlBinder(_doc, contato, dadosContato);
                 dados.GetValue("Telefone", "Telefone");
                 dados.GetValue("Email", "Email");
             }
@@ -160,19 +158,17 @@ namespace NFS_e_Abrasf_Lib.NF
         #endregion
 
         #region Dados do Endereco
-        private void getEndereco(XmlElement parent)
+        private void getEndereco(XmlElement parent, Endereco dadosEndereco)
         {
             XmlElement endereco = _doc.CreateElement("Endereco");
             parent.AppendChild(endereco);
 
-            // Reads _rps.Prestador directly, so it relies on that having been checked non-null
-            // first.
-            if (_rps.Prestador.Endereco != null)
+            if (dadosEndereco != null)
             {
-                XmlBinder dados = new XmlBinder(_doc, endereco, _rps.Prestador.Endereco);
+                XmlBinder dados = new XmlBinder(_doc, endereco, dadosEndereco);
 
-                // The Endereco property is written under the element name StrEndereco.
-                dados.GetValue("Endereco", "StrEndereco");
+                // The StrEndereco property is written under the element name Endereco.
+                dados.GetValue("StrEndereco", "Endereco");
                 dados.GetValue("Numero", "Numero");
                 dados.GetValue("Complemento", "Complemento");
                 dados.GetValue("Bairro", "Bairro");
@@ -221,7 +217,7 @@ namespace NFS_e_Abrasf_Lib.NF
             // Reached only after getServico has checked that Servico is non-null.
             if (_rps.Servico.Valores != null)
             {
-                XmlBinder dados = new XmlBinder(_doc, valores, _rps.Servico);
+                XmlBinder dados = new XmlBinder(_doc, valores, _rps.Servico.Valores);
                 dados.GetValue("ValorServicos", "ValorServicos");
                 dados.GetValue("ValorDeducoes", "ValorDeducoes");
                 dados.GetValue("ValorPis", "ValorPis");
@@ -262,10 +258,10 @@ namespace NFS_e_Abrasf_Lib.NF
                 dados.GetValue("NomeFantasia", "NomeFantasia");
 
                 //Enderecos
-                getEndereco(prestador);
+                getEndereco(prestador, _rps.Prestador.Endereco);
 
                 //Dados para contato
-                getContato(prestador);
+                getContato(prestador, _rps.Prestador.Contato);
             }
         }
 
@@ -301,10 +297,10 @@ namespace NFS_e_Abrasf_Lib.NF
                 dados.GetValue("RazaoSocial", "RazaoSocial");
 
                 //Enderecos
-                getEndereco(tomador);
+                getEndereco(tomador, _rps.Tomador.Endereco);
 
                 //Dados para contato
-                getContato(tomador);
+                getContato(tomador, _rps.Tomador.Contato);
             }
         }
 

@@ -188,7 +188,7 @@ namespace NF_e_lib.SEFAZ
             {
                 string funcao = "consulta";
 
-                if (this._versao == "2.00")
+                if (this._versao != "1.10")
                 {
                     NfeConsulta2 consulta = new NfeConsulta2();
                     consulta.Url = GetUrl(funcao);
@@ -219,7 +219,7 @@ namespace NF_e_lib.SEFAZ
                 string funcao = "inutilizacao";
 
                 // Any version except "1.10" takes the node-based client, so "3.10" also goes here,
-                // unlike Cancelamento and Consulta, which test for "2.00" exactly.
+                // unlike Cancelamento, which tests for "2.00" exactly.
                 if (this._versao != "1.10")
                 {
                     NfeInutilizacao2 ws = new NfeInutilizacao2();
@@ -313,7 +313,7 @@ namespace NF_e_lib.SEFAZ
             {
                 string funcao = "status";
 
-                if (this._versao == "2.00")
+                if (this._versao != "1.10")
                 {
                     NfeStatusServico2 status = new NfeStatusServico2();
                     status.Url = this.GetUrl(funcao);

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
-using NF_e_lib.ValidadorNFe;
 
 namespace NF_e_lib.SEFAZ
 {
@@ -195,7 +194,7 @@ namespace NF_e_lib.SEFAZ
             {
                 if (!_cc.ContainsKey(cc.InfoCC.Chave))
                 {
-                    CCSerializer xs = new CCSerializer(cc, this._certificate, "1.00");
+                    CCSerializer xs = new CCSerializer(cc, this._certificate, "1.00", null);
                     XmlElement xml = (XmlElement)doc.ImportNode(xs.Document.DocumentElement, true);
 
                     _cc.Add(cc.InfoCC.Chave, xs.Document);

@@ -8,6 +8,7 @@ using System.Xml.Schema;
 using NF_e_lib.Properties;
 using NF_e_lib.ItemNF;
 using NF_e_lib.ItemNF.Impostos;
+using XmlBinder = NFS_e_Abrasf_Lib.XmlBinder;
 
 namespace NF_e_lib.SEFAZ
 {
@@ -680,7 +681,7 @@ namespace NF_e_lib.SEFAZ
                     Utils.insertXmlElement(doc, nodeICMS, "vICMS", (p_icms.Valor_ICMS).dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "modBCST", ((int)p_icms.Modalidade_ST).ToString());
                     Utils.insertIfNotEmpty(doc, nodeICMS, "pMVAST", p_icms.IVA.dec2str());
-                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base.dec2str());
+                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base_ST.dec2str());
                     Utils.insertXmlElement(doc, nodeICMS, "vBCST", p_icms.Valor_Base_ST.dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "pICMSST", p_icms.Aliquota_ICMS_ST.dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "vICMSST", p_icms.Valor_ICMS_ST.dec2str(2, true));
@@ -695,9 +696,9 @@ namespace NF_e_lib.SEFAZ
                     break;
                 case eTributacaoICMS.Isenta_ST: //ICMS30
                     Utils.insertXmlElement(doc, nodeICMS, "CST", ((int)p_icms.CST).int2str(2));
-                    Utils.insertXmlElement(doc, nodeICMS, "modBC", ((int)p_icms.Modalidade).ToString());
+                    Utils.insertXmlElement(doc, nodeICMS, "modBCST", ((int)p_icms.Modalidade_ST).ToString());
                     Utils.insertIfNotEmpty(doc, nodeICMS, "pMVAST", p_icms.IVA.dec2str());
-                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base.dec2str());
+                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base_ST.dec2str());
                     Utils.insertXmlElement(doc, nodeICMS, "vBCST", p_icms.Valor_Base_ST.dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "pICMSST", p_icms.Aliquota_ICMS_ST.dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "vICMSST", p_icms.Valor_ICMS_ST.dec2str(2, true));
@@ -755,7 +756,7 @@ namespace NF_e_lib.SEFAZ
                     Utils.insertXmlElement(doc, nodeICMS, "vICMS", p_icms.Valor_ICMS.dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "modBCST", ((int)p_icms.Modalidade_ST).ToString());
                     Utils.insertIfNotEmpty(doc, nodeICMS, "pMVAST", p_icms.IVA.dec2str());
-                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base.dec2str());
+                    Utils.insertIfNotEmpty(doc, nodeICMS, "pRedBCST", p_icms.Perc_Reducao_Base_ST.dec2str());
                     Utils.insertXmlElement(doc, nodeICMS, "vBCST", (p_icms.Valor_Base_ST).dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "pICMSST", (p_icms.Aliquota_ICMS_ST).dec2str(2, true));
                     Utils.insertXmlElement(doc, nodeICMS, "vICMSST", (p_icms.Valor_ICMS_ST).dec2str(2, true));
@@ -1801,7 +1802,7 @@ namespace NF_e_lib.SEFAZ
                 xmlDI.SetValue("./nfe:tpIntermedio", "TipoIntermedio");
                 xmlDI.SetValue("./nfe:cExportador", "Codigo_Exportador");
                 xmlDI.SetValue("./nfe:CNPJ", "CNPJTerceito");
-                xmlDI.SetValue("./nfe:UFTerceiro", "UFTerceiro");
+                xmlDI.SetValue("./nfe:UFTerceiro", "UFTerceito");
                 //Adições
                 foreach (XmlNode nodeAdic in nodeDI.SelectNodes("./nfe:adi", _nsmgr))
                 {
@@ -2087,11 +2088,11 @@ namespace NF_e_lib.SEFAZ
             xml.SetValue("./nfe:vDescCond", "DescCond");
             xml.SetValue("./nfe:vISSRet", "ISSRet");
             xml.SetValue("./nfe:indISS", "indISS");
-            xml.SetValue("./nfe:cServico", "Servico");
+            xml.SetValue("./nfe:cServico", "Codigo_Servico");
             xml.SetValue("./nfe:cMun", "Codidgo_municipio");
             xml.SetValue("./nfe:cPais", "Codigo_pais");
             xml.SetValue("./nfe:nProcesso", "Processo");
-            xml.SetValue("./nfe:indIncentivo", "Ind_Incentivo");
+            iss.Ind_Incentivo = Utils.getElementText(issItem, _nsmgr, "./nfe:indIncentivo") == "1";
             return iss;
         }
 
@@ -2300,6 +2301,7 @@ namespace NF_e_lib.SEFAZ
             setTotal(infNFe);
             setTransporte(infNFe);
             setCobranca(infNFe);
+            setCompra(infNFe);
             setInformacaoAdicional(infNFe);
             setExportacao(infNFe);
         }
@@ -2405,6 +2407,9 @@ namespace NF_e_lib.SEFAZ
                                                 Nome = Utils.getElementText(emiNFe, _nsmgr, "./nfe:xNome"),
                                                 Fantasia = Utils.getElementText(emiNFe, _nsmgr, "./nfe:xFant"),
                                                 IE = Utils.getElementText(emiNFe, _nsmgr, "./nfe:IE"),
+                                                IE_ST = Utils.getElementText(emiNFe, _nsmgr, "./nfe:IEST"),
+                                                IM = Utils.getElementText(emiNFe, _nsmgr, "./nfe:IM"),
+                                                CNAE = Utils.getElementText(emiNFe, _nsmgr, "./nfe:CNAE"),
                                                 CRT = CRT,
                                                 Endereco = new Endereco
                                                                {
@@ -2414,6 +2419,7 @@ namespace NF_e_lib.SEFAZ
                                                                    Numero =
                                                                        Utils.getElementText(emiNFe, _nsmgr,
                                                                                             "./nfe:enderEmit/nfe:nro"),
+                                                                   Complemento = Utils.getElementText(emiNFe, _nsmgr, "./nfe:enderEmit/nfe:xCpl"),
                                                                    Bairro =
                                                                        Utils.getElementText(emiNFe, _nsmgr,
                                                                                             "./nfe:enderEmit/nfe:xBairro"),
@@ -2458,6 +2464,7 @@ namespace NF_e_lib.SEFAZ
                                                     IdEstrangeiro = Utils.getElementText(destNFe, _nsmgr, "./nfe:idEstrangeiro"),
                                                     IM = Utils.getElementText(destNFe, _nsmgr, "./nfe:IM"),
                                                     Contribuinte = Utils.getElementText(destNFe, _nsmgr, "./nfe:indIEDest"),
+                                                    Suframa = Utils.getElementText(destNFe, _nsmgr, "./nfe:ISUF"),
                                                     Endereco = new Endereco
                                                                    {
                                                                        Logradouro =
@@ -2466,6 +2473,7 @@ namespace NF_e_lib.SEFAZ
                                                                        Numero =
                                                                            Utils.getElementText(destNFe, _nsmgr,
                                                                                                 "./nfe:enderDest/nfe:nro"),
+                                                                       Complemento = Utils.getElementText(destNFe, _nsmgr, "./nfe:enderDest/nfe:xCpl"),
                                                                        Bairro =
                                                                            Utils.getElementText(destNFe, _nsmgr,
                                                                                                 "./nfe:enderDest/nfe:xBairro"),
@@ -2507,6 +2515,7 @@ namespace NF_e_lib.SEFAZ
                                                 CPF = Utils.getElementText(retNFe, _nsmgr, "./nfe:CPF"),
                                                 Logradouro = Utils.getElementText(retNFe, _nsmgr, "./nfe:xLgr"),
                                                 Numero = Utils.getElementText(retNFe, _nsmgr, "./nfe:nro"),
+                                                Complemento = Utils.getElementText(retNFe, _nsmgr, "./nfe:xCpl"),
                                                 Bairro = Utils.getElementText(retNFe, _nsmgr, "./nfe:xBairro"),
                                                 Codigo_municipio = IBGE,
                                                 Municipio = Utils.getElementText(retNFe, _nsmgr, "./nfe:xMun"),
@@ -2528,6 +2537,7 @@ namespace NF_e_lib.SEFAZ
                     CPF = Utils.getElementText(retNFe, _nsmgr, "./nfe:CPF"),
                     Logradouro = Utils.getElementText(retNFe, _nsmgr, "./nfe:xLgr"),
                     Numero = Utils.getElementText(retNFe, _nsmgr, "./nfe:nro"),
+                    Complemento = Utils.getElementText(retNFe, _nsmgr, "./nfe:xCpl"),
                     Bairro = Utils.getElementText(retNFe, _nsmgr, "./nfe:xBairro"),
                     Codigo_municipio = IBGE,
                     Municipio = Utils.getElementText(retNFe, _nsmgr, "./nfe:xMun"),
@@ -2705,6 +2715,20 @@ namespace NF_e_lib.SEFAZ
                     setReboques(transporte);
                 if (transporte.SelectNodes("./nfe:vol", _nsmgr) != null)
                     setVolumes(transporte);
+            }
+        }
+
+        private void setCompra(XmlNode infNFe)
+        {
+            XmlNode compra = infNFe.SelectSingleNode("./nfe:compra", _nsmgr);
+            if (compra != null)
+            {
+                _nfe.InfoNfe.Compra = new Compra
+                                          {
+                                              Info_Empenho = Utils.getElementText(compra, _nsmgr, "./nfe:xNEmp"),
+                                              Info_Pedido = Utils.getElementText(compra, _nsmgr, "./nfe:xPed"),
+                                              Info_Contrato = Utils.getElementText(compra, _nsmgr, "./nfe:xCont"),
+                                          };
             }
         }
 

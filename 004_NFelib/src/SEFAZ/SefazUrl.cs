@@ -7,7 +7,7 @@ namespace NF_e_lib.SEFAZ
         static public string GetSefazUrl(eAmbiente ambiente, string versao, string uf, string funcao)
         {
             GetUrlSefaz getUrl = new GetUrlSefaz();
-            getUrl.Url = "http://nfe-portal.example/portalnfe/GetUrlSefaz.asmx";
+            getUrl.Url = Properties.Settings.Default.NF_e_lib_WSUrlSefaz_GetUrlSefaz;
             string retorno = getUrl.GetUrl((int)ambiente, versao, uf, funcao);
             return retorno;
         }

@@ -1,0 +1,153 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Threading;
+using System.Xml;
+using Microsoft.Win32;
+using Xunit;
+
+namespace NFe.Tests
+{
+    /// <summary>
+    /// telrevan reads HKCU\cte (Mono's file registry here); each test writes the values it reads and a
+    /// PathPrincipal of its own, and puts back what was there.
+    /// </summary>
+    public class TelrevanTests : IDisposable
+    {
+        readonly string pasta = Path.Combine(Path.GetTempPath(), "telrevan-" + Guid.NewGuid().ToString("N"));
+        readonly CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+        readonly X509Certificate2 cert;
+        readonly telrevan.telrevan cte = new telrevan.telrevan();
+        readonly System.Collections.Generic.Dictionary<string, object> anterior;
+
+        public TelrevanTests()
+        {
+            foreach (string d in new[] { "arquivos/assinado", "arquivos/gerados", "lotes", "retornos" })
+                Directory.CreateDirectory(Path.Combine(pasta, "cte", d));
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            cert = store.Certificates.Find(X509FindType.FindBySubjectName, "EMPRESA TESTE LTDA", false)[0];
+            store.Close();
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey("cte"))
+                anterior = k?.GetValueNames().ToDictionary(n => n, n => k.GetValue(n));
+            using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte"))
+            {
+                k.SetValue("UnidadeFederada", "SP"); k.SetValue("CNPJ", "11222333000181"); k.SetValue("IE", "123456789110");
+                k.SetValue("Modelo", "57"); k.SetValue("Serie", "1"); k.SetValue("VerProc", "2.00"); k.SetValue("Ambiente", "2");
+                k.SetValue("PathPrincipal", pasta + "/"); k.SetValue("NoSerieCertificado", cert.SerialNumber); k.SetValue("AtivaTrace", "0");
+            }
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentThread.CurrentCulture = cultura;
+            Directory.Delete(pasta, true);
+            if (anterior == null) Registry.CurrentUser.DeleteSubKeyTree("cte", false);
+            else using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte")) foreach (var v in anterior) k.SetValue(v.Key, v.Value);
+        }
+
+        // The paths as telrevan builds them; XmlDocument.Load would read them as URIs.
+        string Arquivo(string nome) => pasta + "/" + "\\cte\\" + nome;
+
+        static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
+
+        /// <summary>GeraCTe with one sender, the given document rows and optional groups; returns the key.</summary>
+        string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null)
+        {
+            string[] ide = V(61, "12345678", "5353", "PRESTACAO DE SERVICO", "0", "1", "123", "2024-05-10T10:00:00", "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
+                "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "0", "0");
+            string[] emit = V(10, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "10", "", "CENTRO", "3550308", "SAO PAULO", "01001-000", "(11) 3333-4444");
+            string[] rem = V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "20", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP");
+            return cte.GeraCTe(ide, emit, rem, remInfNF, V(12), V(12), V(14), V(4, "150.00", "150.00", "FRETE", "150.00"), V(7, "00", "150.00", "12.00", "18.00"),
+                V(3, "1000.00", "PECAS"), new string[,] { { "01", "PESO", "10.5" } }, docAnt, new string[0], V(5), rodo ?? V(33, "12345678", "2024-05-11", "0"), V(2),
+                peri ?? V(4), veicNovos ?? V(6), cobr ?? V(4), dup ?? V(3), V(2), true);
+        }
+
+        static string[,] NFe(string chave) { var r = new string[1, 18]; for (int i = 0; i < 18; i++) r[0, i] = ""; r[0, 12] = chave; return r; }
+
+        static int DV(string chave)
+        {
+            int soma = 0;
+            for (int i = chave.Length - 1, p = 2; i >= 0; i--, p = p == 9 ? 2 : p + 1) soma += (chave[i] - '0') * p;
+            int dv = 11 - soma % 11;
+            return dv >= 10 ? 0 : dv;
+        }
+
+        [Fact]
+        public void ChaveCTeTem44DigitosComDigitoVerificadorCerto()
+        {
+            string chave = cte.ChaveCTe("2024-05-10T10:00:00", 123, "1", 12345678);
+            Assert.Equal("3524051122233300018157001000000123112345678", chave.Substring(0, 43));
+            Assert.Equal(DV(chave.Substring(0, 43)).ToString(), chave.Substring(43));
+        }
+
+        [Fact]
+        public void GeraCTeEscreveXmlBemFormadoQueSeAssinaEEntraNoLote()
+        {
+            string chave = Gerar(NFe("35240511222333000181550010000001231000000010"), new string[0, 8]);
+            var doc = new XmlDocument();
+            doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("c", "http://www.portalfiscal.inf.br/cte");
+            Assert.Equal("CTe" + chave, doc.SelectSingleNode("/c:CTe/c:infCte/@Id", ns).Value);
+            Assert.Equal(chave.Substring(43), doc.SelectSingleNode("//c:ide/c:cDV", ns).InnerText);
+            Assert.Equal("11222333000181", doc.SelectSingleNode("//c:rem/c:CNPJ", ns).InnerText);
+            Assert.Equal("35240511222333000181550010000001231000000010", doc.SelectSingleNode("//c:infDoc/c:infNFe/c:chave", ns).InnerText);
+            Assert.Null(doc.SelectSingleNode("//c:docAnt", ns));
+
+            Assert.Contains("sucesso", cte.AssinarArquivoXML(Arquivo("arquivos\\CTe" + chave + ".xml"), "infCte"));
+            string lote = cte.GerarLote(Arquivo("arquivos\\assinado\\CTe" + chave + "-assinado.xml"), 7);
+            var env = new XmlDocument();
+            env.LoadXml(File.ReadAllText(lote));
+            Assert.Equal("2.00", env.DocumentElement.GetAttribute("versao"));
+            Assert.Equal("000000000007", env.DocumentElement["idLote"].InnerText);
+            // SignedXml checks the CTe in a document of its own: inside enviCTe it adds the lot's namespaces.
+            var doc2 = new XmlDocument();
+            doc2.LoadXml(env.DocumentElement["CTe"].OuterXml);
+            var signed = new SignedXml(doc2);
+            signed.LoadXml((XmlElement)doc2.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
+            Assert.True(signed.CheckSignature(cert, true));
+        }
+
+        [Fact]
+        public void GeraCTeEscreveCadaParteDasListasEmSeuGrupo()
+        {
+            string[] rodo = V(33, "12345678", "2024-05-11", "0", "", "1;2", "10;11", "2024-05-01;2024-05-02", "11222333000181;11222333000181", "", "", "", "",
+                "", "", "", "1;2", "111;222", "ABC1234;DEF5678", "1000;2000", "5000;6000", "20;30", "0;0", "00;01", "01;02", "01;02", "SP;RJ",
+                "12345678909;", "RNTRC1;", "DONO;", "ISENTO;", "SP;", "0;", "L1;L2");
+            string chave = Gerar(new string[0, 18], new string[0, 8], rodo, new[] { "1234;5678", "TINTA;COLA", "3;4", "10;20" },
+                new[] { "CH1;CH2", "01;02", "AZUL;PRETO", "M1;M2", "100;200", "10;20" }, new[] { "F1;F2", "100;200", "0;0", "100;200" }, new[] { "D1;D2", "2024-06-01;2024-07-01", "50;50" });
+            var doc = new XmlDocument();
+            doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("c", "http://www.portalfiscal.inf.br/cte");
+            string Todos(string xpath) => string.Join(",", doc.SelectNodes(xpath, ns).Cast<XmlNode>().Select(n => n.InnerText));
+
+            Assert.Null(doc.SelectSingleNode("//c:infDoc", ns));
+            Assert.Equal("10,11", Todos("//c:rodo/c:occ/c:nOcc"));
+            Assert.Equal("2024-05-01,2024-05-02", Todos("//c:rodo/c:occ/c:dEmi"));
+            Assert.Equal("ABC1234,DEF5678", Todos("//c:rodo/c:veic/c:placa"));
+            Assert.Equal("12345678909", Todos("//c:rodo/c:veic[c:RENAVAM='111']/c:prop/c:CPF"));
+            Assert.Null(doc.SelectSingleNode("//c:rodo/c:veic[c:RENAVAM='222']/c:prop", ns));
+            Assert.Equal("L1,L2", Todos("//c:rodo/c:lacRodo/c:nLacre"));
+            Assert.Equal("1234,5678", Todos("//c:peri/c:nONU"));
+            Assert.Equal("COLA", doc.SelectNodes("//c:peri/c:xNomeAE", ns)[1].InnerText);
+            Assert.Equal("CH1,CH2", Todos("//c:veicNovos/c:chassi"));
+            Assert.Equal("F1,F2", Todos("//c:cobr/c:fat/c:nFat"));
+            Assert.Equal("D1,D2", Todos("//c:dup/c:nDup"));
+        }
+
+        [Fact]
+        public void LimpaTextoERetiraCaracteresAceitamNulo()
+        {
+            Assert.Equal("", telrevan.util.LimpaTexto(null));
+            Assert.Equal("", telrevan.util.RetiraCaracteres(null));
+            Assert.Equal("1122233300018", telrevan.util.LimpaTexto(" 11222333/0001-8 "));
+            Assert.Equal("A &amp; B &lt;", telrevan.util.RetiraCaracteres("A & B <"));
+        }
+    }
+}
