@@ -123,8 +123,14 @@ namespace Microsoft.Reporting.WinForms
                         if (valor is byte[]) continue;
                         texto.Append(c.Nome).Append(": ").Append(Convert.ToString(valor, CultureInfo.CurrentCulture)).Append("  ");
                     }
-                    for (string t = texto.ToString().TrimEnd(); t.Length > 0; t = t.Length > 110 ? "    " + t.Substring(110) : "")
-                        linhas.Add(t.Length > 110 ? t.Substring(0, 110) : t);
+                    string t = texto.ToString().TrimEnd();
+                    for (int i; t.Length > 110; t = "    " + t.Substring(i).TrimStart())
+                    {
+                        i = t.LastIndexOf(' ', 110);
+                        if (i <= 4) i = 110;
+                        linhas.Add(t.Substring(0, i));
+                    }
+                    linhas.Add(t);
                 }
             }
             var paginas = new List<List<string>>();
