@@ -364,7 +364,7 @@ namespace NF_e
         /// Envia email para pessoa apta a receber nota fiscal
         /// </summary>
         /// <param name="nf">Nota Fiscal</param>
-        private void enviaEmail(NFe nf, string fileName, string emailDest)
+        private void enviaEmail(NF_e_lib.NFe nf, string fileName, string emailDest)
         {
             // Without a sender account nothing is sent, but the XML file has already been saved.
             if (!_config.IsEmailNull() && _config.Email != "")

@@ -53,13 +53,13 @@ namespace NF_e
             getDadosProduto();
 
             // Each tax's CST is set here whatever the hidden tax tabs contain.
-            this._icms.CST = NF_e_lib.eTributacaoICMS.cst40;
+            this._icms.CST = NF_e_lib.eTributacaoICMS.Isenta;
 
-            this._ipi.CST = NF_e_lib.eCST_IPI.cstIPIEntradaIsenta;
+            this._ipi.CST = NF_e_lib.eCST_IPI.EntradaIsenta;
 
-            this._pis.CST = NF_e_lib.eCST_PIS.cstPISIsenta;
+            this._pis.CST = NF_e_lib.eCST_PIS.IsentaContribuicao;
 
-            this._cofins.CST = NF_e_lib.eCST_COFINS.cstCOFINSIsenta;
+            this._cofins.CST = NF_e_lib.eCST_COFINS.IsentaContribuicao;
 
 
             DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -9,16 +9,9 @@ using MessagingToolkit.QRCode;
 using MessagingToolkit.QRCode.Codec;
 using NF_e_lib;
 using System.Data.SqlClient;
-using NFe.Components;
-using NFe.Settings;
-using NFe.Inutiliza;
-using NFeStatusServico;
 using NF_e.Properties;
 using System.Web.Services.Protocols;
 using System.Threading;
-using CstatusNFSE;
-using Entidades;
-using CStatusNFSE;
 namespace NF_e
 {
     public partial class frmPrincipal : Form

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using NF_e.Componentes;
-using NF_e.FuncoesCertificado;
 using NF_e.ServidorNFSe;
 using NF_e.Properties;
 

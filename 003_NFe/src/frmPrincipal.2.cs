@@ -10,7 +10,6 @@ using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using NF_e_lib;
 using NF_e_lib.SEFAZ;
-using NF_e_lib.SEFAZ.DistribuicaoDFe;
 using System.Net.Cache;
 using System.Diagnostics;
 using NF_e.ServidorNFe;

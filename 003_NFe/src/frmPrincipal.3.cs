@@ -25,12 +25,12 @@ namespace NF_e
             NF_e_lib.SEFAZ.Lote lote = (NF_e_lib.SEFAZ.Lote) sender;
             switch (lote.StatusLote)
             {
-                case eStatusLote.loteAguardando:
+                case eStatusLote.LoteRecebido:
                     System.Threading.Thread.Sleep(60000);
                     lote.ConsultarLote(this._ambiente, lote.UF);
                     break;
 
-                case eStatusLote.loteProcessando:
+                case eStatusLote.EmProcessamento:
                     // If the batch has stayed in processing for more than 15 minutes since it was
                     // last sent, it is sent again before the next query.
                     if ((DateTime.Now - lote.Data_Ultimo_Envio).TotalMinutes > 15.0)
@@ -41,7 +41,7 @@ namespace NF_e
                     lote.ConsultarLote(this._ambiente, lote.UF);
                     break;
 
-                case eStatusLote.loteProcessado:
+                case eStatusLote.Processado:
                 {
                     this.addLogEventos("LOTE PROCESSADO:" + lote.Id, DateTime.Now, "");
                     // This folder exists under _guarda because lote_MsgEnvio moved the batch's
@@ -146,7 +146,7 @@ namespace NF_e
             NF_e_lib.SEFAZ.Lote lote = (NF_e_lib.SEFAZ.Lote) sender;
             Directory.Move(string.Format("{0}\\{1}", this._temp, lote.Id.ToString()), string.Format("{0}\\{1}", this._guarda, lote.Id.ToString()));
             Utils.SaveXmlDocument(e.Document, string.Format("{0}\\{1}\\Recibo_{1}.xml", this._guarda, lote.Id.ToString()));
-            if (lote.StatusLote == eStatusLote.loteRecibo)
+            if (lote.StatusLote == eStatusLote.LoteRecebido)
             {
                 this.addLogEventos("LOTE ENVIADO C/ SUCESSO:" + lote.Id, DateTime.Now, "O envio do lote gerou o número de recibo " + lote.Numero_Recibo);
                 // Waits 30 seconds before the first result query, and only when a receipt number
@@ -258,7 +258,7 @@ namespace NF_e
         /// </summary>
         private void marcaEnviadas(NF_e_lib.SEFAZ.Lote lote)
         {
-            if (lote.StatusLote == eStatusLote.loteProcessado)
+            if (lote.StatusLote == eStatusLote.Processado)
             {
                 List<NFeCache> lstNotas = new List<NFeCache>();
 

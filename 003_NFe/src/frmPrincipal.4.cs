@@ -11,7 +11,6 @@ using NFSE = NF_e.ServidorNFSe.NFSE;
 using LoteNFSe = NFS_e_DSF_lib.LoteNFSe;
 using NF_e_lib;
 using System.Xml;
-using c = NF_e_lib.Constantes;
 using NF_e.Properties;
 using NF_e.ServidorNFSe;
 using System.Resources;
@@ -385,7 +384,7 @@ namespace NF_e
 
         
 
-        private List<CartaCorrecao> getCCes(CartaCorrecaoCache[] cache)
+        private List<CartaCorrecao> getCCes(ServidorNFe.CartaCorrecaoCache[] cache)
         {
             try
             {
@@ -429,7 +428,7 @@ namespace NF_e
                 cc.Certificate = cert;
                 cc.InfoCC.Ambiente = _ambiente;
 
-                CCSerializer s = new CCSerializer(cc, cert, "1.00");
+                CCSerializer s = new CCSerializer(cc, cert, "1.00", null);
 
                 
 
@@ -486,7 +485,7 @@ namespace NF_e
         void lote_MsgRetornoCCe(object sender, NF_e_lib.CartaCorrecaoEventArgs e)
         {
             LoteCartaCorrecao lote = (LoteCartaCorrecao)sender;
-            if (lote.StatusLote == NF_e_lib.SEFAZ.LoteCartaCorrecao.eStatusLote.ProcessadoComSucesso)
+            if (lote.StatusLote == NF_e_lib.SEFAZ.LoteCartaCorrecao.eStatusLote.Processado)
             {
                 addLogEventos(string.Format("LOTE DE CARTA DE CORREÇÃO PROCESSADO:{0}", lote.Id), DateTime.Now, "");
                 Utils.SaveXmlDocument(e.Document, string.Format("{0}\\{1}\\ProtocoloCCe_{1}.xml", _guarda, lote.Id));
@@ -544,7 +543,7 @@ namespace NF_e
 
             Utils.SaveXmlDocument(e.Document, string.Format("{0}\\{1}\\Recibo_{1}.xml", _guarda, lote.Id.ToString()));
             
-            if (lote.StatusLote == LoteCartaCorrecao.eStatusLote.EnviadoSemChecar)
+            if (lote.StatusLote == LoteCartaCorrecao.eStatusLote.LoteRecebido)
             {
                 addLogEventos(string.Format("LOTE DE CARTA DE CORREÇÃO ENVIADO C/ SUCESSO:{0}", lote.Id), DateTime.Now, string.Format("O envio do lote gerou o número de recibo {0}", lote.Numero_Recibo));
 

@@ -14,10 +14,6 @@ using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using NF_e_lib;
 using NF_e.ServidorNF2122;
-using NF_e.ServidorTECW;
-using NF_e.ServidorNotasDeServico;
-using NF_e.ServidorNotasDeServicoDSF;
-using NF_e.ServidorNotasDeServicoABRASF;
 using NF_e.ServidorCTe;
 
 namespace NF_e

@@ -4,12 +4,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Asscsh.CTe;
-using Asscsh.ConfigCertificates;
 using NF_e.ServidorNFe;
 using NF_e_lib;
 using System.Web.Services;
-using NF_e.Fiscal;
 using System.Diagnostics;
 
 namespace NF_e

@@ -1,0 +1,471 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using NF_e;
+using NF_e.Boleto;
+using NF_e.Classes;
+using NF_e.ServidorNF2122;
+using NF_e.ServidorNFe;
+using Xunit;
+
+namespace NFe.Tests
+{
+    // The program's own new classes and forms (NF_e.exe): boletos, login, labels, voiding, export,
+    // contingency, NF 21/22 import, NFS-e cancel and the dismantling part codes.
+    public class ProgramaTests
+    {
+        // One SOAP service (1.1 or 1.2) answering each call with the body the test gives for the
+        // element received, keeping the calls.
+        class Servico : IDisposable
+        {
+            readonly HttpListener _http = new HttpListener();
+            public readonly string Base;
+            public readonly List<XmlElement> Chamadas = new List<XmlElement>();
+
+            public Servico(Func<XmlElement, string> responde)
+            {
+                Base = string.Format("http://localhost:{0}/", Porta());
+                _http.Prefixes.Add(Base);
+                _http.Start();
+                new Thread(() =>
+                {
+                    while (_http.IsListening)
+                    {
+                        HttpListenerContext c;
+                        try { c = _http.GetContext(); } catch { return; }
+                        var soap = new XmlDocument();
+                        soap.Load(c.Request.InputStream);
+                        string ns = soap.DocumentElement.NamespaceURI;
+                        var corpo = (XmlElement)soap.GetElementsByTagName("Body", ns)[0].FirstChild;
+                        lock (Chamadas) Chamadas.Add(corpo);
+                        byte[] b = Encoding.UTF8.GetBytes(string.Format("<soap:Envelope xmlns:soap=\"{0}\"><soap:Body>{1}</soap:Body></soap:Envelope>", ns, responde(corpo)));
+                        c.Response.ContentType = (ns.Contains("2003") ? "application/soap+xml" : "text/xml") + "; charset=utf-8";
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                        c.Response.Close();
+                    }
+                }) { IsBackground = true }.Start();
+            }
+
+            public XmlElement Chamada(string metodo) { lock (Chamadas) return Chamadas.Last(c => c.LocalName == metodo); }
+            public void Dispose() { _http.Close(); }
+        }
+
+        // SMTP server that keeps each message it receives (envelope and data).
+        class Smtp
+        {
+            readonly TcpListener _tcp = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<string> Mensagens = new List<string>();
+            public int Porta { get { return ((IPEndPoint)_tcp.LocalEndpoint).Port; } }
+
+            public Smtp()
+            {
+                _tcp.Start();
+                new Thread(() =>
+                {
+                    using (var cliente = _tcp.AcceptTcpClient())
+                    using (var s = cliente.GetStream())
+                    {
+                        var r = new StreamReader(s, Encoding.ASCII);
+                        var w = new StreamWriter(s, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                        var msg = new StringBuilder();
+                        w.WriteLine("220 localhost");
+                        for (string l; (l = r.ReadLine()) != null;)
+                        {
+                            msg.AppendLine(l);
+                            if (l.StartsWith("DATA")) { w.WriteLine("354 go"); while ((l = r.ReadLine()) != "." && l != null) msg.AppendLine(l); w.WriteLine("250 ok"); lock (Mensagens) Mensagens.Add(msg.ToString()); msg.Clear(); }
+                            else if (l.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+                            else w.WriteLine("250 ok");
+                        }
+                    }
+                }) { IsBackground = true }.Start();
+            }
+        }
+
+        static int Porta() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
+        static string Resposta(string metodo, string resultado) { return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"><{0}Result>{1}</{0}Result></{0}Response>", metodo, resultado); }
+        static string Texto(XmlNode n, string nome) { return n.SelectSingleNode(".//*[local-name()='" + nome + "']").InnerText; }
+
+        const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
+        static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
+        static object Chama(object o, string metodo, params object[] args) { return o.GetType().GetMethod(metodo, Todos).Invoke(o, args); }
+        static object Estatico<T>(string metodo, params object[] args) { return typeof(T).GetMethod(metodo, Todos).Invoke(null, args); }
+        static bool Pagina(Etiqueta e, Graphics g) { return (bool)Chama(e, "DesenhaPagina", g, new Rectangle(0, 0, 400, 100)); }
+        static void Clica(Form f, string handler) { Chama(f, handler, f, EventArgs.Empty); }
+
+        // The settings form with one settings row (no configuracao.xml needed).
+        static frmConfiguracao Configuracao(Action<configuracao.GeralRow> preenche)
+        {
+            var f = new frmConfiguracao();
+            var cfg = Campo<configuracao>(f, "_cfg");
+            cfg.Geral.Rows.Clear();
+            var row = cfg.Geral.NewGeralRow();
+            preenche(row);
+            cfg.Geral.AddGeralRow(row);
+            return f;
+        }
+
+        static emitentes Emitentes()
+        {
+            var e = new emitentes();
+            var r = e.Empresas.NewEmpresasRow();
+            r.cnpj = "11.222.333/0001-81"; r.descricao = "EMPRESA TESTE"; r.RazaoCertif = "EMPRESA TESTE LTDA"; r.im = "123";
+            e.Empresas.AddEmpresasRow(r);
+            return e;
+        }
+
+        // Runs the action on the UI loop as soon as a form of type T (a modal dialog) is open.
+        static void QuandoAbrir<T>(Action<T> acao) where T : Form
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (f == null) return;
+                t.Stop();
+                acao(f);
+            };
+            t.Start();
+        }
+
+        // Answers the open message box with the button of the given result.
+        static void Responde(DialogResult resposta)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                t.Stop();
+                Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.DialogResult == resposta || x.Text.Replace("&", "") == resposta.ToString());
+                if (b != null) b.PerformClick(); else box.Close();
+            };
+            t.Start();
+        }
+
+        static X509Certificate2 Certificado()
+        {
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            return store.Certificates.Cast<X509Certificate2>().First(c => c.Subject.Contains("EMPRESA TESTE") && c.HasPrivateKey);
+        }
+
+        [Fact]
+        public void Boleto_menu_escolhe_boletos_envia_e_registra_cada_email()
+        {
+            string modelo = Path.GetTempFileName();
+            File.WriteAllText(modelo, "Prezado [DESTINATARIO], boleto [NUMERO] de [VENCIMENTO], [VALOR].");
+            var smtp = new Smtp();
+            using (var ws = new Servico(c =>
+            {
+                switch (c.LocalName)
+                {
+                    case "getBoletos": return Resposta("getBoletos", "<string>12|Cliente Um|cliente@empresa.example; invalido|123|10/05/2024|R$ 50,00|2379</string><string>13|Cliente Dois|dois@empresa.example|124|11/05/2024|R$ 60,00|2380</string>");
+                    case "setEmailBoletoEmissorEnviadoInicio": return Resposta(c.LocalName, "9");
+                    case "getHTMLBoleto": return Resposta(c.LocalName, "&lt;html&gt;boleto 123&lt;/html&gt;");
+                    default: return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"/>", c.LocalName);
+                }
+            }))
+            {
+                var principal = (frmPrincipal)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmPrincipal));
+                var log = new ListView();
+                Define(principal, "lvEventos", log);
+                Define(principal, "_emitentes", Emitentes());
+                Define(principal, "_tempHtmlBoleto", Path.Combine(Path.GetTempPath(), "boleto"));
+                Define(principal, "_wsNfe2122", new ServNF2122 { Url = ws.Base + "servnf2122.asmx" });
+                Define(principal, "_configuracao", Configuracao(r =>
+                {
+                    r.WebserviceNF2122 = ws.Base + "servnf2122.asmx"; r.TextoEmailBoleto = modelo; r.TempoEmail = 0;
+                    r.Email = "nfe@empresa.example"; r.NomeEmail = "Empresa"; r.EmailCopia = "copia@empresa.example";
+                    r.SMTP = "localhost"; r.EmailPorta = smtp.Porta; r.SSL = false; r.Usuario = "u"; r.Senha = "s";
+                }));
+
+                // The dialog lists both boletos; the second one is unticked before sending.
+                QuandoAbrir<frmEnvioEmailBoleto>(f =>
+                {
+                    Clica(f, "btnPesquisar_Click");
+                    Campo<DataGridView>(f, "gvBoletos").Rows[1].Cells["Selecionar"].Value = false;
+                    Clica(f, "btnEnviar_Click");
+                });
+                Chama(principal, "enviarEmailDeBoletoToolStripMenuItem_Click", null, EventArgs.Empty);
+
+                Assert.Equal("11.222.333/0001-81", Texto(ws.Chamada("getBoletos"), "cnpj"));
+                Assert.Single(smtp.Mensagens);
+                string mail = smtp.Mensagens[0];
+                Assert.Contains("RCPT TO:<cliente@empresa.example>", mail);
+                Assert.Contains("RCPT TO:<copia@empresa.example>", mail);
+                Assert.DoesNotContain("dois@empresa.example", mail);
+                Assert.Contains("Prezado Cliente Um, boleto 123 de 10/05/2024, R$ 50,00.", mail);
+                Assert.Contains("content-disposition: attachment", mail.ToLower());
+                Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("<html>boleto 123</html>")).Substring(0, 20), mail);
+                Assert.Equal("boleto", Texto(ws.Chamada("setEmailBoletoEmissorEnviadoInicio"), "TipoEmailBoleto"));
+                var fim = ws.Chamada("setEmailBoletoEmissorEnviadoFim");
+                Assert.Equal("9", Texto(fim, "id"));
+                Assert.Equal("false", Texto(fim, "EmailFalhou"));
+                Assert.Contains(log.Items.Cast<ListViewItem>(), i => i.SubItems[2].Text.Contains("Email Inválido : invalido"));
+            }
+            File.Delete(modelo);
+        }
+
+        [Fact]
+        public void Login_devolve_a_pessoa_aceita_pelo_servidor()
+        {
+            using (var ws = new Servico(c => Resposta("getLogin", Texto(c, "senha") == "certa" ? "7" : "0")))
+            {
+                var servidor = new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" };
+                var login = new frmLogin(servidor);
+                Assert.True(login._cancelar);
+
+                Campo<TextBox>(login, "txtUsuario").Text = " joao ";
+                Campo<TextBox>(login, "txtSenha").Text = "certa";
+                Clica(login, "btnEntrar_Click");
+                Assert.Equal(7, login._pessoaid);
+                Assert.False(login._cancelar);
+                Assert.Equal("joao", Texto(ws.Chamada("getLogin"), "usuario"));
+
+                var recusado = new frmLogin(servidor);
+                Campo<TextBox>(recusado, "txtUsuario").Text = "joao";
+                Campo<TextBox>(recusado, "txtSenha").Text = "errada";
+                Clica(recusado, "btnEntrar_Click");
+                Assert.Equal(0, recusado._pessoaid);
+                Assert.False(recusado._cancelar);
+            }
+        }
+
+        [Fact]
+        public void Etiqueta_modelo_A_usa_duas_colunas_a_partir_da_coluna_pedida_e_B_uma_por_pagina()
+        {
+            Func<bool, DadosEtiqueta> nova = qr => new DadosEtiqueta(qr, EtiquetaModelo.ModeloA) { Barcode = "ABC-123 45" }.AddLinha("GOL 2010/2011").AddLinha("Porta");
+            var dados = new List<DadosEtiqueta> { nova(true), nova(false), nova(true), nova(false) };
+            using (var pagina = new Bitmap(400, 100))
+            using (var g = Graphics.FromImage(pagina))
+            {
+                Func<int, bool> metadeVazia = x0 => { g.Flush(); for (int x = x0; x < x0 + 200; x++) for (int y = 0; y < 100; y++) if (pagina.GetPixel(x, y).ToArgb() != Color.White.ToArgb()) return false; return true; };
+
+                // Starting at column 2: the first page only has its right label, 4 labels take 3 pages.
+                var coluna2 = new Etiqueta(null, dados, EtiquetaColuna.Coluna2, EtiquetaModelo.Comum);
+                g.Clear(Color.White);
+                Assert.True(Pagina(coluna2, g));
+                Assert.True(metadeVazia(0));
+                Assert.False(metadeVazia(200));
+                g.Clear(Color.White);
+                Assert.True(Pagina(coluna2, g));
+                Assert.False(metadeVazia(0));
+                Assert.False(Pagina(coluna2, g));
+
+                var coluna1 = new Etiqueta(null, dados, 1, EtiquetaModelo.ModeloA);
+                Assert.True(Pagina(coluna1, g));
+                Assert.False(Pagina(coluna1, g));
+
+                var modeloB = new Etiqueta(null, dados.Take(2).ToList(), 2, EtiquetaModelo.Tamanho100x60);
+                Assert.True(Pagina(modeloB, g));
+                Assert.False(Pagina(modeloB, g));
+            }
+
+            // The parts grid shows prices as currency text; only a price from 1 up prints.
+            var cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                Assert.Equal(12, 12.5m.ToString("C2").ToInt());
+                Assert.Equal(0, 0m.ToString("C2").ToInt());
+            }
+            finally { Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
+        [Fact]
+        public void EtiquetaPeca_busca_a_peca_e_monta_as_linhas_do_modelo()
+        {
+            const string peca = "<VeiculoID>3</VeiculoID><VeiculoProdutoID>55</VeiculoProdutoID><EtiquetaDiginota>DG0000123456789</EtiquetaDiginota><EtiquetaDetran>SP-000001</EtiquetaDetran><Nome>Porta dianteira</Nome><Marca>VW</Marca><Modelo>GOL</Modelo><Ano>2010</Ano><AnoModel>2011</AnoModel><Localizacao>A1</Localizacao><Valor>150.00</Valor>";
+            using (var ws = new Servico(c => Resposta("getPeca", peca)))
+            {
+                var form = new frmEtiquetaPeca(new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" });
+                Campo<TextBox>(form, "txtCodigo").Text = "55";
+                Clica(form, "btnAdicionar_Click");
+                var p = (Peca)Campo<DataGridView>(form, "gvPecas").Rows[0].Tag;
+                Assert.Equal("SP-000001", p.EtiquetaDetran);
+
+                var a = (DadosEtiqueta)Estatico<frmEtiquetaPeca>("getEtiqueta", p, EtiquetaTipo.QRCodeLink, EtiquetaModelo.ModeloA, true, false, ws.Base + "Emissor.servnf-e2.0/servnf-e.asmx");
+                Assert.True(a.QRCode);
+                Assert.Equal(ws.Base + "emissor/Desmanche/Ficha_Ratreamento_Peça.aspx?id=55&bar=1", a.Barcode);
+                Assert.Equal(new[] { "VW GOL 2010/2011", "Porta dianteira", "DG000012345", "6789", "SP-000001", "A1" }, a.Linhas);
+
+                var b = (DadosEtiqueta)Estatico<frmEtiquetaPeca>("getEtiqueta", p, EtiquetaTipo.Barcode, EtiquetaModelo.ModeloB, false, true, ws.Base);
+                Assert.False(b.QRCode);
+                Assert.Equal("DG0000123456789", b.Barcode);
+                Assert.Equal(new[] { "Porta dianteira", "VW 2010/2011", "SP-000001", "A1" }, b.Linhas);
+                Assert.Equal(150m.ToString("C2"), b.Valor);
+            }
+        }
+
+        [Fact]
+        public void Inutilizacao_envia_guarda_o_retorno_e_registra_so_o_homologado()
+        {
+            string cStat = "102";
+            Servico ws = null;
+            ws = new Servico(c =>
+            {
+                if (c.LocalName == "GetUrl") return Resposta("GetUrl", ws.Base + "sefaz/inutilizacao");
+                if (c.LocalName == "nfeDadosMsg")
+                    return "<nfeInutilizacaoNF2Result xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeInutilizacao2\"><retInutNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"3.10\"><infInut><tpAmb>2</tpAmb><verAplic>T</verAplic><cStat>" + cStat
+                         + "</cStat><xMotivo>Motivo " + cStat + "</xMotivo><cUF>35</cUF><ano>24</ano><CNPJ>11222333000181</CNPJ><mod>55</mod><serie>1</serie><nNFIni>5</nNFIni><nNFFin>7</nNFFin><dhRecbto>2024-05-01T10:00:00</dhRecbto><nProt>135240000000001</nProt></infInut></retInutNFe></nfeInutilizacaoNF2Result>";
+                return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"/>", c.LocalName);
+            });
+            using (ws)
+            {
+                NF_e_lib.Properties.Settings.Default["NF_e_lib_WSUrlSefaz_GetUrlSefaz"] = ws.Base + "GetUrlSefaz.asmx";
+                string pasta = Path.Combine(Path.GetTempPath(), "inut" + Guid.NewGuid().ToString("N"));
+                var form = new frmInutilizaNumeros(new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" }, Emitentes(), Certificado(), NF_e_lib.eAmbiente.Homologacao,
+                                                   Configuracao(r => { r.Versao = "3.10"; r.UFPrestador = "SP"; }));
+                Define(form, "_pasta", pasta);
+
+                string msg = (string)Chama(form, "inutiliza", "11.222.333/0001-81", 1, 5, 7, "Numeros pulados por falha no sistema");
+                Assert.Contains("135240000000001", msg);
+                var pedido = ws.Chamada("nfeDadosMsg");
+                Assert.Equal("11222333000181", Texto(pedido, "CNPJ"));
+                Assert.NotNull(pedido.SelectSingleNode(".//*[local-name()='Signature']"));
+                var registro = ws.Chamada("setInutilizacao");
+                Assert.Equal("11222333000181", Texto(registro, "cnpj"));
+                Assert.Equal("5", Texto(registro, "numeroInicial"));
+                string arquivo = string.Format("{0}\\INUTILIZACAO_NOTAS_5a7_serie1.xml", pasta);
+                Assert.Contains("<cStat>102</cStat>", File.ReadAllText(arquivo));
+
+                cStat = "563";
+                int registros = ws.Chamadas.Count(c => c.LocalName == "setInutilizacao");
+                Assert.Contains("563", (string)Chama(form, "inutiliza", "11.222.333/0001-81", 1, 5, 7, "Numeros pulados por falha no sistema"));
+                Assert.Equal(registros, ws.Chamadas.Count(c => c.LocalName == "setInutilizacao"));
+                foreach (string f in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(pasta) + "*")) File.Delete(f);
+                Directory.Delete(pasta, true);
+            }
+        }
+
+        [Fact]
+        public void ImpressaoNota_so_imprime_nota_encontrada_autorizada_e_nao_cancelada()
+        {
+            Assert.NotEqual("", (string)Estatico<frmImpressaoNota>("situacao", new object[] { null }));
+            Assert.Contains("cancelada", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = true, Cancelada = true }));
+            Assert.Contains("não foi autorizada", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = false }));
+            Assert.Equal("", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = true }));
+        }
+
+        [Fact]
+        public void ExportaNota_escolhe_as_notas_do_emitente_nos_meses_pedidos()
+        {
+            string pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "exp" + Guid.NewGuid().ToString("N"))).FullName;
+            string[] chaves = { "3524031122233300018155001000000001100000001", "3524031122233300018155001000000002100000002",
+                                "3524059999999900019955001000000003100000003", "3524061122233300018155001000000004100000004" };
+            foreach (string c in chaves) File.WriteAllText(Path.Combine(pasta, "NFe_" + c + "0.xml"), "<NFe/>");
+            File.WriteAllText(Path.Combine(pasta, "CCe_1_1_" + chaves[0] + "0.xml"), "<x/>");
+
+            var notas = (List<string>)Estatico<frmExportaNota>("notasDoPeriodo", pasta, "11.222.333/0001-81", new DateTime(2024, 3, 15), new DateTime(2024, 5, 1));
+            Assert.Equal(new[] { chaves[0] + "0", chaves[1] + "0" }, notas.Select(n => Path.GetFileNameWithoutExtension(n).Substring(4)).OrderBy(n => n));
+            Directory.Delete(pasta, true);
+        }
+
+        [Fact]
+        public void Contingencia_monta_a_nota_FSDA_com_os_produtos_digitados()
+        {
+            var cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                var produto = new frmContingenciaProduto();
+                Campo<MaskedTextBox>(produto, "txtCFOP").Text = "5102";
+                Campo<TextBox>(produto, "txtProdDadosQtdComercial").Text = "2";
+                Campo<TextBox>(produto, "txtProdDadosValorUnitComercial").Text = "1.234,50";
+                Campo<TextBox>(produto, "txtProdDadosDesconto").Text = "0,50";
+                Campo<TextBox>(produto, "txtProdDadosTotFrete").Text = "";
+                Clica(produto, "btnSalvar_Click");
+                Assert.Equal(1234.50m, produto.ItemNfe.Produto.Valor_unitario);
+
+                var cfg = Configuracao(r => { r.Versao = "3.10"; r.UFPrestador = "SP"; r.Ambiente = 2; });
+                NF_e_lib.NFe nfe = (NF_e_lib.NFe)Estatico<frmContingencia>("montaNota", Emitentes().Empresas[0], cfg.config, 15, 1, "Venda", "Cliente", "123.456.789-09", new List<NF_e_lib.ItemNFe> { produto.ItemNfe });
+
+                var id = nfe.InfoNfe.Identificacao;
+                Assert.Equal(44, id.Chave.Length);
+                Assert.Equal("35", id.Chave.Substring(0, 2));
+                Assert.Equal("11222333000181", id.Chave.Substring(6, 14));
+                Assert.Equal('5', id.Chave[34]);
+                Assert.Equal("12345678909", nfe.InfoNfe.Destinatario.Cpf);
+                Assert.Equal(2469.00m, nfe.InfoNfe.Totais.ICMS.Total_Produtos_Servicos);
+                Assert.Equal(2468.50m, nfe.InfoNfe.Totais.ICMS.Total_NF);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = cultura; }
+        }
+
+        [Fact]
+        public void UploadNF21_so_confirma_com_os_dois_arquivos_e_guarda_as_opcoes()
+        {
+            string mestre = Path.GetTempFileName(), itens = Path.GetTempFileName();
+            var form = new frmUploadArquivoNF21Importado(Emitentes());
+            Campo<TextBox>(form, "txtMaster").Text = mestre;
+            Campo<TextBox>(form, "txtDetail").Text = itens + ".falta";
+            Responde(DialogResult.OK);
+            form.Show();
+            Clica(form, "btnEnviar_Click");
+            Assert.True(form._cancel);
+
+            Campo<TextBox>(form, "txtDetail").Text = itens;
+            Campo<CheckBox>(form, "chkMudar").Checked = true;
+            Campo<ComboBox>(form, "cmbMes").SelectedIndex = 2;
+            Campo<CheckBox>(form, "chkMudarTributosAprox").Checked = true;
+            Campo<NumericUpDown>(form, "numAliqTributos").Value = 13.45m;
+            Clica(form, "btnEnviar_Click");
+            Assert.False(form._cancel);
+            Assert.Equal(itens, form._Detail);
+            Assert.True(form._chkMudar);
+            Assert.Equal(3, form._cmbMes);
+            Assert.Equal(DateTime.Today.Year, form._cmbAno);
+            Assert.Equal(13.45m, form._AliqTributos);
+            File.Delete(mestre); File.Delete(itens);
+        }
+
+        [Fact]
+        public void CancelarNFse_so_devolve_numero_valido_e_confirmado()
+        {
+            var form = new frmCancelarNFse();
+            form.Show();
+            Campo<TextBox>(form, "txtNumero").Text = "12a";
+            Responde(DialogResult.OK);
+            Clica(form, "btnEnviar_Click");
+            Assert.Equal("", form.NumeroNFse);
+
+            Campo<TextBox>(form, "txtNumero").Text = " 123 ";
+            Responde(DialogResult.No);
+            Clica(form, "btnEnviar_Click");
+            Assert.Equal("", form.NumeroNFse);
+
+            Responde(DialogResult.Yes);
+            Clica(form, "btnEnviar_Click");
+            Assert.Equal("123", form.NumeroNFse);
+        }
+
+        [Fact]
+        public void CodPecaDesmanche_vem_da_tabela_pelo_tipo_e_nome_sem_acentos()
+        {
+            string tabela = string.Format("{0}\\PecasDesmanche.txt", Application.StartupPath);
+            File.WriteAllText(tabela, "1;7;Porta dianteira direita\n2;7;Farol\nlinha inválida\n3;124;Câmbio\n", Encoding.UTF8);
+            try
+            {
+                var principal = (frmPrincipal)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmPrincipal));
+                Func<int, string, int> cod = (tipo, nome) => (int)Chama(principal, "verificaCodPecaDesmanche", tipo, 0, nome);
+                Assert.Equal(7, cod(1, "PORTA  DIANTEIRA DIREITA"));
+                Assert.Equal(124, cod(3, "cambio"));
+                Assert.Equal(0, cod(1, "Farol"));
+                Assert.Equal(0, cod(4, "Porta dianteira direita"));
+            }
+            finally { File.Delete(tabela); }
+        }
+    }
+}
