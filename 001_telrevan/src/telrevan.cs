@@ -476,9 +476,7 @@ namespace telrevan
                         else
                         {
                             GerarXML.WriteLine("     <toma03>");
-                            // toma03 is written from ide[20], while the branch test reads ide[21].
-                            // Keep this in mind when changing either index.
-                            GerarXML.WriteLine("       <toma>" + ide[20] + "</toma>");
+                            GerarXML.WriteLine("       <toma>" + ide[21] + "</toma>");
                             GerarXML.WriteLine("     </toma03>");
                         }
 
@@ -551,19 +549,16 @@ namespace telrevan
                                     GerarXML.WriteLine("       <tpPer>" + ide[43] + "</tpPer>");
                                     GerarXML.WriteLine("     </semData>");
                                 }
-                                // The clause on ide[44] is true for any non-null value, including
-                                // an empty one. It is the ide[53]/ide[54] emptiness that separates
-                                // comData from noPeriodo.
-                                if (ide[43] != string.Empty && ide[43] != null && (ide[44] != string.Empty || ide[44] != null) && (ide[53] == string.Empty || ide[53] == null) && (ide[54] == string.Empty || ide[54] == null))
+                                // comData needs the scheduled date in ide[44].
+                                if (ide[43] != string.Empty && ide[43] != null && (ide[44] != string.Empty && ide[44] != null) && (ide[53] == string.Empty || ide[53] == null) && (ide[54] == string.Empty || ide[54] == null))
                                 {
                                     GerarXML.WriteLine("     <comData>");
                                     GerarXML.WriteLine("       <tpPer>" + ide[43] + "</tpPer>");
                                     GerarXML.WriteLine("       <dProg>" + ide[44] + "</dProg>");
                                     GerarXML.WriteLine("     </comData>");
                                 }
-                                // noPeriodo uses ide[53] as start and ide[54] as end. Its date
-                                // clauses are true for any non-null value.
-                                if (ide[43] != string.Empty && ide[43] != null && (ide[44] == string.Empty || ide[44] == null) && (ide[53] != string.Empty || ide[53] != null) && (ide[54] != string.Empty || ide[54] != null))
+                                // noPeriodo uses ide[53] as start and ide[54] as end.
+                                if (ide[43] != string.Empty && ide[43] != null && (ide[44] == string.Empty || ide[44] == null) && (ide[53] != string.Empty && ide[53] != null) && (ide[54] != string.Empty && ide[54] != null))
                                 {
                                     GerarXML.WriteLine("     <noPeriodo>");
                                     GerarXML.WriteLine("       <tpPer>" + ide[43] + "</tpPer>");
@@ -811,11 +806,11 @@ namespace telrevan
 
                         GerarXML.WriteLine("     <enderDest>");
                         GerarXML.WriteLine("      <xLgr>" + util.CortaTexto(util.RetiraCaracteres(dest[3]), 60) + "</xLgr>");
-                        if (dest[3] != string.Empty)
+                        if (dest[4] != string.Empty)
                             GerarXML.WriteLine("      <nro>" + dest[4] + "</nro>");
                         else
                             GerarXML.WriteLine("      <nro>0</nro>"); // Atribui "0" caso o valor do campo seja null
-                        if (dest[4].Trim() != string.Empty)
+                        if (dest[5].Trim() != string.Empty)
                             GerarXML.WriteLine("      <xCpl>" + util.CortaTexto(dest[5], 60) + "</xCpl>");
                         GerarXML.WriteLine("      <xBairro>" + util.CortaTexto(util.RetiraCaracteres(dest[6]), 60) + "</xBairro>");
                         GerarXML.WriteLine("      <cMun>" + dest[7] + "</cMun>");
@@ -1526,7 +1521,7 @@ namespace telrevan
                     GerarXML.WriteLine("    <UFFim>" + ide[19] + "</UFFim>");
                     GerarXML.WriteLine("    <retira>" + ide[20] + "</retira>");
 
-                    // Same taker rule as in 2.00, but toma03 here is written from ide[21].
+                    // Same taker rule as in 2.00.
                     if (ide[21] != string.Empty)
                         if (ide[21] == "4")
                         {
@@ -2734,7 +2729,7 @@ namespace telrevan
             // converted through CodUFIBGE.
             corpoXML.Append("<cOrgao>" + util.ParametroConfig("UnidadeFederadaCodigo", "") + "</cOrgao>");
             corpoXML.Append("<tpAmb>" + util.ParametroConfig("Ambiente", "") + "</tpAmb>");
-            corpoXML.Append("<CNPJ>" + util.ParametroConfig("CNPJ", "") + "</CNPJ>");
+            corpoXML.Append("<CNPJ>" + util.LimpaTexto(util.ParametroConfig("CNPJ", "")) + "</CNPJ>");
             corpoXML.Append("<chCTe>" + chcte + "</chCTe>");
             corpoXML.Append("<dhEvento>" + System.DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss") + "</dhEvento>");
             corpoXML.Append("<tpEvento>110111</tpEvento>");

@@ -436,10 +436,10 @@ namespace telrevan
                 try
                 {
                     vlChave = regChaveMail.GetValue("SSL").ToString();
-                    if (vlChave != "1" & vlChave != "2")
+                    if (vlChave != "0" & vlChave != "1")
                     {
                         erro++;
-                        strErro.Append("##" + erro.ToString() + ". Valor inválido para o parametro 'cte\\eMail\\ServidorSMTP'.\n Valores válidos:\r\n1 - Produção;\r\n2 - Homologação.\r\n\r\n");
+                        strErro.Append("##" + erro.ToString() + ". Valor inválido para o parametro 'cte\\eMail\\SSL'.\n Valores válidos:\r\n0 - Desativado;\r\n1 - Ativado.\r\n\r\n");
                         retorno = false;
                     }
                 }
@@ -623,8 +623,7 @@ namespace telrevan
 
         /// <summary>
         /// Removes punctuation used in masked numbers and dates, then trims and strips accents. For
-        /// example, "12.345.678/0001-90" keeps its dots, so only '-', '/' and the other listed
-        /// symbols disappear.
+        /// example, "12.345.678/0001-90" becomes "12345678000190".
         /// </summary>
         public static string LimpaTexto(string strTexto)
         {
@@ -632,6 +631,7 @@ namespace telrevan
             if (strRetorno != string.Empty)
             {
                 strRetorno = strRetorno.Replace("-", string.Empty);
+                strRetorno = strRetorno.Replace(".", string.Empty);
                 strRetorno = strRetorno.Replace("/", string.Empty);
                 strRetorno = strRetorno.Replace("(", string.Empty);
                 strRetorno = strRetorno.Replace(")", string.Empty);

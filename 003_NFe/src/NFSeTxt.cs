@@ -153,6 +153,9 @@ namespace NF_e
             // The cancellation reason is read only when the line has exactly 48 fields. Otherwise
             // it is left empty.
             newR.MotCancelamento = (campo.Length == 48 ? getCampo(campo, 47, "") : "");
+            // Columns the file has no field for, read when the batch is built.
+            newR.id_origem = 0; newR.NumeroNF = "0"; newR.TomadorUF = ""; newR.OutrasInfo = "{}"; newR.Aliquota = newR.AliquotaAtividade;
+            newR.ValorTotalRPS = newR.ValorTotalBaseCalc = newR.ValorTotalISS = 0;
 
             _remessa.Addtab_nfse_RPSRemessaRow(newR);
 
@@ -192,6 +195,7 @@ namespace NF_e
             {
                 string[] campo = line.Split('|');
                 ServidorNFSe.NFSE.tab_nfse_RPSDeducaoRow newR = _deducoes.Newtab_nfse_RPSDeducaoRow();
+                newR.RPSRemessaID = remessaId;
                 newR.DeducaoPor = getCampo(campo, 1, "");
                 newR.TipoDeducao = getCampo(campo, 2, "");
                 newR.CPFCNPJReferencia = getCampo(campo, 3, "");

@@ -236,7 +236,7 @@ namespace NF_e
                     // is not an integer.
                     this.txtMinutosResposta.Text = row.IsMinutosRespostaNull() ? "4" : row.MinutosResposta.ToString();
 
-                    if (this.txtCPFCNPJcertif.Text.Length == 16)
+                    if (this.txtCPFCNPJcertif.Text.Length == 14)
                     {
                         this.rbCPF.Checked = true;
                     }
@@ -245,7 +245,7 @@ namespace NF_e
                         this.rbCNPJ.Checked = true;
                     }
 
-                    if(this.txtCNPJ.Text.Length == 16)
+                    if(this.txtCNPJ.Text.Length == 14)
                     {
                         this.rbEmpCPF.Checked = true;
                     }
@@ -342,6 +342,8 @@ namespace NF_e
             row.ModeloPadraoEtiqueta = rbModeloA.Checked ? "A" : "B";
 
             row.LogoEmpresa = txtLogoEtiqueta.Text;
+            row.TempoEmail = config.TempoEmail;
+            row.AbrasfUrl = config.AbrasfUrl;
 
             // Clearing before adding keeps exactly one Geral row, which is the row config and the
             // constructor read as Rows[0].

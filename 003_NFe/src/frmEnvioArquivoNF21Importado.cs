@@ -179,9 +179,9 @@ namespace NF_e
 						try
 						{
 							// The Diginota flag is true only when TipoNF21 in the first company
-							// row is exactly "Diginota". A null _emitentes or an unselected month
+							// row is "Tormenix", the own notes. A null _emitentes or an unselected month
 							// or year throws here, and the catch below reports it.
-							this.ProcessoEnviar(num, num2, this._emitentes.Empresas.Rows[0]["TipoNF21"].ToString() == "Diginota", this.getMesInt(this.cmbMes.SelectedItem.ToString()), int.Parse(this.cmbAno.SelectedItem.ToString()));
+							this.ProcessoEnviar(num, num2, this._emitentes.Empresas.Rows[0]["TipoNF21"].ToString() == "Tormenix", this.getMesInt(this.cmbMes.SelectedItem.ToString()), int.Parse(this.cmbAno.SelectedItem.ToString()));
 						}
 						catch (Exception ex)
 						{

@@ -293,9 +293,9 @@ namespace NF_e
         private DadosEtiqueta getEtiqueta(int index)
         {
             var cells = gvProdutos.Rows[index].Cells;
-            // QRCodeLink also counts as a code label, but it encodes the tracking page URL for the
+            // Both QR types draw a QR code; QRCodeLink encodes the tracking page URL for the
             // row's VeiculoProdutoID instead of the Etiqueta code.
-            var codigoBarras = Tipo == EtiquetaTipo.CodigoBarras || Tipo == EtiquetaTipo.QRCodeLink;
+            var codigoBarras = Tipo == EtiquetaTipo.QRCode || Tipo == EtiquetaTipo.QRCodeLink;
             var codigo = cells.GetValor("Etiqueta");
 
             var result = new DadosEtiqueta(codigoBarras, Modelo)

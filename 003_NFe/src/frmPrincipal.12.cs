@@ -15,7 +15,7 @@ namespace NF_e
         /// <summary>
         /// Código oficial da peça de desmanche para o tipo de veículo (1 automóvel, 2 motocicleta,
         /// 3 caminhão, 4 ônibus), procurado pelo nome do produto na tabela de peças
-        /// PecasDesmanche.txt da pasta do programa (uma peça por linha: "tipo;código;nome"; maiúsculas,
+        /// PecasDesmanche.txt que acompanha o programa (uma peça por linha: "tipo;código;nome"; maiúsculas,
         /// acentos e espaços repetidos não contam). Produto que não está na tabela dá 0.
         /// </summary>
         private int verificaCodPecaDesmanche(int veiculoTipoDesmancheId, int produtoId, string nome)
@@ -23,7 +23,7 @@ namespace NF_e
             if (_pecasDesmanche == null)
             {
                 _pecasDesmanche = new Dictionary<string, int>();
-                string arquivo = string.Format("{0}\\PecasDesmanche.txt", Application.StartupPath);
+                string arquivo = Path.Combine(Path.GetDirectoryName(typeof(frmPrincipal).Assembly.Location), "PecasDesmanche.txt");
                 if (File.Exists(arquivo))
                 {
                     foreach (string linha in File.ReadAllLines(arquivo, Encoding.UTF8))

@@ -513,10 +513,9 @@ namespace NF_e
 
         void sendAlerta(NFS_e_DSF_lib.LoteNFSe lote)
         {
+            int i = 0;
             foreach (var item in lote.Alertas)
             {
-                int i = 0;
-
                 NFSeInfo loteRetorno = new NFSeInfo()
                 {
                     RazaoSocialEmitente = "",
@@ -540,9 +539,9 @@ namespace NF_e
         /// </summary>
         void sendErro(NFS_e_DSF_lib.LoteNFSe lote)
         {
+            int i = 0;
             foreach (var err in lote.Erros)
             {
-                int i = 0;
                 NFSeInfo loteretorno = new NFSeInfo()
                 {
                     RazaoSocialEmitente = "",

@@ -514,9 +514,8 @@ namespace NF_e
                 string arq_proto = $"{pasta}\\Protocolo_{lote.Id}.xml";
                 // When both the receipt and the protocol files are in the folder, the batch is
                 // rebuilt from them. Otherwise each note is queried at the authority by access
-                // key. The names are built from the same pasta, so they match the paths returned
-                // by GetFiles.
-                if (files.Contains<string>(arq_recibo) && files.Contains<string>(arq_proto))
+                // key.
+                if (File.Exists(arq_recibo) && File.Exists(arq_proto))
                 {
                     this.reprocessaLote(pasta, lote, arq_recibo, arq_proto);
                 }
@@ -556,16 +555,18 @@ namespace NF_e
                 try
                 {
                     // An existing copy of the batch under _guarda is deleted and rebuilt from the
-                    // imported folder's XML files.
+                    // imported folder's XML files, unless the imported folder is that copy (the
+                    // log's context menu imports _guarda\Id itself).
                     string diretorio = $"{this._guarda}\\{lote.Id}";
-                    if (Directory.Exists(diretorio))
+                    bool mesmaPasta = Path.GetFullPath(diretorio.Replace('\\', '/')) == Path.GetFullPath(pasta.Replace('\\', '/'));
+                    if (!mesmaPasta && Directory.Exists(diretorio))
                     {
                         Directory.Delete(diretorio, true);
                     }
                     Directory.CreateDirectory(diretorio);
-                    foreach (string str3 in files)
+                    foreach (string str3 in mesmaPasta ? new string[0] : files)
                     {
-                        string destFileName = $"{diretorio}\\{str3.Split(new char[] { '\\' }).Last<string>()}";
+                        string destFileName = $"{diretorio}\\{Path.GetFileName(str3)}";
                         System.IO.File.Copy(str3, destFileName);
                     }
                 }
@@ -583,7 +584,7 @@ namespace NF_e
         /// Rebuilds results from saved files. The receipt must be processed before the protocol.
         /// The first note's UF is used for the whole batch. Every note is rewritten in the folder,
         /// using the distribution XML when there is one and the plain note otherwise. Only
-        /// authorised notes are copied to PastaXml and reported to the server.
+        /// authorised notes are copied to _xmlPath and reported to the server.
         /// </summary>
         private void reprocessaLote(string pasta, NF_e_lib.SEFAZ.Lote lote, string arq_recibo, string arq_proto)
         {
@@ -601,7 +602,7 @@ namespace NF_e
                     Utils.SaveXmlDocument(node, string.Format("{0}\\NFe_{1}.xml", pasta, nfe.InfoNfe.Identificacao.Chave));
                     if ((nfe.InfoNfe.Protocolo != null) && nfe.InfoNfe.Protocolo.Autorizada)
                     {
-                        Utils.SaveXmlDocument(node, string.Format("{0}\\NFe_{1}.xml", this._configuracao.config.PastaXml, nfe.InfoNfe.Identificacao.Chave));
+                        Utils.SaveXmlDocument(node, string.Format("{0}\\NFe_{1}.xml", this._xmlPath, nfe.InfoNfe.Identificacao.Chave));
                         NFeCache nota = new NFeCache
                         {
                             Emitente = this.formataCNPJ(nfe.InfoNfe.Emitente.Cnpj),

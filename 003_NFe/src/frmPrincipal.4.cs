@@ -41,7 +41,7 @@ namespace NF_e
                 {
                     if (_cancelaEnvio) break;
 
-                    string numero = f.Split('\\').Last();
+                    string numero = Path.GetFileName(f);
                     string fPath = string.Format("{0}\\{1}.xml", f, numero);
                     string fReciboPath = string.Format("{0}\\Recibo_{1}.xml", f, numero);
                     string fProtocoloPath = string.Format("{0}\\Protocolo_{1}.xml", f, numero);
@@ -476,7 +476,7 @@ namespace NF_e
                 cache.CNPJEmitente = formataCNPJ(cc.InfoCC.CNPJ);
                 cache.id = cc.InfoCC.id;
                 cache.Erro = cc.LogErros.ToString();
-                cache.Status = int.Parse(lote.StatusLote.ToString());
+                cache.Status = (int)lote.StatusLote;
                 caches.Add(cache);
             }
             _wsNfe.setMarcaEnvioCC(caches.ToArray());
@@ -499,7 +499,7 @@ namespace NF_e
                     cache.CNPJEmitente = formataCNPJ(cc.InfoCC.CNPJ);
                     cache.id = cc.InfoCC.id;
                     cache.Erro = cc.LogErros.ToString();
-                    cache.Status = int.Parse(lote.StatusLote.ToString());
+                    cache.Status = (int)lote.StatusLote;
 
 
                     if (cc.InfoCC.Protocolo.Autorizada)

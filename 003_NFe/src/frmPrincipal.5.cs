@@ -317,7 +317,7 @@ namespace NF_e
                 }
 
                 // The generation timer is switched off before the loop so it cannot fire again
-                // during a long batch. Nothing in this method turns it back on.
+                // during a long batch, and set back from the settings after it.
                 tmGeraLote.Enabled = false;
 
                 foreach (ServidorCTe.CTeInfo r in Dados)
@@ -327,6 +327,7 @@ namespace NF_e
                     GerarCTe(r);
                     System.Threading.Thread.Sleep(1000);
                 }
+                tmGeraLote.Enabled = _configuracao.config.GeracaoLoteAutomatica;
                 // The flag is compared as text, so only the exact "True" produced by a boolean
                 // column enables the follow-up timer.
                 if (_emitentes.Empresas.Rows[0]["EnvioTab"].ToString() == "True")
@@ -504,10 +505,11 @@ namespace NF_e
                 cont1 += 1;
             }
             // Sections not supplied by the service are sent as arrays of empty strings. Only the
-            // first few slots are set and the rest stay null.
+            // first few slots are set and the rest stay null. myInfSeg fills the rodoMoto slot:
+            // the drivers' names and CPFs as ';' lists.
             string[] myInfSeg = new string[2];
-            myInfSeg[0] = "";
-            myInfSeg[1] = "";
+            myInfSeg[0] = string.Join(";", myOcc.Select(m => m.Nome));
+            myInfSeg[1] = string.Join(";", myOcc.Select(m => m.CPF));
             string[] myLota = new string[20];
             myLota[0] = "";
             myLota[1] = "";

@@ -439,10 +439,10 @@ namespace NF_e
         {
             addLogEventos("#Método: GeraCTe", System.DateTime.Now, "#Método: GeraCTe");
             addLogEventos("#RETORNO:" + result, System.DateTime.Now, "#RETORNO:" + result);
-            // The generated file is expected under the startup folder at
+            // The generated file is expected under the library's folder (HKCU\cte PathPrincipal) at
             // cte\arquivos\CTe<result>.xml. A result with characters that are invalid in a path
             // would break this.
-            string arquivo = String.Format("{0}\\cte\\arquivos\\CTe{1}.xml", Application.StartupPath, result);
+            string arquivo = String.Format("{0}\\cte\\arquivos\\CTe{1}.xml", telrevan.util.ParametroConfig("PathPrincipal", Application.StartupPath), result);
 
             // Each one-second pause follows a step before the next step runs. That adds four to
             // five seconds of blocked UI per call. DoEvents lets the form repaint during the wait.
@@ -450,7 +450,7 @@ namespace NF_e
             System.Threading.Thread.Sleep(1000);
             // The signed-file path mirrors the unsigned one with an "assinado" subfolder and a
             // "-assinado" suffix.
-            string situacaoCTeOS = String.Format("{0}\\cte\\arquivos\\assinado\\CTe{1}-assinado.xml", Application.StartupPath, result);
+            string situacaoCTeOS = String.Format("{0}\\cte\\arquivos\\assinado\\CTe{1}-assinado.xml", telrevan.util.ParametroConfig("PathPrincipal", Application.StartupPath), result);
 
             //Método que assina os CTe's gerados
             addLogEventos("Método: cte.AssinarArquivoXML", System.DateTime.Now, "Método: cte.AssinarArquivoXML");
@@ -808,7 +808,7 @@ namespace NF_e
                     spRetorno = retorno.Split(new char[] { '|' });
 
                     string tipo = getCampo(spRetorno, 0, "");
-                    string valor = getCampo(spRetorno, 1, "");
+                    string valor = spRetorno.Length > 1 ? getCampo(spRetorno, 1, "") : "";
 
                     // A tipo of "erro", in any case, aborts before the record step. Any other tipo
                     // is passed to setGravarArquivosNF21Import unchanged.
@@ -835,7 +835,7 @@ namespace NF_e
                     spRetorno = retornoConv.Split(new char[] { '|' });
 
                     string res1 = getCampo(spRetorno, 0, "");
-                    string res2 = getCampo(spRetorno, 1, "");
+                    string res2 = spRetorno.Length > 1 ? getCampo(spRetorno, 1, "") : "";
 
                     // "ok" means the import ran. A non-empty second field lists notes that failed,
                     // one per line. Those lines are logged joined with ". - ".
@@ -917,6 +917,7 @@ namespace NF_e
 
                 frmEtiquetaDesmanche frmEtiquetaDesmanche = new frmEtiquetaDesmanche(_wsNfe);
                 frmEtiquetaDesmanche.ShowDialog();
+                iniciaEnvio();
             }
         }
     }

@@ -247,19 +247,19 @@ namespace NF_e
                     sb.AppendFormat("VeiculoTipo: {0}\\n", recDescricao);
                     sb.AppendFormat("Marca: {0}\\n", lvp.Marca);
                     sb.AppendFormat("Modelo: {0}\\n", lvp.Modelo);
-                    sb.AppendFormat("NumeroNF: {0}\\n", lvp.NumeroNF);
-                    sb.AppendFormat("DataNF: {0}\\n", lvp.DataNFVenda);
+                    sb.AppendFormat("NumeroNF: {0}\\n", lvp.IsNumeroNFNull() ? "" : lvp.NumeroNF);
+                    sb.AppendFormat("DataNF: {0}\\n", lvp.IsDataNFVendaNull() ? "" : lvp.DataNFVenda.ToString());
                     sb.AppendFormat("EtiquetaDetran: {0}\\n", lvp.IsEtiquetaDetranNull()?"":lvp.EtiquetaDetran);
                     sb.AppendFormat("Tipo: {0}\\n", xprodX.ToString().PadLeft(3, '0'));
                     sb.AppendFormat("estado: {0}\\n", estado);
 
 
-                    // The same summary is recorded on the part, the vehicle and the vehicle entry,
-                    // row by row, while the sheet is still being built. These calls happen before
-                    // the file is saved at the end.
+                    // The same summary is recorded on the part, the vehicle and the vehicle entry
+                    // (when there is one), row by row, while the sheet is still being built. These
+                    // calls happen before the file is saved at the end.
                     _wsNfe.setUpdateEnvioCodevProd(true, funcionarioID, DateTime.Now, "1", "Excel Legado Gerado", sb.ToString(), true, lvp.VeiculoProdutoID);
                     _wsNfe.setUpdateEnvioCodev(true, funcionarioID, DateTime.Now, "1", "Excel Legado Gerado", sb.ToString(), true, lvp.VeiculoID);
-                    _wsNfe.setUpdateEnvioCodev_VeiculosEntradaVeiculo(true, funcionarioID, DateTime.Now, "1", "Excel Legado Gerado", sb.ToString(), true, lvp.VeiculoEntradaVeiculoID);
+                    if (!lvp.IsVeiculoEntradaVeiculoIDNull()) _wsNfe.setUpdateEnvioCodev_VeiculosEntradaVeiculo(true, funcionarioID, DateTime.Now, "1", "Excel Legado Gerado", sb.ToString(), true, lvp.VeiculoEntradaVeiculoID);
 
                      }
 
@@ -367,6 +367,7 @@ namespace NF_e
 
                 frmEtiquetaPeca frmep = new frmEtiquetaPeca(_wsNfe);
                 frmep.ShowDialog();
+                iniciaEnvio();
             }
         }
 
@@ -380,6 +381,7 @@ namespace NF_e
 
                 frmEtiquetaLivre frmel = new frmEtiquetaLivre();
                 frmel.ShowDialog();
+                iniciaEnvio();
             }
         }
 

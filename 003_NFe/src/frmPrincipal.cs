@@ -442,7 +442,7 @@ namespace NF_e
         private void importaçãoDeLoteToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             this._cancelaEnvio = true;
-            this._envioPortal.Join();
+            this._envioPortal?.Join();
             if (this.lvEventos.SelectedItems.Count > 0 && this.lvEventos.SelectedItems[0].Text.StartsWith("CRIADO LOTE:"))
             {
                 string loteNFe = string.Format("{0}\\{1}", this._guarda, this.lvEventos.SelectedItems[0].Text.Replace("CRIADO LOTE:", ""));
@@ -555,7 +555,7 @@ namespace NF_e
                     NFS_e_DSF_lib.RPS rps = fillRps(loteDsf, rpsRow);
                     foreach (ServidorNFSe.NFSE.tab_nfse_RPSItemRow itemRow in nfseTxt.Itens.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
                     {
-                        rps.AddItensRps(new NFS_e_DSF_lib.ItemRPS() { DiscriminacaoServico=itemRow.DiscriminacaoServico, Quantidade=(decimal)(int)itemRow.Quantidade, ValorUnitario=itemRow.ValorUnitario, ValorTotal=itemRow.ValorTotal });
+                        rps.AddItensRps(new NFS_e_DSF_lib.ItemRPS() { DiscriminacaoServico=itemRow.DiscriminacaoServico, Quantidade=itemRow.Quantidade, ValorUnitario=itemRow.ValorUnitario, ValorTotal=itemRow.ValorTotal });
                     }
 
                     foreach (ServidorNFSe.NFSE.tab_nfse_RPSDeducaoRow deducaoRow in nfseTxt.Deducoes.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
@@ -574,16 +574,14 @@ namespace NF_e
 
                 this._tentativas = 0;
 
+                loteDsf.MsgRetorno += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgRetornoNFSeImport);
                 loteDsf.Enviar(amb);
-                loteDsf.MsgRetorno += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgRetornoNFSe);
 
                 while (loteDsf.Alertas.Count > 0 && loteDsf.Alertas[0].Codigo == 203)
                 {
                     Thread.Sleep(10000);
 
                     loteDsf.ConsultarLote();
-
-                    loteDsf.MsgRetorno += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgRetornoNFSe);
                 }
 
                 File.Move(rpsFile, string.Format(@"{0}\{1:yyyy-MM-dd_HH-mm-ss-ffff}.{2}", dirEnviados, DateTime.Now, "txt"));

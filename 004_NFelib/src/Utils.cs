@@ -105,11 +105,11 @@ namespace NF_e_lib
             return getIntegracaoCabecalho(versao);
         }
 
-        /// <summary>Grava o documento como está (sem indentação, que alteraria o conteúdo assinado).</summary>
+        /// <summary>Grava o texto do documento como está (sem indentação, que alteraria o conteúdo assinado;
+        /// os documentos montados com o atributo xmlns numa raiz sem namespace só se gravam como texto).</summary>
         public static void SaveXmlDocument(XmlDocument doc, string arquivo)
         {
-            using (var writer = XmlWriter.Create(arquivo, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
-                doc.Save(writer);
+            File.WriteAllText(arquivo, doc.OuterXml, new UTF8Encoding(false));
         }
 
         public static string RemoverAcentos(string texto)

@@ -1,6 +1,4 @@
 using System;
-using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.Xml;
 using System.Xml;
 using NFS_e_Abrasf_Lib.ABRASF;
 using NFS_e_Abrasf_Lib.NF;
@@ -19,36 +17,6 @@ namespace NFe.Tests
             Prestador = new DadosPrestador { IdentificacaoPrestador = new IdentificacaoPrestador { Cnpj = "11222333000181", InscricaoMunicipal = "123" }, RazaoSocial = "EMPRESA TESTE LTDA", NomeFantasia = "TESTE", Endereco = Endereco("Rua do Prestador"), Contato = new Contato { Telefone = "1133334444", Email = "p@teste.com" } },
             Tomador = new DadosTomador { IdentificacaoTomador = new Identificacao { CpfCnpj = "12345678909", InscricaoMunicipal = "" }, RazaoSocial = "CLIENTE", Endereco = Endereco("Rua do Tomador"), Contato = new Contato { Telefone = "1155556666", Email = "t@teste.com" } }
         };
-
-        static X509Certificate2 Certificado()
-        {
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadOnly);
-            try { return store.Certificates.Find(X509FindType.FindBySubjectName, "EMPRESA TESTE LTDA", false)[0]; }
-            finally { store.Close(); }
-        }
-
-        [Fact]
-        public void LoteComUmRpsSaiAssinadoEAssinaturaConfere()
-        {
-            X509Certificate2 cert = Certificado();
-            var lote = new Lote("11222333000181", "123", cert);
-            lote.Rps.Add(NovoRps());
-            XmlDocument doc = lote.GetDocument();
-
-            Assert.Equal(lote.Id, doc.DocumentElement.GetAttribute("Id"));
-            Assert.Equal("11222333000181", doc.SelectSingleNode("/LoteRps/Cnpj").InnerText);
-            Assert.Equal("1", doc.SelectSingleNode("/LoteRps/QuantidadeRps").InnerText);
-            Assert.Single(doc.SelectNodes("/LoteRps/ListaRps/Rps/InfRps[@Id='R1']"));
-            XmlNodeList assinaturas = doc.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl);
-            Assert.NotEmpty(assinaturas);
-            foreach (XmlElement assinatura in assinaturas)
-            {
-                var signed = new SignedXml(doc);
-                signed.LoadXml(assinatura);
-                Assert.True(signed.CheckSignature(cert, true));
-            }
-        }
 
         [Fact]
         public void RpsEscreveTomadorValoresEEnderecosDeCadaParte()

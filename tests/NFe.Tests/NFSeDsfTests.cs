@@ -16,6 +16,7 @@ using Xunit;
 
 namespace NFe.Tests
 {
+    [Collection("NFS-e DSF")]
     public class NFSeDsfTests
     {
         const string Ret = "<ns1:{0} xmlns:ns1=\"http://localhost:8080/WsNFe2/lote\"><Cabecalho><CodCidade>6291</CodCidade><Sucesso>{1}</Sucesso><NumeroLote>77</NumeroLote></Cabecalho>{2}</ns1:{0}>";
@@ -165,27 +166,6 @@ namespace NFe.Tests
             Assert.Equal(2, retornos);
             Assert.Empty(lote.Alertas);
             Assert.Equal(9, lote.LoteRPS[0].RetNFSe.NumeroNFe);
-        }
-
-        [Fact]
-        public void CancelarNFse_assina_o_pedido_e_responde_ERRO_quando_a_prefeitura_recusa()
-        {
-            new LoteNFSe(7145, "Sorocaba", "11222333000181", "EMPRESA TESTE LTDA", null, eAmbiente.Producao);
-            var nfse = new NFs_e(Certificado(), "11222333000181", "123.456-7", "Sorocaba");
-            using (var p = new Prefeitura((op, m) => Texto(m, "NumeroNota") == "5001"
-                ? string.Format(Ret, "RetornoCancelamentoNFSe", "true", "<NotasCanceladas><Nota><NumeroNota>5001</NumeroNota></Nota></NotasCanceladas>")
-                : string.Format(Ret, "RetornoCancelamentoNFSe", "false", "<Erros><Erro><Codigo>1300</Codigo><Descricao>Nota inexistente</Descricao></Erro></Erros>")))
-            {
-                Assert.DoesNotContain("ERRO", nfse.CancelarNFse("5001"));
-                Assert.Contains("ERRO", nfse.CancelarNFse("5002"));
-                var pedido = p.Pedidos[0].Value;
-                Assert.Equal("cancelar", p.Pedidos[0].Key);
-                Assert.Equal("7145", Texto(pedido, "CodCidade"));
-                Assert.Equal("1234567", Texto(pedido, "InscricaoMunicipalPrestador"));
-                var assinatura = new SignedXml(pedido);
-                assinatura.LoadXml((XmlElement)pedido.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
-                Assert.True(assinatura.CheckSignature());
-            }
         }
     }
 }

@@ -13,21 +13,19 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using NF_e;
-using NF_e.Boleto;
 using NF_e.Classes;
-using NF_e.ServidorNF2122;
 using NF_e.ServidorNFe;
 using Xunit;
 
 namespace NFe.Tests
 {
-    // The program's own new classes and forms (NF_e.exe): boletos, login, labels, voiding, export,
-    // contingency, NF 21/22 import, NFS-e cancel and the dismantling part codes.
+    // The program's own new classes and forms (NF_e.exe): label layout, voiding, export, contingency,
+    // NF 21/22 import options and NFS-e cancel (the jobs of the other menus: OutrosJobsTests).
     public class ProgramaTests
     {
         // One SOAP service (1.1 or 1.2) answering each call with the body the test gives for the
         // element received, keeping the calls.
-        class Servico : IDisposable
+        internal class Servico : IDisposable
         {
             readonly HttpListener _http = new HttpListener();
             public readonly string Base;
@@ -61,51 +59,20 @@ namespace NFe.Tests
             public void Dispose() { _http.Close(); }
         }
 
-        // SMTP server that keeps each message it receives (envelope and data).
-        class Smtp
-        {
-            readonly TcpListener _tcp = new TcpListener(IPAddress.Loopback, 0);
-            public readonly List<string> Mensagens = new List<string>();
-            public int Porta { get { return ((IPEndPoint)_tcp.LocalEndpoint).Port; } }
-
-            public Smtp()
-            {
-                _tcp.Start();
-                new Thread(() =>
-                {
-                    using (var cliente = _tcp.AcceptTcpClient())
-                    using (var s = cliente.GetStream())
-                    {
-                        var r = new StreamReader(s, Encoding.ASCII);
-                        var w = new StreamWriter(s, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-                        var msg = new StringBuilder();
-                        w.WriteLine("220 localhost");
-                        for (string l; (l = r.ReadLine()) != null;)
-                        {
-                            msg.AppendLine(l);
-                            if (l.StartsWith("DATA")) { w.WriteLine("354 go"); while ((l = r.ReadLine()) != "." && l != null) msg.AppendLine(l); w.WriteLine("250 ok"); lock (Mensagens) Mensagens.Add(msg.ToString()); msg.Clear(); }
-                            else if (l.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
-                            else w.WriteLine("250 ok");
-                        }
-                    }
-                }) { IsBackground = true }.Start();
-            }
-        }
-
-        static int Porta() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
-        static string Resposta(string metodo, string resultado) { return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"><{0}Result>{1}</{0}Result></{0}Response>", metodo, resultado); }
-        static string Texto(XmlNode n, string nome) { return n.SelectSingleNode(".//*[local-name()='" + nome + "']").InnerText; }
+        internal static int Porta() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
+        internal static string Resposta(string metodo, string resultado) { return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"><{0}Result>{1}</{0}Result></{0}Response>", metodo, resultado); }
+        internal static string Texto(XmlNode n, string nome) { return n.SelectSingleNode(".//*[local-name()='" + nome + "']").InnerText; }
 
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
-        static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
-        static object Chama(object o, string metodo, params object[] args) { return o.GetType().GetMethod(metodo, Todos).Invoke(o, args); }
-        static object Estatico<T>(string metodo, params object[] args) { return typeof(T).GetMethod(metodo, Todos).Invoke(null, args); }
+        internal static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
+        internal static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
+        internal static object Chama(object o, string metodo, params object[] args) { return o.GetType().GetMethod(metodo, Todos).Invoke(o, args); }
+        internal static object Estatico<T>(string metodo, params object[] args) { return typeof(T).GetMethod(metodo, Todos).Invoke(null, args); }
         static bool Pagina(Etiqueta e, Graphics g) { return (bool)Chama(e, "DesenhaPagina", g, new Rectangle(0, 0, 400, 100)); }
-        static void Clica(Form f, string handler) { Chama(f, handler, f, EventArgs.Empty); }
+        internal static void Clica(Form f, string handler) { Chama(f, handler, f, EventArgs.Empty); }
 
         // The settings form with one settings row (no configuracao.xml needed).
-        static frmConfiguracao Configuracao(Action<configuracao.GeralRow> preenche)
+        internal static frmConfiguracao Configuracao(Action<configuracao.GeralRow> preenche)
         {
             var f = new frmConfiguracao();
             var cfg = Campo<configuracao>(f, "_cfg");
@@ -116,7 +83,7 @@ namespace NFe.Tests
             return f;
         }
 
-        static emitentes Emitentes()
+        internal static emitentes Emitentes()
         {
             var e = new emitentes();
             var r = e.Empresas.NewEmpresasRow();
@@ -126,7 +93,7 @@ namespace NFe.Tests
         }
 
         // Runs the action on the UI loop as soon as a form of type T (a modal dialog) is open.
-        static void QuandoAbrir<T>(Action<T> acao) where T : Form
+        internal static void QuandoAbrir<T>(Action<T> acao) where T : Form
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
@@ -140,7 +107,7 @@ namespace NFe.Tests
         }
 
         // Answers the open message box with the button of the given result.
-        static void Responde(DialogResult resposta)
+        internal static void Responde(DialogResult resposta)
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
@@ -159,88 +126,6 @@ namespace NFe.Tests
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
             return store.Certificates.Cast<X509Certificate2>().First(c => c.Subject.Contains("EMPRESA TESTE") && c.HasPrivateKey);
-        }
-
-        [Fact]
-        public void Boleto_menu_escolhe_boletos_envia_e_registra_cada_email()
-        {
-            string modelo = Path.GetTempFileName();
-            File.WriteAllText(modelo, "Prezado [DESTINATARIO], boleto [NUMERO] de [VENCIMENTO], [VALOR].");
-            var smtp = new Smtp();
-            using (var ws = new Servico(c =>
-            {
-                switch (c.LocalName)
-                {
-                    case "getBoletos": return Resposta("getBoletos", "<string>12|Cliente Um|cliente@empresa.example; invalido|123|10/05/2024|R$ 50,00|2379</string><string>13|Cliente Dois|dois@empresa.example|124|11/05/2024|R$ 60,00|2380</string>");
-                    case "setEmailBoletoEmissorEnviadoInicio": return Resposta(c.LocalName, "9");
-                    case "getHTMLBoleto": return Resposta(c.LocalName, "&lt;html&gt;boleto 123&lt;/html&gt;");
-                    default: return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"/>", c.LocalName);
-                }
-            }))
-            {
-                var principal = (frmPrincipal)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmPrincipal));
-                var log = new ListView();
-                Define(principal, "lvEventos", log);
-                Define(principal, "_emitentes", Emitentes());
-                Define(principal, "_tempHtmlBoleto", Path.Combine(Path.GetTempPath(), "boleto"));
-                Define(principal, "_wsNfe2122", new ServNF2122 { Url = ws.Base + "servnf2122.asmx" });
-                Define(principal, "_configuracao", Configuracao(r =>
-                {
-                    r.WebserviceNF2122 = ws.Base + "servnf2122.asmx"; r.TextoEmailBoleto = modelo; r.TempoEmail = 0;
-                    r.Email = "nfe@empresa.example"; r.NomeEmail = "Empresa"; r.EmailCopia = "copia@empresa.example";
-                    r.SMTP = "localhost"; r.EmailPorta = smtp.Porta; r.SSL = false; r.Usuario = "u"; r.Senha = "s";
-                }));
-
-                // The dialog lists both boletos; the second one is unticked before sending.
-                QuandoAbrir<frmEnvioEmailBoleto>(f =>
-                {
-                    Clica(f, "btnPesquisar_Click");
-                    Campo<DataGridView>(f, "gvBoletos").Rows[1].Cells["Selecionar"].Value = false;
-                    Clica(f, "btnEnviar_Click");
-                });
-                Chama(principal, "enviarEmailDeBoletoToolStripMenuItem_Click", null, EventArgs.Empty);
-
-                Assert.Equal("11.222.333/0001-81", Texto(ws.Chamada("getBoletos"), "cnpj"));
-                Assert.Single(smtp.Mensagens);
-                string mail = smtp.Mensagens[0];
-                Assert.Contains("RCPT TO:<cliente@empresa.example>", mail);
-                Assert.Contains("RCPT TO:<copia@empresa.example>", mail);
-                Assert.DoesNotContain("dois@empresa.example", mail);
-                Assert.Contains("Prezado Cliente Um, boleto 123 de 10/05/2024, R$ 50,00.", mail);
-                Assert.Contains("content-disposition: attachment", mail.ToLower());
-                Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("<html>boleto 123</html>")).Substring(0, 20), mail);
-                Assert.Equal("boleto", Texto(ws.Chamada("setEmailBoletoEmissorEnviadoInicio"), "TipoEmailBoleto"));
-                var fim = ws.Chamada("setEmailBoletoEmissorEnviadoFim");
-                Assert.Equal("9", Texto(fim, "id"));
-                Assert.Equal("false", Texto(fim, "EmailFalhou"));
-                Assert.Contains(log.Items.Cast<ListViewItem>(), i => i.SubItems[2].Text.Contains("Email Inválido : invalido"));
-            }
-            File.Delete(modelo);
-        }
-
-        [Fact]
-        public void Login_devolve_a_pessoa_aceita_pelo_servidor()
-        {
-            using (var ws = new Servico(c => Resposta("getLogin", Texto(c, "senha") == "certa" ? "7" : "0")))
-            {
-                var servidor = new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" };
-                var login = new frmLogin(servidor);
-                Assert.True(login._cancelar);
-
-                Campo<TextBox>(login, "txtUsuario").Text = " joao ";
-                Campo<TextBox>(login, "txtSenha").Text = "certa";
-                Clica(login, "btnEntrar_Click");
-                Assert.Equal(7, login._pessoaid);
-                Assert.False(login._cancelar);
-                Assert.Equal("joao", Texto(ws.Chamada("getLogin"), "usuario"));
-
-                var recusado = new frmLogin(servidor);
-                Campo<TextBox>(recusado, "txtUsuario").Text = "joao";
-                Campo<TextBox>(recusado, "txtSenha").Text = "errada";
-                Clica(recusado, "btnEntrar_Click");
-                Assert.Equal(0, recusado._pessoaid);
-                Assert.False(recusado._cancelar);
-            }
         }
 
         [Fact]
@@ -282,31 +167,6 @@ namespace NFe.Tests
                 Assert.Equal(0, 0m.ToString("C2").ToInt());
             }
             finally { Thread.CurrentThread.CurrentCulture = cultura; }
-        }
-
-        [Fact]
-        public void EtiquetaPeca_busca_a_peca_e_monta_as_linhas_do_modelo()
-        {
-            const string peca = "<VeiculoID>3</VeiculoID><VeiculoProdutoID>55</VeiculoProdutoID><EtiquetaDiginota>DG0000123456789</EtiquetaDiginota><EtiquetaDetran>SP-000001</EtiquetaDetran><Nome>Porta dianteira</Nome><Marca>VW</Marca><Modelo>GOL</Modelo><Ano>2010</Ano><AnoModel>2011</AnoModel><Localizacao>A1</Localizacao><Valor>150.00</Valor>";
-            using (var ws = new Servico(c => Resposta("getPeca", peca)))
-            {
-                var form = new frmEtiquetaPeca(new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" });
-                Campo<TextBox>(form, "txtCodigo").Text = "55";
-                Clica(form, "btnAdicionar_Click");
-                var p = (Peca)Campo<DataGridView>(form, "gvPecas").Rows[0].Tag;
-                Assert.Equal("SP-000001", p.EtiquetaDetran);
-
-                var a = (DadosEtiqueta)Estatico<frmEtiquetaPeca>("getEtiqueta", p, EtiquetaTipo.QRCodeLink, EtiquetaModelo.ModeloA, true, false, ws.Base + "Emissor.servnf-e2.0/servnf-e.asmx");
-                Assert.True(a.QRCode);
-                Assert.Equal(ws.Base + "emissor/Desmanche/Ficha_Ratreamento_Peça.aspx?id=55&bar=1", a.Barcode);
-                Assert.Equal(new[] { "VW GOL 2010/2011", "Porta dianteira", "DG000012345", "6789", "SP-000001", "A1" }, a.Linhas);
-
-                var b = (DadosEtiqueta)Estatico<frmEtiquetaPeca>("getEtiqueta", p, EtiquetaTipo.Barcode, EtiquetaModelo.ModeloB, false, true, ws.Base);
-                Assert.False(b.QRCode);
-                Assert.Equal("DG0000123456789", b.Barcode);
-                Assert.Equal(new[] { "Porta dianteira", "VW 2010/2011", "SP-000001", "A1" }, b.Linhas);
-                Assert.Equal(150m.ToString("C2"), b.Valor);
-            }
         }
 
         [Fact]
@@ -449,23 +309,6 @@ namespace NFe.Tests
             Responde(DialogResult.Yes);
             Clica(form, "btnEnviar_Click");
             Assert.Equal("123", form.NumeroNFse);
-        }
-
-        [Fact]
-        public void CodPecaDesmanche_vem_da_tabela_pelo_tipo_e_nome_sem_acentos()
-        {
-            string tabela = string.Format("{0}\\PecasDesmanche.txt", Application.StartupPath);
-            File.WriteAllText(tabela, "1;7;Porta dianteira direita\n2;7;Farol\nlinha inválida\n3;124;Câmbio\n", Encoding.UTF8);
-            try
-            {
-                var principal = (frmPrincipal)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmPrincipal));
-                Func<int, string, int> cod = (tipo, nome) => (int)Chama(principal, "verificaCodPecaDesmanche", tipo, 0, nome);
-                Assert.Equal(7, cod(1, "PORTA  DIANTEIRA DIREITA"));
-                Assert.Equal(124, cod(3, "cambio"));
-                Assert.Equal(0, cod(1, "Farol"));
-                Assert.Equal(0, cod(4, "Porta dianteira direita"));
-            }
-            finally { File.Delete(tabela); }
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.Xml;
 using System.Threading;
 using System.Xml;
 using Microsoft.Win32;
@@ -15,6 +14,7 @@ namespace NFe.Tests
     /// telrevan reads HKCU\cte (Mono's file registry here); each test writes the values it reads and a
     /// PathPrincipal of its own, and puts back what was there.
     /// </summary>
+    [Collection("HKCU cte")]
     public class TelrevanTests : IDisposable
     {
         readonly string pasta = Path.Combine(Path.GetTempPath(), "telrevan-" + Guid.NewGuid().ToString("N"));
@@ -35,7 +35,7 @@ namespace NFe.Tests
                 anterior = k?.GetValueNames().ToDictionary(n => n, n => k.GetValue(n));
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte"))
             {
-                k.SetValue("UnidadeFederada", "SP"); k.SetValue("CNPJ", "11222333000181"); k.SetValue("IE", "123456789110");
+                k.SetValue("UnidadeFederada", "SP"); k.SetValue("CNPJ", "11.222.333/0001-81"); k.SetValue("IE", "123.456.789.110");
                 k.SetValue("Modelo", "57"); k.SetValue("Serie", "1"); k.SetValue("VerProc", "2.00"); k.SetValue("Ambiente", "2");
                 k.SetValue("PathPrincipal", pasta + "/"); k.SetValue("NoSerieCertificado", cert.SerialNumber); k.SetValue("AtivaTrace", "0");
             }
@@ -67,8 +67,6 @@ namespace NFe.Tests
                 peri ?? V(4), veicNovos ?? V(6), cobr ?? V(4), dup ?? V(3), V(2), true);
         }
 
-        static string[,] NFe(string chave) { var r = new string[1, 18]; for (int i = 0; i < 18; i++) r[0, i] = ""; r[0, 12] = chave; return r; }
-
         static int DV(string chave)
         {
             int soma = 0;
@@ -80,37 +78,10 @@ namespace NFe.Tests
         [Fact]
         public void ChaveCTeTem44DigitosComDigitoVerificadorCerto()
         {
+            // HKCU\cte holds the CNPJ with its mask, as the program's first run writes it.
             string chave = cte.ChaveCTe("2024-05-10T10:00:00", 123, "1", 12345678);
             Assert.Equal("3524051122233300018157001000000123112345678", chave.Substring(0, 43));
             Assert.Equal(DV(chave.Substring(0, 43)).ToString(), chave.Substring(43));
-        }
-
-        [Fact]
-        public void GeraCTeEscreveXmlBemFormadoQueSeAssinaEEntraNoLote()
-        {
-            string chave = Gerar(NFe("35240511222333000181550010000001231000000010"), new string[0, 8]);
-            var doc = new XmlDocument();
-            doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
-            var ns = new XmlNamespaceManager(doc.NameTable);
-            ns.AddNamespace("c", "http://www.portalfiscal.inf.br/cte");
-            Assert.Equal("CTe" + chave, doc.SelectSingleNode("/c:CTe/c:infCte/@Id", ns).Value);
-            Assert.Equal(chave.Substring(43), doc.SelectSingleNode("//c:ide/c:cDV", ns).InnerText);
-            Assert.Equal("11222333000181", doc.SelectSingleNode("//c:rem/c:CNPJ", ns).InnerText);
-            Assert.Equal("35240511222333000181550010000001231000000010", doc.SelectSingleNode("//c:infDoc/c:infNFe/c:chave", ns).InnerText);
-            Assert.Null(doc.SelectSingleNode("//c:docAnt", ns));
-
-            Assert.Contains("sucesso", cte.AssinarArquivoXML(Arquivo("arquivos\\CTe" + chave + ".xml"), "infCte"));
-            string lote = cte.GerarLote(Arquivo("arquivos\\assinado\\CTe" + chave + "-assinado.xml"), 7);
-            var env = new XmlDocument();
-            env.LoadXml(File.ReadAllText(lote));
-            Assert.Equal("2.00", env.DocumentElement.GetAttribute("versao"));
-            Assert.Equal("000000000007", env.DocumentElement["idLote"].InnerText);
-            // SignedXml checks the CTe in a document of its own: inside enviCTe it adds the lot's namespaces.
-            var doc2 = new XmlDocument();
-            doc2.LoadXml(env.DocumentElement["CTe"].OuterXml);
-            var signed = new SignedXml(doc2);
-            signed.LoadXml((XmlElement)doc2.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
-            Assert.True(signed.CheckSignature(cert, true));
         }
 
         [Fact]

@@ -191,7 +191,7 @@ namespace NFS_e_Abrasf_Lib.ABRASF
 			// the one the service returns.
 			ns.AddNamespace("p", @"http://www.ginfes.com.br/servico_enviar_lote_rps_resposta_v03.xsd");
 			XmlBinder bind = new XmlBinder(doc.DocumentElement, ns, this);
-			bind.SetValue("Protocolo", "Protocolo");
+			bind.SetValue("p:Protocolo", "Protocolo");
 
 			// Subscribers get the parsed response only after Protocolo has been read.
 			if (MsgEnvio != null)

@@ -118,7 +118,14 @@ namespace NF_e.Classes
                     document.PrinterSettings = printDialog.PrinterSettings;
                     document.DefaultPageSettings = printDialog.PrinterSettings.DefaultPageSettings;
                     document.BeginPrint += (s, e) => _indice = 0;
-                    document.PrintPage += (s, e) => e.HasMorePages = DesenhaPagina(e.Graphics, e.MarginBounds);
+                    document.PrintPage += (s, e) =>
+                    {
+                        // Desenho em pontos (1/72"), unidade em que o texto sai no lugar também no Mono;
+                        // a área da página vem em centésimos de polegada.
+                        Rectangle m = e.MarginBounds;
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        e.HasMorePages = DesenhaPagina(e.Graphics, new Rectangle(m.X * 72 / 100, m.Y * 72 / 100, m.Width * 72 / 100, m.Height * 72 / 100));
+                    };
                     document.Print();
                 }
             }

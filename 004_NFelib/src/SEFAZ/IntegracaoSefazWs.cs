@@ -156,7 +156,7 @@ namespace NF_e_lib.SEFAZ
             {
                 string funcao = "cancelamento";
 
-                if (this._versao == "2.00")
+                if (this._versao != "1.10")
                 {
                     NfeCancelamento2 cancel = new NfeCancelamento2();
                     cancel.Url = this.GetUrl(funcao);
@@ -218,8 +218,7 @@ namespace NF_e_lib.SEFAZ
             {
                 string funcao = "inutilizacao";
 
-                // Any version except "1.10" takes the node-based client, so "3.10" also goes here,
-                // unlike Cancelamento, which tests for "2.00" exactly.
+                // Any version except "1.10" takes the node-based client, so "3.10" also goes here.
                 if (this._versao != "1.10")
                 {
                     NfeInutilizacao2 ws = new NfeInutilizacao2();

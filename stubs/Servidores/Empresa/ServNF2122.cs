@@ -25,14 +25,14 @@ namespace Servidores.Empresa
         public object getNotas21()
         {
             int ini = I("numeroInicial"), fim = I("numeroFinal"), mes = I("mes"), ano = I("ano"); bool digi = B("diginota");
-            return Strings(Notas().Where(n => N(n, "numero") >= ini && N(n, "numero") <= fim && N(n, "mes") == mes && N(n, "ano") == ano && (V(n, "origem") == "Diginota") == digi)
+            return Strings(Notas().Where(n => N(n, "numero") >= ini && N(n, "numero") <= fim && N(n, "mes") == mes && N(n, "ano") == ano && (V(n, "origem") != "Importada") == digi)
                 .OrderBy(n => N(n, "numero")).Select(n => string.Join("|", new[] { "documento", "nome", "numero", "serie", "chave", "email", "modelo", "id" }.Select(c => V(n, c) ?? "")))).ToArray();
         }
 
         public string getHTMLNota21()
         {
             bool tormenix = B("tormenix");
-            var n = Notas().FirstOrDefault(x => N(x, "id") == I("id") && (V(x, "origem") ?? "Tormenix") == "Tormenix" == tormenix);
+            var n = Notas().FirstOrDefault(x => N(x, "id") == I("id") && (V(x, "origem") != "Importada") == tormenix);
             if (n == null) throw new Exception("Nota não encontrada");
             var sb = new StringBuilder();
             sb.AppendFormat("<html><head><meta charset=\"utf-8\"><title>Nota Fiscal Modelo {0} N° {1}</title></head><body>", H(V(n, "modelo")), H(V(n, "numero")));
