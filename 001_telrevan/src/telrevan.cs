@@ -2199,9 +2199,9 @@ namespace telrevan
         {
             string retorno = string.Empty;
             util worker = new util();
-            // Reads the certificate serial number from HKCU\cte. The key is opened writable but
-            // only read.
-            RegistryKey key = Registry.CurrentUser.OpenSubKey("cte", true);
+            // Reads the certificate serial number from HKCU\cte, read-only: under Mono, closing a
+            // second writable handle would empty the caller's own (CTeInutilizacao).
+            RegistryKey key = Registry.CurrentUser.OpenSubKey("cte");
             try
             {
                 // The signing result is a status text. Callers look for "sucesso" in it, and the

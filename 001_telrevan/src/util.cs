@@ -786,8 +786,7 @@ namespace telrevan
         {
             ret = true;
             XmlValidatingReader reader = new XmlValidatingReader(new XmlTextReader(new StreamReader(pathXML)));
-            // With no resolver, external references in the document are not fetched.
-            reader.XmlResolver = null;
+            // The reader keeps its default resolver: without one, Mono's reader leaves the schemas unused.
 
             XmlSchemaCollection myschema = new XmlSchemaCollection();
             myschema.Add("http://www.portalfiscal.inf.br/cte", pathSchema);
@@ -804,11 +803,12 @@ namespace telrevan
         /// <summary>
         /// Appends each error with its line and column to cte\retornos\retValidacao.txt. Nothing
         /// here clears that file, so earlier runs stay in it. If PathPrincipal is empty, the
-        /// application folder is used instead.
+        /// application folder is used instead. The key is opened read-only: under Mono, closing a
+        /// second writable handle would empty ValidarArquivoXML's own.
         /// </summary>
         private static void reader_ValidationEventHandler(object sender, ValidationEventArgs e)
         {
-            RegistryKey chave = Registry.CurrentUser.OpenSubKey("cte", true);
+            RegistryKey chave = Registry.CurrentUser.OpenSubKey("cte");
             string filePath = (chave.GetValue("PathPrincipal").ToString() == string.Empty ? Application.StartupPath : chave.GetValue("PathPrincipal").ToString()) + "\\cte\\retornos\\retValidacao.txt";
             ret = false;
             StreamWriter sw = new StreamWriter(filePath, true);

@@ -236,18 +236,23 @@ namespace NF_e
                     // is not an integer.
                     this.txtMinutosResposta.Text = row.IsMinutosRespostaNull() ? "4" : row.MinutosResposta.ToString();
 
-                    if (this.txtCPFCNPJcertif.Text.Length == 14)
+                    // A CPF read into the CNPJ mask of the designer comes back as 16 characters. The
+                    // CPF mask that the radio button's handler then sets drops the text, so it is
+                    // written again.
+                    if (this.txtCPFCNPJcertif.Text.Length == 16)
                     {
                         this.rbCPF.Checked = true;
+                        this.txtCPFCNPJcertif.Text = row.CnpjCpfCertif;
                     }
                     else
                     {
                         this.rbCNPJ.Checked = true;
                     }
 
-                    if(this.txtCNPJ.Text.Length == 14)
+                    if(this.txtCNPJ.Text.Length == 16)
                     {
                         this.rbEmpCPF.Checked = true;
+                        this.txtCNPJ.Text = row.cnpj;
                     }
                     else
                     {

@@ -23,7 +23,7 @@ namespace NF_e
             if (_pecasDesmanche == null)
             {
                 _pecasDesmanche = new Dictionary<string, int>();
-                string arquivo = Path.Combine(Path.GetDirectoryName(typeof(frmPrincipal).Assembly.Location), "PecasDesmanche.txt");
+                string arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PecasDesmanche.txt");
                 if (File.Exists(arquivo))
                 {
                     foreach (string linha in File.ReadAllLines(arquivo, Encoding.UTF8))

@@ -1,7 +1,7 @@
-// Stand-in for the city NFS-e web services: the DSF layout (NFS_e_DSF_lib, .../WsNFe2/LoteRps.jws) and the ABRASF
-// one (NFS_e_Abrasf_Lib, .../nfse.asmx). Each batch is checked (signature, header totals, each RPS's hash, customer
+// Stand-in for the city NFS-e web service of the DSF layout (NFS_e_DSF_lib, .../WsNFe2/LoteRps.jws; the ABRASF one is
+// NfseAbrasf.cs). Each batch is checked (signature, header totals, each RPS's hash, customer
 // CPF/CNPJ, item values, repeated RPS) and its good RPS become NFS-e numbered by the city; cancellations, the RPS
-// sequence and the note query read what was issued. State: cidades/dsf.xml and cidades/abrasf.xml in the data folder.
+// sequence and the note query read what was issued. State: cidades/dsf.xml in the data folder.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -173,38 +173,6 @@ namespace Servidores
             return Raiz("RetornoCancelamentoNFSe", X("Cabecalho", new[] { X("CodCidade", V(doc, "CodCidade")), X("Sucesso", erros.Count == 0 ? "true" : "false"), X("CPFCNPJRemetente", V(doc, "CPFCNPJRemetente")) }),
                 erros.Count > 0 ? X("Erros", erros) : null,
                 X("NotasCanceladas", canceladas.Where(n => n.Attribute("Cancelada") != null).Select(n => X("Nota", new[] { X("InscricaoMunicipalPrestador", (string)n.Attribute("InscricaoMunicipalPrestador")), X("NumeroNota", (string)n.Attribute("NumeroNota")), X("CodigoVerificacao", (string)n.Attribute("CodigoVerificacao")) }))));
-        }
-    }
-
-    // ABRASF (GINFES v03 messages): RecepcionarLoteRps takes the signed LoteRps and answers a protocol.
-    class CidadeAbrasf : Servico
-    {
-        public override string[] Caminhos => new[] { "**/nfse.asmx" };
-        static readonly XNamespace R = "http://www.ginfes.com.br/servico_enviar_lote_rps_resposta_v03.xsd", T = "http://www.ginfes.com.br/tipos_v03.xsd";
-
-        public override XElement Atender(Pedido p)
-        {
-            if (p.Nome != "RecepcionarLoteRpsRequest") throw new Exception("Operação não atendida: " + p.Nome);
-            var lote = p.Documento ?? throw new Exception("Lote vazio");
-            int qtd = lote.Descendants("Rps").Count();
-            string erro = !Cidade.Assinado(lote) ? "E01|Assinatura digital do lote inválida"
-                : qtd == 0 || Cidade.V(lote, "QuantidadeRps") != qtd.ToString() ? "E02|QuantidadeRps difere dos RPS do lote"
-                : !Cidade.CpfCnpj(Cidade.V(lote, "Cnpj")) ? "E03|CNPJ do prestador inválido" : null;
-            XElement resp;
-            if (erro != null)
-                resp = new XElement(R + "EnviarLoteRpsResposta", new XAttribute(XNamespace.Xmlns + "ns3", R), new XAttribute(XNamespace.Xmlns + "ns4", T),
-                    new XElement(R + "ListaMensagemRetorno", new XElement(T + "MensagemRetorno", new XElement(T + "Codigo", erro.Split('|')[0]), new XElement(T + "Mensagem", erro.Split('|')[1]))));
-            else
-            {
-                var reg = Dados.Ler("cidades/abrasf.xml") ?? new XElement("abrasf");
-                string protocolo = DateTime.Now.ToString("yyyyMMdd") + Dados.Proximo("protocoloAbrasf").ToString("D8");
-                reg.Add(new XElement("lote", new XAttribute("Protocolo", protocolo), new XAttribute("NumeroLote", Cidade.V(lote, "NumeroLote")), new XAttribute("Cnpj", Cidade.V(lote, "Cnpj")),
-                    new XAttribute("InscricaoMunicipal", Cidade.V(lote, "InscricaoMunicipal")), new XAttribute("QuantidadeRps", qtd), new XAttribute("DataRecebimento", DateTime.Now.ToString("s")), lote));
-                Dados.Gravar("cidades/abrasf.xml", reg);
-                resp = new XElement(R + "EnviarLoteRpsResposta", new XAttribute(XNamespace.Xmlns + "ns3", R), new XElement(R + "NumeroLote", Cidade.V(lote, "NumeroLote")),
-                    new XElement(R + "DataRecebimento", DateTime.Now.ToString("s")), new XElement(R + "Protocolo", protocolo));
-            }
-            return p.Responder(resp, "outputXML");
         }
     }
 }

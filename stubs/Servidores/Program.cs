@@ -31,6 +31,7 @@ namespace Servidores
                 .Select(t => (Servico)Activator.CreateInstance(t)).ToArray();
             var http = new HttpListener();
             http.Prefixes.Add(string.Format("http://localhost:{0}/", porta));
+            http.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", porta));
             http.Start();
             Smtp.Iniciar(smtp, Path.Combine(Dados.Pasta, "emails"));
             Console.WriteLine("Servidores prontos: http://localhost:{0}/ SMTP localhost:{1} dados {2}", porta, smtp, Dados.Pasta);

@@ -54,8 +54,8 @@ namespace Servidores
         {
             var uf = Xml.V(doc, "cUF") ?? Xml.V(p.Cabecalho, "cUF");
             if (uf != null) return uf;
-            var i = p.Segmentos.Select(s => s.Length == 2 && char.IsLetter(s[0]) ? UFs.IndexOf(s.ToUpper()) : -1).FirstOrDefault(x => x >= 0);
-            return i > 0 ? UFs.Substring(i + 2, 2) : "35";
+            var i = p.Segmentos.Select(s => s.Length == 2 && char.IsLetter(s[0]) ? UFs.IndexOf(s.ToUpper()) : -1).Where(x => x >= 0).DefaultIfEmpty(-1).First();
+            return i >= 0 ? UFs.Substring(i + 2, 2) : "35";
         }
 
         // 44 digits with a right mod-11 check digit.
@@ -74,7 +74,7 @@ namespace Servidores
         }
 
         // 0 when pai holds a valid XML-DSig signature of inf; 225 when it holds none, 297 when it doesn't match.
-        protected static int Assinatura(XElement pai, XElement inf, out string digest)
+        internal static int Assinatura(XElement pai, XElement inf, out string digest)
         {
             var sig = Xml.C(pai, "Signature");
             digest = Xml.V(sig, "DigestValue");

@@ -1,6 +1,6 @@
-// Stand-in for the SEFAZ CT-e web services that xCTe.util calls, at /cte/[{ambiente}/]{service}.asmx
-// (the HKCU\cte URLs): reception, return, query, status, voiding, cancellation and events, with the
-// rules shared with NF-e (Sefaz.cs); the request's document picks the service.
+// Stand-in for the SEFAZ CT-e web services that xCTe.util calls, at /cte/[{ambiente}/]{service}.asmx or
+// /cteWEB/services/{service}.asmx (the HKCU\cte URLs): reception, return, query, status, voiding,
+// cancellation and events, with the rules shared with NF-e (Sefaz.cs); the request's document picks the service.
 using System;
 using System.Xml.Linq;
 
@@ -10,7 +10,7 @@ namespace Servidores
     {
         public SefazCTe() { N = "http://www.portalfiscal.inf.br/cte"; Sigla = "CTe"; }
 
-        public override string[] Caminhos => new[] { "/cte/*", "/cte/*/*" };
+        public override string[] Caminhos => new[] { "/cte/*", "/cte/*/*", "/cteWEB/services/*" };
 
         public override XElement Atender(Pedido p)
         {

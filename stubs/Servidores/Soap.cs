@@ -71,7 +71,7 @@ namespace Servidores
             var pns = Operacao.Elements().FirstOrDefault()?.Name.Namespace ?? ns;
             var nome = Nome.EndsWith("Request") ? Nome.Substring(0, Nome.Length - 7) : Nome;
             var texto = conteudo is XElement x && Dados?.HasElements != true ? x.ToString(SaveOptions.DisableFormatting) : conteudo;
-            return new XElement(ns + (nome + "Response"), new XElement(pns + (resultado ?? Nome + "Result"), texto));
+            return new XElement(ns + (nome + "Response"), new XElement(pns + (resultado ?? nome + "Result"), texto));
         }
     }
 

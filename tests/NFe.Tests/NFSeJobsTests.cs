@@ -190,13 +190,13 @@ namespace NFe.Tests
                 var lote = novo("11222333000181");
                 Assert.Equal(2, lote.GetDocument().GetElementsByTagName("Rps").Count);
                 lote.Enviar();
-                var recebido = Ler(s, "cidades/abrasf.xml").Element("lote");
-                Assert.Equal((string)recebido.Attribute("Protocolo"), lote.Protocolo);
-                Assert.Equal("2", (string)recebido.Attribute("QuantidadeRps"));
-                // A batch the city refuses (wrong CNPJ check digit) gets no protocol.
-                var recusado = novo("11222333000180");
-                recusado.Enviar();
-                Assert.Null(recusado.Protocolo);
+                Assert.Equal(2, Ler(s, "nfse-abrasf/lotes/" + lote.Protocolo + ".xml").Element("Notas").Elements("Numero").Count());
+                // The same RPS sent again: the city answers the batch with errors and issues no note.
+                var repetido = novo("11222333000181");
+                repetido.Enviar();
+                var reg = Ler(s, "nfse-abrasf/lotes/" + repetido.Protocolo + ".xml");
+                Assert.Equal("3", reg.Element("Situacao").Value);
+                Assert.Empty(reg.Element("Notas").Elements());
             }
         }
     }

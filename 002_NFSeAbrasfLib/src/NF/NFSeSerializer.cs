@@ -94,7 +94,7 @@ namespace NFS_e_Abrasf_Lib.NF
             //IncentivadorCultural
             dados.GetValue("IncentivadorCultural", "IncentivadorCultural");
             //Status
-            dados.GetValue("Status", "Status");
+            dados.GetValue("StatusRps", "Status");
 
             //Rps Substituido
             getRpsSubstituido(infnfse);
