@@ -36,6 +36,7 @@ namespace NFe.Tests
         static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
         static void Chama(object o, string metodo, params object[] a) { o.GetType().GetMethod(metodo, Todos).Invoke(o, a); }
         static void Por(EmpresaServidoresTests.Servidor s, string arquivo, string xml) { var f = Path.Combine(s.Pasta, arquivo); Directory.CreateDirectory(Path.GetDirectoryName(f)); File.WriteAllText(f, xml); }
+        static void Sh(string comando) { System.Diagnostics.Process.Start("sh", "-c \"" + comando + "\"").WaitForExit(); }
         static XElement Ler(EmpresaServidoresTests.Servidor s, string arquivo) { return XElement.Load(Path.Combine(s.Pasta, arquivo)); }
         // Runs the action on the UI loop once a form that matches is open (the modal dialogs).
         static void QuandoAbrir(Func<Form, bool> qual, Action<Form> acao)
@@ -149,8 +150,9 @@ namespace NFe.Tests
             using (var s = new EmpresaServidoresTests.Servidor())
             {
                 Por(s, "empresa/empresa.xml", "<empresas><Empresa CNPJ=\"11.222.333/0001-81\" Estacionamento=\"true\"/></empresas>");
-                string pasta = Path.GetFullPath("C:\\RPS");
-                Directory.CreateDirectory(pasta);
+                // As the README sets it up under MONO_IOMAP: the folder C:/RPS, and C:\RPS linked to it.
+                string pasta = Path.GetFullPath("C:/RPS");
+                Sh(@"rm -rf C:?RPS C:; mkdir -p C:/RPS; ln -s C:/RPS 'C:\RPS'");
                 try
                 {
                     // A fractional quantity and a deduction; the item with quantity 0 is a slip the import drops.
@@ -168,7 +170,7 @@ namespace NFe.Tests
                     Assert.Contains("NFS-e ENVIADA COM SUCESSO: 2 notas fiscais de serviço foram enviadas com sucesso!", Log(p));
                     Assert.Equal(60000, Campo<System.Windows.Forms.Timer>(p, "tmImportaNFSe").Interval);
                 }
-                finally { Directory.Delete(pasta, true); }
+                finally { Sh("rm -rf C:?RPS C:"); }
             }
         }
 

@@ -150,6 +150,7 @@ namespace NFe.Tests
         {
             var lote = Autorizado(5);
             lote = new Lote { Versao = "3.10", Certificate = Cert };
+            Directory.CreateDirectory(Path.Combine(s.Pasta, "inut"));
             var inut = new Inutilizacao(lote.InutilizaNumeroNF(eAmbiente.Homologacao, "MG", "11.222.333/0001-81", 1, 10, 20, "Numeração pulada por falha no sistema", Path.Combine(s.Pasta, "inut")));
             Assert.True(inut.Sucesso);
             Assert.Equal(10, inut.Numero_Inicial);
