@@ -43,35 +43,16 @@ namespace NFe.Tests
     }
 
     [Collection("HKCU cte")]
-    public class CTeJobsTests : IClassFixture<CTeJobsTests.Servidor>, IDisposable
+    public class CTeJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
     {
-        public class Servidor : IDisposable
-        {
-            public readonly string Pasta = Path.Combine(Path.GetTempPath(), "sefazcte-" + Guid.NewGuid().ToString("N")), Base;
-            public readonly int Smtp = Livre();
-            readonly Process p;
-            static int Livre() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int n = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return n; }
-            public Servidor()
-            {
-                var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"))) d = d.Parent;
-                int porta = Livre();
-                p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" {3}", Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"), porta, Pasta, Smtp))
-                    { UseShellExecute = false, RedirectStandardOutput = true });
-                p.StandardOutput.ReadLine();
-                Base = "http://localhost:" + porta + "/";
-            }
-            public void Dispose() { p.Kill(); p.WaitForExit(); Directory.Delete(Pasta, true); }
-        }
-
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        readonly Servidor s;
+        readonly EmpresaServidoresTests.Servidor s;
         readonly string pasta = Path.Combine(Path.GetTempPath(), "cte-" + Guid.NewGuid().ToString("N"));
         readonly telrevan.telrevan cte = new telrevan.telrevan();
         readonly RegistroCte registro;
         readonly System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
 
-        public CTeJobsTests(Servidor s)
+        public CTeJobsTests(EmpresaServidoresTests.Servidor s)
         {
             this.s = s;
             // The native DACTE/CC-e stand-ins, beside telrevan.dll wherever the runner copied it.

@@ -30,33 +30,13 @@ namespace NFe.Tests
     public class ColecaoNFe { }
 
     [Collection("NF-e")]
-    public class NFeJobsTests : IClassFixture<NFeJobsTests.Servidor>, IDisposable
+    public class NFeJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
     {
-        // Servidores.exe on a free port (and SMTP port) with a temporary data folder.
-        public class Servidor : IDisposable
-        {
-            public readonly string Pasta = Path.Combine(Path.GetTempPath(), "nfejobs-" + Guid.NewGuid().ToString("N")), Base;
-            public readonly int Smtp = Livre();
-            readonly Process p;
-            static int Livre() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int n = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return n; }
-            public Servidor()
-            {
-                var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"))) d = d.Parent;
-                int porta = Livre();
-                p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" {3}", Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"), porta, Pasta, Smtp))
-                    { UseShellExecute = false, RedirectStandardOutput = true });
-                p.StandardOutput.ReadLine();
-                Base = "http://localhost:" + porta + "/";
-            }
-            public void Dispose() { p.Kill(); p.WaitForExit(); Directory.Delete(Pasta, true); }
-        }
-
         const string Ns = "http://www.portalfiscal.inf.br/nfe", Emitente = "11.222.333/0001-81", Motivo = "Numeros pulados por falha no sistema";
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static readonly string Programa = Application.StartupPath;
         static readonly X509Certificate2 Cert = new NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA:11222333000181");
-        readonly Servidor s;
+        readonly EmpresaServidoresTests.Servidor s;
         readonly CultureInfo _cultura = Thread.CurrentThread.CurrentCulture;
         readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nfe-" + Guid.NewGuid().ToString("N"))).FullName;
         readonly List<string> Mensagens = new List<string>();
@@ -66,7 +46,7 @@ namespace NFe.Tests
         readonly string[] _novos = DoPrograma.Select(n => Programa + "\\" + n).Where(n => !File.Exists(n) && !Directory.Exists(n)).ToArray();
 
         // The program runs under its users' culture (DESIGN.md 2).
-        public NFeJobsTests(Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
+        public NFeJobsTests(EmpresaServidoresTests.Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
         public void Dispose()
         {
             Thread.CurrentThread.CurrentCulture = _cultura;
@@ -91,7 +71,7 @@ namespace NFe.Tests
 
         // NFeLibTests' note as the ERP hands it over, with its own number and key.
         static string Chave(int n) { string c = "3524051122233300018155001" + n.ToString("D9") + "112345678"; return c + c.calcDV(); }
-        static string NotaXml(int n) { return ((string)typeof(NFeLibTests).GetField("NotaServidor", Todos).GetValue(null)).Replace("35240511222333000181550010000012341123456789", Chave(n)).Replace("<nNF>1234</nNF>", "<nNF>" + n + "</nNF>"); }
+        static string NotaXml(int n) { return (NFeLibTests.NotaServidor).Replace("35240511222333000181550010000012341123456789", Chave(n)).Replace("<nNF>1234</nNF>", "<nNF>" + n + "</nNF>"); }
         static NF_e_lib.NFe NFe(int n) { var d = new XmlDocument(); d.LoadXml(NotaXml(n)); return new NFeSerializer(d).NFe; }
         static string Carta(string chave, int id, string correcao = "Onde se lê 3 volumes, leia-se 4 volumes") =>
             "<evento versao=\"1.00\" xmlns=\"" + Ns + "\"><infEvento Id=\"ID110110" + chave + "01\"><cOrgao>35</cOrgao><tpAmb>2</tpAmb><CNPJ>11222333000181</CNPJ><chNFe>" + chave + "</chNFe>" +
@@ -143,7 +123,7 @@ namespace NFe.Tests
         }
         static IEnumerable<Button> Botoes(Control c) { foreach (Control x in c.Controls) { if (x is Button) yield return (Button)x; foreach (var b in Botoes(x)) yield return b; } }
 
-        static void Preenche(configuracao.GeralRow r, Servidor s)
+        static void Preenche(configuracao.GeralRow r, EmpresaServidoresTests.Servidor s)
         {
             r.Certificado = "EMPRESA TESTE LTDA:11222333000181"; r.Ambiente = 2; r.Versao = "3.10"; r.UFPrestador = "SP"; r.PastaXml = ""; r.ImpressoraPadrao = "";
             r.OrientacaoImpressao = 1; r.GeracaoLoteAutomatica = false; r.IntervaloGeracaoLote = 60; r.QuantidadeMinimaLote = 1;

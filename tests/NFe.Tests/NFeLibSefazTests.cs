@@ -27,7 +27,7 @@ namespace NFe.Tests
         static NF_e_lib.NFe Nota()
         {
             var doc = new XmlDocument();
-            doc.LoadXml((string)typeof(NFeLibTests).GetField("NotaServidor", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            doc.LoadXml(NFeLibTests.NotaServidor);
             return new NFeSerializer(doc).NFe;
         }
 

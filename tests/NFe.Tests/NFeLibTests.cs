@@ -24,7 +24,7 @@ namespace NFe.Tests
         static readonly string Emissao = new DateTime(2024, 5, 10, 10, 0, 0).ToString("yyyy-MM-ddTHH:mm:sszzz");
 
         // NF-e 3.10 como o servidor da empresa a envia (sem assinatura)
-        static readonly string NotaServidor = ("<?xml version=\"1.0\" encoding=\"utf-8\"?><NFe xmlns=\"" + Ns + "\"><infNFe versao=\"3.10\" Id=\"NFe" + Chave + "\">" +
+        internal static readonly string NotaServidor = ("<?xml version=\"1.0\" encoding=\"utf-8\"?><NFe xmlns=\"" + Ns + "\"><infNFe versao=\"3.10\" Id=\"NFe" + Chave + "\">" +
             "<ide><cUF>35</cUF><cNF>12345678</cNF><natOp>VENDA DE MERCADORIA</natOp><indPag>1</indPag><mod>55</mod><serie>1</serie><nNF>1234</nNF><dhEmi>EMISSAO</dhEmi><dhSaiEnt>EMISSAO</dhSaiEnt><tpNF>1</tpNF><idDest>2</idDest><cMunFG>3550308</cMunFG><tpImp>1</tpImp><tpEmis>1</tpEmis><cDV>9</cDV><tpAmb>2</tpAmb><finNFe>1</finNFe><indFinal>0</indFinal><indPres>1</indPres><procEmi>0</procEmi><verProc>0.1</verProc></ide>" +
             "<emit><CNPJ>11222333000181</CNPJ><xNome>EMPRESA TESTE LTDA</xNome><xFant>TESTE</xFant><enderEmit><xLgr>RUA DAS FLORES</xLgr><nro>100</nro><xCpl>SALA 2</xCpl><xBairro>CENTRO</xBairro><cMun>3550308</cMun><xMun>SAO PAULO</xMun><UF>SP</UF><CEP>01001000</CEP><cPais>1058</cPais><xPais>BRASIL</xPais><fone>1133334444</fone></enderEmit><IE>111222333444</IE><IM>12345</IM><CNAE>4530701</CNAE><CRT>3</CRT></emit>" +
             "<dest><CNPJ>99888777000166</CNPJ><xNome>CLIENTE LTDA</xNome><enderDest><xLgr>AV BRASIL</xLgr><nro>S/N</nro><xBairro>JARDIM</xBairro><cMun>3304557</cMun><xMun>RIO DE JANEIRO</xMun><UF>RJ</UF><CEP>20000000</CEP><cPais>1058</cPais><xPais>BRASIL</xPais></enderDest><indIEDest>1</indIEDest><IE>12345678</IE><email>cliente@teste.com</email></dest>" +
@@ -39,7 +39,7 @@ namespace NFe.Tests
             "<cobr><fat><nFat>1234</nFat><vOrig>133.78</vOrig><vLiq>133.78</vLiq></fat></cobr><compra><xPed>PED-9</xPed></compra><infAdic><infCpl>PEDIDO 9 DO CLIENTE</infCpl></infAdic></infNFe></NFe>").Replace("EMISSAO", Emissao);
 
         // Carta de correção como o servidor da empresa a envia (com idcarta e UF, que não vão à SEFAZ)
-        static readonly string CartaServidor = "<evento versao=\"1.00\" xmlns=\"" + Ns + "\"><infEvento Id=\"ID110110" + Chave + "01\"><cOrgao>35</cOrgao><tpAmb>2</tpAmb><CNPJ>11222333000181</CNPJ><chNFe>" + Chave + "</chNFe>" +
+        internal static readonly string CartaServidor = "<evento versao=\"1.00\" xmlns=\"" + Ns + "\"><infEvento Id=\"ID110110" + Chave + "01\"><cOrgao>35</cOrgao><tpAmb>2</tpAmb><CNPJ>11222333000181</CNPJ><chNFe>" + Chave + "</chNFe>" +
             "<dhEvento>" + Emissao + "</dhEvento><tpEvento>110110</tpEvento><nSeqEvento>1</nSeqEvento><verEvento>1.00</verEvento><idcarta>77</idcarta><UF>SP</UF><detEvento versao=\"1.00\"><descEvento>Carta de Correção</descEvento>" +
             "<xCorrecao>Onde se lê 3 volumes, leia-se 4 volumes</xCorrecao><xCondUso>A Carta de Correção é disciplinada pelo § 1º-A do art. 7º do Convênio S/N</xCondUso></detEvento></infEvento></evento>";
 

@@ -25,31 +25,11 @@ using static NFe.Tests.ProgramaTests;
 
 namespace NFe.Tests
 {
-    public class OutrosJobsTests : IClassFixture<OutrosJobsTests.Servidor>, IDisposable
+    public class OutrosJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
     {
-        public class Servidor : IDisposable
-        {
-            public readonly string Pasta = Path.Combine(Path.GetTempPath(), "outros-" + Guid.NewGuid().ToString("N")), Base;
-            public readonly int Smtp = Porta();
-            readonly Process p;
-            public Servidor()
-            {
-                var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"))) d = d.Parent;
-                // Windows Explorer's stand-in, which the exports call to show the saved file.
-                Environment.SetEnvironmentVariable("PATH", Path.Combine(d.FullName, "stubs/explorer") + ":" + Environment.GetEnvironmentVariable("PATH"));
-                int porta = Porta();
-                p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" {3}", Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"), porta, Pasta, Smtp))
-                    { UseShellExecute = false, RedirectStandardOutput = true });
-                p.StandardOutput.ReadLine();
-                Base = "http://localhost:" + porta + "/";
-            }
-            public void Dispose() { p.Kill(); p.WaitForExit(); Directory.Delete(Pasta, true); }
-        }
-
-        readonly Servidor s;
+        readonly EmpresaServidoresTests.Servidor s;
         readonly string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "outros-tmp-" + Guid.NewGuid().ToString("N"))).FullName;
-        public OutrosJobsTests(Servidor s)
+        public OutrosJobsTests(EmpresaServidoresTests.Servidor s)
         {
             this.s = s;
             if (Directory.Exists(Path.Combine(s.Pasta, "empresa"))) Directory.Delete(Path.Combine(s.Pasta, "empresa"), true);

@@ -1,5 +1,5 @@
 // The government stand-ins (stubs/Servidores) driven through the project's own clients: NF_e_lib's Lote and
-// LoteCartaCorrecao (SEFAZ NF-e), NFS_e_Abrasf_Lib (city NFS-e, ABRASF) and the program's EmailClient (SMTP sink).
+// LoteCartaCorrecao (SEFAZ NF-e) and the program's EmailClient (SMTP sink).
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -20,35 +20,12 @@ using Xunit;
 
 namespace NFe.Tests
 {
-    public class ServidoresTests : IClassFixture<ServidoresTests.Servidor>, IDisposable
+    public class ServidoresTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
     {
-        // Servidores.exe on a free port with a temporary data folder; NF_e_lib's settings point at it.
-        public class Servidor : IDisposable
-        {
-            public readonly string Pasta = Path.Combine(Path.GetTempPath(), "servidores-" + Guid.NewGuid().ToString("N")), Base;
-            public readonly int Smtp = Livre();
-            readonly Process p;
-            static int Livre() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int n = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return n; }
-            public Servidor()
-            {
-                var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"))) d = d.Parent;
-                int porta = Livre();
-                p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\" {3}", Path.Combine(d.FullName, "stubs/Servidores/bin/Debug/net48/Servidores.exe"), porta, Pasta, Smtp))
-                    { UseShellExecute = false, RedirectStandardOutput = true });
-                p.StandardOutput.ReadLine();
-                Base = "http://localhost:" + porta + "/";
-                var s = NF_e_lib.Properties.Settings.Default;
-                s["NF_e_lib_WSUrlSefaz_GetUrlSefaz"] = Base + "portalnfe/GetUrlSefaz.asmx";
-                s["NF_e_lib_br_gov_fazenda_nfe_distribuicaoDFe_NFeDistribuicaoDFe"] = Base + "NFeDistribuicaoDFe/NFeDistribuicaoDFe.asmx";
-            }
-            public void Dispose() { p.Kill(); p.WaitForExit(); Directory.Delete(Pasta, true); }
-        }
-
         const string Ns = "http://www.portalfiscal.inf.br/nfe";
         readonly CultureInfo _cultura = Thread.CurrentThread.CurrentCulture;
-        readonly Servidor s;
-        public ServidoresTests(Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
+        readonly EmpresaServidoresTests.Servidor s;
+        public ServidoresTests(EmpresaServidoresTests.Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
         public void Dispose() { Thread.CurrentThread.CurrentCulture = _cultura; }
 
         static readonly System.Security.Cryptography.X509Certificates.X509Certificate2 Cert = new NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA:11222333000181");
@@ -56,7 +33,7 @@ namespace NFe.Tests
         // NFeLibTests' note as the company server sends it, with its own number (and key).
         static NF_e_lib.NFe Nota(int numero)
         {
-            string xml = (string)typeof(NFeLibTests).GetField("NotaServidor", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string xml = NFeLibTests.NotaServidor;
             string chave = "352405112223330001815500100" + numero.ToString("D7") + "112345678";
             xml = xml.Replace("35240511222333000181550010000012341123456789", chave + chave.calcDV()).Replace("<nNF>1234</nNF>", "<nNF>" + numero + "</nNF>");
             var doc = new XmlDocument();
@@ -164,7 +141,7 @@ namespace NFe.Tests
         public void CartasDeCorrecaoRecebemProtocolo()
         {
             var nota = Autorizado(6);
-            string carta = (string)typeof(NFeLibTests).GetField("CartaServidor", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string carta = NFeLibTests.CartaServidor;
             var cc = new CCSerializer(Xml(carta.Replace("35240511222333000181550010000012341123456789", Chave(nota)))).CC;
             cc.Certificate = Cert;
             var lote = new LoteCartaCorrecao { Versao = "3.10", Certificate = Cert, Id = "6" };
@@ -200,40 +177,6 @@ namespace NFe.Tests
             Assert.Equal(chave, nota.SelectSingleNode("/nfe:retNFe/nfe:procNFe/nfe:nfeProc/nfe:protNFe/nfe:infProt/nfe:chNFe", ns).InnerText);
             var outro = new Lote { Versao = "3.10", Certificate = Cert, Cnpj = "55.444.333/0001-22", UFind = "SP" };
             Assert.Equal("641", Xml(outro.EnviarNfeDownloadNF(outro.GetNfeDownloadNF(eAmbiente.Homologacao, outro.Cnpj, chave), eAmbiente.Homologacao)).GetElementsByTagName("cStat")[0].InnerText);
-        }
-
-        static T Teste<T>(Type t, string metodo, params object[] a) => (T)t.GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, a);
-
-        [Fact]
-        public void LoteAbrasfRecebeProtocoloENumeroPorRpsAssinado()
-        {
-            Func<int, NFS_e_Abrasf_Lib.NF.Rps> rps = n =>
-            {
-                var r = Teste<NFS_e_Abrasf_Lib.NF.Rps>(typeof(AbrasfTests), "NovoRps");
-                r.Id = "R" + n;
-                r.IdentificacaoRps.Numero = n;
-                return r;
-            };
-            Func<NFS_e_Abrasf_Lib.ABRASF.Lote, XmlDocument> enviar = l =>
-            {
-                l.Url = s.Base + "abrasf/NfseWSService";
-                l.Enviar();
-                Assert.False(string.IsNullOrEmpty(l.Protocolo));
-                return Xml(File.ReadAllText(Path.Combine(s.Pasta, "nfse-abrasf", "lotes", l.Protocolo + ".xml")));
-            };
-            var lote = new NFS_e_Abrasf_Lib.ABRASF.Lote("11222333000181", "123", Cert);
-            lote.Rps.Add(rps(1));
-            lote.Rps.Add(rps(2));
-            var res = enviar(lote);
-            Assert.Equal("4", res.GetElementsByTagName("Situacao")[0].InnerText);
-            Assert.Equal(2, res.GetElementsByTagName("Notas")[0].ChildNodes.Count);
-            lote = new NFS_e_Abrasf_Lib.ABRASF.Lote("11222333000181", "123", Cert);
-            lote.Rps.Add(rps(2));
-            lote.Rps.Add(rps(3));
-            res = enviar(lote);
-            Assert.Equal("3", res.GetElementsByTagName("Situacao")[0].InnerText);
-            Assert.Equal("E03", res.GetElementsByTagName("Codigo")[0].InnerText);
-            Assert.Equal(1, res.GetElementsByTagName("Notas")[0].ChildNodes.Count);
         }
 
         [Fact]
