@@ -535,9 +535,7 @@ namespace telrevan
                             if (ide[41] != string.Empty && ide[41] != null) GerarXML.WriteLine("       <xDest>" + ide[41] + "</xDest>");
                             if (ide[42] != string.Empty && ide[42] != null) GerarXML.WriteLine("       <xRota>" + ide[42] + "</xRota>");
                             GerarXML.WriteLine("     </fluxo>");
-
-                            // Entrega is nested inside the fluxo branch, so delivery data is
-                            // written only when some fluxo field is present.
+                        }
                             if (ide[43] != string.Empty && ide[43] != null || ide[44] != string.Empty && ide[44] != null ||ide[45] != string.Empty && ide[45] != null || ide[46] != string.Empty && ide[46] != null)
                             {
                                 GerarXML.WriteLine("     <Entrega>");
@@ -631,7 +629,6 @@ namespace telrevan
                                     }
                                 }
                             }
-                        }
                         GerarXML.WriteLine("     </compl>");
                     }
 

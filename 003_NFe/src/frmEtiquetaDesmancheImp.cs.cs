@@ -478,13 +478,13 @@ namespace NF_e
             // doesn't step the counter once per row. The total is assigned directly afterwards.
             IsHeaderCheckBoxClicked = true;
 
+            // A cell left in edit mode would keep showing its old tick; ending the edit first lets
+            // every row show the value set below.
+            gvProdutos.EndEdit();
+
             foreach (DataGridViewRow Row in gvProdutos.Rows)
 
                 ((DataGridViewCheckBoxCell)Row.Cells["selecionar"]).Value = HCheckBox.Checked;
-
-            // This redraws a cell still in edit mode, which would otherwise keep showing its old
-            // tick.
-            gvProdutos.RefreshEdit();
 
             TotalCheckedCheckBoxes = HCheckBox.Checked ? TotalCheckBoxes : 0;
 

@@ -317,6 +317,8 @@ namespace NF_e
 
         private void tmVerificaNfse_Tick(object sender, EventArgs e)
         {
+            tmVerificaNfse.Enabled = false;
+            bwVerificaNfse.RunWorkerAsync();
         }
 
         private void verificaNFSEToolStripMenuItem_Click(object sender, EventArgs e)
@@ -629,13 +631,13 @@ namespace NF_e
                         Thread.Sleep(100);
                     }
 
-                    iniciaEnvio();
-
                     addLogEventos(string.Format("NOTA MODELO 21 / 22 E-MAIL"), DateTime.Now, "Término do Envio de E-mail");
                     Application.DoEvents();
                     Thread.Sleep(100);
 
                 }
+
+                iniciaEnvio();
 
             }
             else

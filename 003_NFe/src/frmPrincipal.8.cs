@@ -474,10 +474,7 @@ namespace NF_e
             // end Empresa
 
 
-            string filename = this._temp + "\\ExportacaoLegadoComplementarCodev_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
-            // The file name uses "hh", which is a 12-hour clock with no AM/PM marker. An export at
-            // 01:00 and one at 13:00 on the same day, in the same minute and second, would produce
-            // the same name.
+            string filename = this._temp + "\\ExportacaoLegadoComplementarCodev_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
             dQuavevan.save(filename);
 
             MessageBox.Show("Legado Complementar Gerado com Sucesso");

@@ -125,8 +125,11 @@ static class Program
     {
         string cct = (10000000 + numero).ToString(), dhEmi = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
         M("telrevan.ChaveCTe", () => cte.ChaveCTe(dhEmi, numero, "1", int.Parse(cct)));
-        string ch = M("telrevan.GeraCTe", () => cte.GeraCTe(V(61, cct, "5353", "PRESTACAO DE SERVICO", "0", "1", numero.ToString(), dhEmi, "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
-                "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "1", "0"),
+        string[] ide = V(61, cct, "5353", "PRESTACAO DE SERVICO", "0", "1", numero.ToString(), dhEmi, "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
+                "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "1", "0");
+        // An observation and the delivery terms without a route (compl without fluxo).
+        ide[36] = "CARGA FRAGIL"; ide[43] = "0"; ide[45] = "0";
+        string ch = M("telrevan.GeraCTe", () => cte.GeraCTe(ide,
             "EMPRESA TESTE LTDA|TESTE|RUA A|10||CENTRO|3550308|SAO PAULO|01001-000|1133334444|SP".Split('|'),
             "99.888.777/0001-66|123456789110|REMETENTE LTDA||RUA B|20|CENTRO|3550308|SAO PAULO|01001000|SP||||||||".Split('|'),
             new string[,] { { "", "", "", "", "", "", "", "", "", "", "", "", "35240599888777000166550010000000111000000112", "", "", "", "", "" } }, V(12), V(12),

@@ -112,6 +112,23 @@ namespace NFe.Tests
                 Chama(p, "tmGeraLote_Tick", null, EventArgs.Empty);
                 Assert.Single(Ler(s, "cidades/dsf.xml").Elements("lote"));
                 Assert.Contains(Log(p), l => l.StartsWith("ERRO NO ENVIO DE NFSe") && l.Contains("1102"));
+
+                // The 30-minute check asks the city for a batch sent for later processing and records its notes.
+                reg = Ler(s, "empresa/registro-nfse.xml");
+                reg.Add(new XElement("envio", new XAttribute("id", 90), new XAttribute("assincrono", "S"), new XAttribute("sucesso", "true"), new XAttribute("numeroLote", lote.Attribute("numero").Value),
+                    new XAttribute("codCidade", 6291), new XAttribute("cpfCnpj", "11222333000181"), new XAttribute("ambiente", 2)));
+                reg.Save(Path.Combine(s.Pasta, "empresa/registro-nfse.xml"));
+                var bw = new System.ComponentModel.BackgroundWorker();
+                bw.DoWork += (o, e) => Chama(p, "bwVerificaNfse_DoWork", o, e);
+                bw.RunWorkerCompleted += (o, e) => Chama(p, "bwVerificaNfse_RunWorkerCompleted", o, e);
+                Define(p, "bwVerificaNfse", bw);
+                var tm = Campo<System.Windows.Forms.Timer>(p, "tmVerificaNfse");
+                Chama(p, "tmVerificaNfse_Tick", null, EventArgs.Empty);
+                for (int i = 0; i < 600 && !tm.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.True(tm.Enabled);
+                reg = Ler(s, "empresa/registro-nfse.xml");
+                Assert.Equal("true", (string)reg.Elements("envio").Single(e => (string)e.Attribute("id") == "90").Attribute("retornoLote"));
+                Assert.Equal(new[] { "101", "102" }, reg.Elements("retorno").Where(r => (string)r.Attribute("envioId") == "90").Select(r => (string)r.Attribute("NumeroRPS")));
             }
         }
 

@@ -410,6 +410,7 @@ namespace NFe.Tests
                 Assert.Equal("135|true", canc.Attribute("status").Value + "|" + canc.Attribute("cancelada").Value);
                 var proc = Xml(Path.Combine(guarda, "NFE_" + Chave(n) + "_CANCEL.xml"));
                 Assert.Equal("procEventoNFe", proc.DocumentElement.LocalName);
+                Assert.Equal("http://www.portalfiscal.inf.br/nfe", proc.DocumentElement.NamespaceURI);
                 Assert.Equal("135", Texto(proc, "cStat"));
                 Assert.True(File.Exists(Path.Combine(s.Pasta, "portal/cancelamentos/" + Chave(n) + ".xml")));
                 Assert.Contains(Emails(), m => m.Contains("filename=NFE_" + Chave(n) + "_CANCEL.xml"));

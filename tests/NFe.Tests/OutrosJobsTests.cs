@@ -132,6 +132,12 @@ namespace NFe.Tests
             Assert.Contains("Link 302", Corpo(mails[1]));
             Assert.Contains(Log(p), l => l.Contains("Email Inválido :  invalido"));
             Assert.True(Campo<System.Windows.Forms.Timer>(p, "tmGeraLote").Enabled);
+
+            // Closed without a search, the dialog sends nothing and the automatic work goes on.
+            Quando(f => f.GetType().Name == "frmEnvioArquivoNF21Importado", f => f.Close());
+            Chama(p, "enviarEmailDeNotaFiscalModelo2122ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(2, Emails().Length);
+            Assert.True(Campo<System.Windows.Forms.Timer>(p, "tmGeraLote").Enabled);
         }
 
         [Fact]
@@ -281,6 +287,26 @@ namespace NFe.Tests
             var lidos = Desenha(qr[0], etiquetas(EtiquetaTipo.Barcode)[1]);
             Assert.Equal(new[] { "QR_CODE DG0000101001", "CODE_128 DG0000101002" }, lidos);
             Assert.Equal(ws.Url.ToLower().Replace(".servnf-e2.0/servnf-e.asmx", "/Desmanche/Ficha_Ratreamento_Peça.aspx") + "?id=1002&bar=1", etiquetas(EtiquetaTipo.QRCodeLink)[1].Barcode);
+        }
+
+        [Fact]
+        public void EtiquetasPorVeiculo_caixa_do_cabecalho_desmarca_todas_com_uma_peca_em_edicao()
+        {
+            Por("empresa/veiculos/v101.xml", V101);
+            using (var f = new frmEtiquetaDesmancheImp(new ServNF_e { Url = s.Base + "emissor.servnf-e2.0/servnf-e.asmx" }, 101, EtiquetaTipo.QRCode, EtiquetaModelo.ModeloA))
+            {
+                f.Show();
+                var gv = Campo<DataGridView>(f, "gvProdutos");
+                var caixa = gv.GetCellDisplayRectangle(gv.Rows[0].Cells["selecionar"].ColumnIndex, 0, false);
+                var clique = new MouseEventArgs(MouseButtons.Left, 1, caixa.X + caixa.Width / 2, caixa.Y + caixa.Height / 2, 0);
+                foreach (var m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Chama(gv, m, clique);
+                Assert.True(gv.IsCurrentCellInEditMode);
+                var cabecalho = Campo<CheckBox>(f, "HeaderCheckBox");
+                cabecalho.Checked = false;
+                Chama(f, "HeaderCheckBoxClick", cabecalho);
+                Assert.All(gv.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(false, r.Cells["selecionar"].Value));
+                Assert.Equal("Total de Etiquetas Marcadas: 0", Campo<Label>(f, "lbTotalEtiquetasSel").Text);
+            }
         }
 
         // One model A page (a row of two labels) drawn on a bitmap; what a reader finds in each label.

@@ -56,10 +56,11 @@ namespace NFe.Tests
         static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
 
         /// <summary>GeraCTe with one sender, the given document rows and optional groups; returns the key.</summary>
-        string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null)
+        string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null, Action<string[]> muda = null)
         {
             string[] ide = V(61, "12345678", "5353", "PRESTACAO DE SERVICO", "0", "1", "123", "2024-05-10T10:00:00", "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
                 "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "0", "0");
+            muda?.Invoke(ide);
             string[] emit = V(10, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "10", "", "CENTRO", "3550308", "SAO PAULO", "01001-000", "(11) 3333-4444");
             string[] rem = V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "20", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP");
             return cte.GeraCTe(ide, emit, rem, remInfNF, V(12), V(12), V(14), V(4, "150.00", "150.00", "FRETE", "150.00"), V(7, "00", "150.00", "12.00", "18.00"),
@@ -91,7 +92,8 @@ namespace NFe.Tests
                 "", "", "", "1;2", "111;222", "ABC1234;DEF5678", "1000;2000", "5000;6000", "20;30", "0;0", "00;01", "01;02", "01;02", "SP;RJ",
                 "12345678909;", "RNTRC1;", "DONO;", "ISENTO;", "SP;", "0;", "L1;L2");
             string chave = Gerar(new string[0, 18], new string[0, 8], rodo, new[] { "1234;5678", "TINTA;COLA", "3;4", "10;20" },
-                new[] { "CH1;CH2", "01;02", "AZUL;PRETO", "M1;M2", "100;200", "10;20" }, new[] { "F1;F2", "100;200", "0;0", "100;200" }, new[] { "D1;D2", "2024-06-01;2024-07-01", "50;50" });
+                new[] { "CH1;CH2", "01;02", "AZUL;PRETO", "M1;M2", "100;200", "10;20" }, new[] { "F1;F2", "100;200", "0;0", "100;200" }, new[] { "D1;D2", "2024-06-01;2024-07-01", "50;50" },
+                ide => { ide[36] = "FRAGIL"; ide[43] = "0"; ide[45] = "0"; });
             var doc = new XmlDocument();
             doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
             var ns = new XmlNamespaceManager(doc.NameTable);
@@ -110,6 +112,9 @@ namespace NFe.Tests
             Assert.Equal("CH1,CH2", Todos("//c:veicNovos/c:chassi"));
             Assert.Equal("F1,F2", Todos("//c:cobr/c:fat/c:nFat"));
             Assert.Equal("D1,D2", Todos("//c:dup/c:nDup"));
+            // Delivery data and observations without a route.
+            Assert.Null(doc.SelectSingleNode("//c:fluxo", ns));
+            Assert.Equal("0,0,FRAGIL", Todos("//c:compl/c:Entrega/c:semData/c:tpPer|//c:compl/c:Entrega/c:semHora/c:tpHor|//c:compl/c:xObs"));
         }
 
         [Fact]
@@ -117,7 +122,7 @@ namespace NFe.Tests
         {
             Assert.Equal("", telrevan.util.LimpaTexto(null));
             Assert.Equal("", telrevan.util.RetiraCaracteres(null));
-            Assert.Equal("1122233300018", telrevan.util.LimpaTexto(" 11222333/0001-8 "));
+            Assert.Equal("1122233300018", telrevan.util.LimpaTexto(" 11.222.333/0001-8 "));
             Assert.Equal("A &amp; B &lt;", telrevan.util.RetiraCaracteres("A & B <"));
         }
     }

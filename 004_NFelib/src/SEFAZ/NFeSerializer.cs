@@ -310,13 +310,13 @@ namespace NF_e_lib.SEFAZ
             XmlElement _pedido = (XmlElement) doc.ImportNode(pedido.ChildNodes[1], true);
             XmlElement _protocolo = (XmlElement)doc.ImportNode(protocolo.ChildNodes[6], true);
 
-            // The version is fixed at 1.00 whatever the event holds. Unlike the other distribution
-            // builders, this root gets no xmlns attribute.
+            // The version is fixed at 1.00 whatever the event holds.
             string versao = "1.00";
 
             doc.AppendChild(xmldecl);
             doc.AppendChild(evtNFe);
 
+            evtNFe.SetAttribute("xmlns", NFe.NFeNamespace);
             evtNFe.SetAttribute("versao", versao);
             evtNFe.AppendChild(_pedido);
             evtNFe.AppendChild(_protocolo);
