@@ -13,9 +13,9 @@ namespace NF_e
         private Dictionary<string, int> _pecasDesmanche;
 
         /// <summary>
-        /// Código oficial da peça de desmanche para o tipo de veículo (1 automóvel, 2 motocicleta,
-        /// 3 caminhão, 4 ônibus), procurado pelo nome do produto na tabela de peças
-        /// PecasDesmanche.txt que acompanha o programa (uma peça por linha: "tipo;código;nome";
+        /// Código da peça de desmanche na tabela PecasDesmanche.txt que acompanha o programa, para o
+        /// tipo de veículo (1 automóvel, 2 motocicleta, 3 caminhão, 4 ônibus), procurado pelo nome
+        /// do produto (uma peça por linha: "tipo;código;nome";
         /// maiúsculas, acentos e espaços repetidos não contam). Produto que não está na tabela dá 0.
         /// </summary>
         private int verificaCodPecaDesmanche(int veiculoTipoDesmancheId, int produtoId, string nome)

@@ -1,4 +1,4 @@
-// The README's example (DESIGN.md 1, JOBS.md L01-L03): the libraries' public calls that NF_e.exe itself does not make,
+// The README's example: the libraries' public calls that NF_e.exe itself does not make,
 // against the stand-in servers (stubs/Servidores). Each call is printed on one line with what it gave.
 //   Exemplo.exe URL_BASE PASTA      e.g.  Exemplo.exe http://localhost:8080 /tmp/exemplo
 // URL_BASE: where Servidores.exe serves (its SMTP sink on the next port). PASTA: a work folder, telrevan's PathPrincipal.
@@ -64,7 +64,7 @@ static class Program
         Base = args[0].TrimEnd('/');
         Pasta = Path.GetFullPath(args[1]);
         Console.OutputEncoding = new System.Text.UTF8Encoding(false);
-        // The program's users run it in pt-BR (DESIGN.md 2); GeraCTe and the serializers format amounts through it.
+        // The program's users run it in pt-BR; GeraCTe and the serializers format amounts through it.
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
         var cert = new NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA:11222333000181");
         if (cert == null) { Console.Error.WriteLine("Certificado de teste não encontrado: bash stubs/certificado-teste.sh"); return 1; }

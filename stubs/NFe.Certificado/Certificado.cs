@@ -11,7 +11,7 @@ namespace NFe.Certificado
     public class Certificado
     {
         /// <summary>Finds a valid certificate with a private key in CurrentUser\My by serial number;
-        /// an empty serial takes the first one (or asks the user to choose when selecionar is set).</summary>
+        /// an empty serial takes the first one.</summary>
         public X509Certificate2 BuscaNroSerie(string nroSerie, bool selecionar, bool incluirVencidos)
         {
             var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
@@ -22,8 +22,6 @@ namespace NFe.Certificado
                 if (!incluirVencidos) col = col.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
                 if (!string.IsNullOrEmpty(nroSerie))
                     col = col.Find(X509FindType.FindBySerialNumber, nroSerie.Replace(" ", ""), false);
-                else if (selecionar && col.Count > 1)
-                    col = X509Certificate2UI.SelectFromCollection(col, "Certificado Digital", "Selecione o certificado", X509SelectionFlag.SingleSelection);
                 foreach (X509Certificate2 c in col)
                     if (c.HasPrivateKey) return c;
                 throw new Exception("Certificado digital não encontrado: " + nroSerie);

@@ -1,5 +1,5 @@
 // Stand-in for the project's URL directory (GetUrlSefaz.GetUrl(ambiente, versao, uf, funcao), which
-// SefazUrl.cs calls): answers with this server's own SEFAZ NF-e paths, /nfe/{ambiente}/{uf}/{service}.asmx.
+// SefazUrl.cs calls for IntegracaoSefazWs): answers with this server's own SEFAZ NF-e paths, /nfe/{ambiente}/{uf}/{service}.asmx.
 // An unknown funcao gets an empty answer, as the callers expect for an unsupported combination.
 using System;
 using System.Collections.Generic;
@@ -14,7 +14,6 @@ namespace Servidores
             { "status", "NfeStatusServico2" }, { "envio", "NfeAutorizacao" }, { "retorno", "NfeRetAutorizacao" },
             { "consulta", "NfeConsulta2" }, { "cancelamento", "NfeCancelamento2" }, { "inutilizacao", "NfeInutilizacao2" },
             { "retornoEvento", "RecepcaoEvento" }, { "NfeDownloadNF", "NfeDownloadNF" },
-            { "distribuicao", "NFeDistribuicaoDFe" }, { "distribuicaoDFe", "NFeDistribuicaoDFe" }, { "NFeDistribuicaoDFe", "NFeDistribuicaoDFe" },
         };
 
         public override string[] Caminhos => new[] { "/portalnfe/GetUrlSefaz.asmx" };

@@ -1,4 +1,4 @@
-// Stand-in servers (DESIGN.md 3): one console program that answers the SOAP services the project calls
+// Stand-in servers: one console program that answers the SOAP services the project calls
 // and that can't be had here, from what it is sent and what its data folder holds, plus an SMTP sink.
 // A service matches by its path patterns: "*" is any one segment, a leading "**" any prefix.
 // Servidores.exe PORTA PASTA_DE_DADOS [PORTA_SMTP]   (the SMTP port defaults to PORTA+1)

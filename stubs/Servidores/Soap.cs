@@ -1,4 +1,4 @@
-// Stand-in servers (DESIGN.md 3): shared SOAP plumbing and the data folder. A service is one class
+// Stand-in servers: shared SOAP plumbing and the data folder. A service is one class
 // deriving from Servico, found by reflection and chosen by its URL path patterns ("*" = any segment).
 using System;
 using System.Globalization;

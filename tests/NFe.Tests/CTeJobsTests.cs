@@ -43,16 +43,16 @@ namespace NFe.Tests
     }
 
     [Collection("HKCU cte")]
-    public class CTeJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
+    public class CTeJobsTests : IClassFixture<Servidor>, IDisposable
     {
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        readonly EmpresaServidoresTests.Servidor s;
+        readonly Servidor s;
         readonly string pasta = Path.Combine(Path.GetTempPath(), "cte-" + Guid.NewGuid().ToString("N"));
         readonly telrevan.telrevan cte = new telrevan.telrevan();
         readonly RegistroCte registro;
         readonly System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
 
-        public CTeJobsTests(EmpresaServidoresTests.Servidor s)
+        public CTeJobsTests(Servidor s)
         {
             this.s = s;
             // The native DACTE/CC-e stand-ins, beside telrevan.dll wherever the runner copied it.

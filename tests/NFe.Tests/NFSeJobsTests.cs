@@ -1,4 +1,4 @@
-// NFS-e jobs (JOBS.md P13-P15, L02) run through the program's own handlers and the libraries against the stand-in
+// NFS-e jobs (DSF batch, cancellation, RPS text import, ABRASF batch) run through the program's own handlers and the libraries against the stand-in
 // servers (the company's ServNFS_e_DSF and the city services of stubs/Servidores): batches, results, alerts and
 // errors recorded, cancellation, RPS text import, the ABRASF batch's protocol.
 using System;
@@ -35,9 +35,9 @@ namespace NFe.Tests
         static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
         static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
         static void Chama(object o, string metodo, params object[] a) { o.GetType().GetMethod(metodo, Todos).Invoke(o, a); }
-        static void Por(EmpresaServidoresTests.Servidor s, string arquivo, string xml) { var f = Path.Combine(s.Pasta, arquivo); Directory.CreateDirectory(Path.GetDirectoryName(f)); File.WriteAllText(f, xml); }
+        static void Por(Servidor s, string arquivo, string xml) { var f = Path.Combine(s.Pasta, arquivo); Directory.CreateDirectory(Path.GetDirectoryName(f)); File.WriteAllText(f, xml); }
         static void Sh(string comando) { System.Diagnostics.Process.Start("sh", "-c \"" + comando + "\"").WaitForExit(); }
-        static XElement Ler(EmpresaServidoresTests.Servidor s, string arquivo) { return XElement.Load(Path.Combine(s.Pasta, arquivo)); }
+        static XElement Ler(Servidor s, string arquivo) { return XElement.Load(Path.Combine(s.Pasta, arquivo)); }
         // Runs the action on the UI loop once a form that matches is open (the modal dialogs).
         static void QuandoAbrir(Func<Form, bool> qual, Action<Form> acao)
         {
@@ -49,7 +49,7 @@ namespace NFe.Tests
 
         // The main form as the program sets it up for the NFS-e jobs (settings and emitter rows, its company
         // service client, log and timers), pointed at the stand-in server; the city's DSF URL is the library's setting.
-        static frmPrincipal Principal(EmpresaServidoresTests.Servidor s, bool estacionamento = false)
+        static frmPrincipal Principal(Servidor s, bool estacionamento = false)
         {
             NFS_e_DSF_lib.Properties.Settings.Default["NFS_e_DSF_lib_LoteRps_LoteRpsService"] = s.Base + "WsNFe2/LoteRps.jws";
             var p = (frmPrincipal)FormatterServices.GetUninitializedObject(typeof(frmPrincipal));
@@ -80,7 +80,7 @@ namespace NFe.Tests
         [Fact]
         public void P13_EnviarLoteNFse_emite_as_rps_pendentes_e_registra_numeros_alertas_e_erros()
         {
-            using (var s = new EmpresaServidoresTests.Servidor())
+            using (var s = new Servidor())
             {
                 Por(s, "empresa/rps/101.xml", Rps(101, "12345678909", "cliente@empresa.example", "<deducao DeducaoPor=\"Valor\" TipoDeducao=\"Materiais\" ValorDeduzir=\"20.00\"/>"));
                 Por(s, "empresa/rps/102.xml", Rps(102, "11222333000181", ""));
@@ -135,7 +135,7 @@ namespace NFe.Tests
         [Fact]
         public void P14_CancelarNFse_cancela_na_prefeitura_e_registra_no_servidor()
         {
-            using (var s = new EmpresaServidoresTests.Servidor())
+            using (var s = new Servidor())
             {
                 Por(s, "cidades/dsf.xml", "<dsf><lote numero=\"1\"><Nota NumeroNota=\"7\" CodigoVerificacao=\"AB12CD34\" InscricaoMunicipalPrestador=\"123456\" SerieRPS=\"NF\" NumeroRPS=\"101\" DataEmissaoRPS=\"2024-05-10T10:00:00\"/></lote></dsf>");
                 var p = Principal(s);
@@ -164,7 +164,7 @@ namespace NFe.Tests
         [Fact]
         public void P15_Importacao_de_RPS_em_texto_emite_as_notas_e_guarda_o_arquivo()
         {
-            using (var s = new EmpresaServidoresTests.Servidor())
+            using (var s = new Servidor())
             {
                 Por(s, "empresa/empresa.xml", "<empresas><Empresa CNPJ=\"11.222.333/0001-81\" Estacionamento=\"true\"/></empresas>");
                 // As the README sets it up under MONO_IOMAP: the folder C:/RPS, and C:\RPS linked to it.
@@ -194,7 +194,7 @@ namespace NFe.Tests
         [Fact]
         public void L02_Lote_Abrasf_assinado_recebe_o_protocolo_da_prefeitura()
         {
-            using (var s = new EmpresaServidoresTests.Servidor())
+            using (var s = new Servidor())
             {
                 var cert = new NF_e_lib.NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA");
                 Func<string, Lote> novo = cnpj =>

@@ -1,4 +1,5 @@
-// NF-e jobs (JOBS.md P01-P12, P26) run through the program's own handlers, joined as frmPrincipal joins them,
+// NF-e jobs (start, settings, batches, import, portal, printing, cancellation, voiding, CC-e, received notes,
+// hidden tools) run through the program's own handlers, joined as frmPrincipal joins them,
 // against the stand-in servers of stubs/Servidores (company services, portal, SEFAZ and SMTP sink); then the
 // rules they rest on: batch status handling, protocol matching by key and the certificate-expiry gate.
 // The collection runs alone: these tests write the program's files in its folder and one swaps the certificate store.
@@ -30,13 +31,13 @@ namespace NFe.Tests
     public class ColecaoNFe { }
 
     [Collection("NF-e")]
-    public class NFeJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
+    public class NFeJobsTests : IClassFixture<Servidor>, IDisposable
     {
         const string Ns = "http://www.portalfiscal.inf.br/nfe", Emitente = "11.222.333/0001-81", Motivo = "Numeros pulados por falha no sistema";
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static readonly string Programa = Application.StartupPath;
         static readonly X509Certificate2 Cert = new NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA:11222333000181");
-        readonly EmpresaServidoresTests.Servidor s;
+        readonly Servidor s;
         readonly CultureInfo _cultura = Thread.CurrentThread.CurrentCulture;
         readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nfe-" + Guid.NewGuid().ToString("N"))).FullName;
         readonly List<string> Mensagens = new List<string>();
@@ -45,8 +46,8 @@ namespace NFe.Tests
         static readonly string[] DoPrograma = { "configuracao.xml", "emt.xml", "debug_envio.txt", "temp", "guarda", "NF-e", "portal" };
         readonly string[] _novos = DoPrograma.Select(n => Programa + "\\" + n).Where(n => !File.Exists(n) && !Directory.Exists(n)).ToArray();
 
-        // The program runs under its users' culture (DESIGN.md 2).
-        public NFeJobsTests(EmpresaServidoresTests.Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
+        // The program runs under its users' culture.
+        public NFeJobsTests(Servidor s) { this.s = s; Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
         public void Dispose()
         {
             Thread.CurrentThread.CurrentCulture = _cultura;
@@ -123,7 +124,7 @@ namespace NFe.Tests
         }
         static IEnumerable<Button> Botoes(Control c) { foreach (Control x in c.Controls) { if (x is Button) yield return (Button)x; foreach (var b in Botoes(x)) yield return b; } }
 
-        static void Preenche(configuracao.GeralRow r, EmpresaServidoresTests.Servidor s)
+        static void Preenche(configuracao.GeralRow r, Servidor s)
         {
             r.Certificado = "EMPRESA TESTE LTDA:11222333000181"; r.Ambiente = 2; r.Versao = "3.10"; r.UFPrestador = "SP"; r.PastaXml = ""; r.ImpressoraPadrao = "";
             r.OrientacaoImpressao = 1; r.GeracaoLoteAutomatica = false; r.IntervaloGeracaoLote = 60; r.QuantidadeMinimaLote = 1;

@@ -17,7 +17,7 @@ namespace NFe.Tests
         const string Ns = "http://www.portalfiscal.inf.br/nfe";
         readonly CultureInfo _cultura = Thread.CurrentThread.CurrentCulture;
 
-        // O programa roda em pt-BR (DESIGN.md 2)
+        // O programa roda em pt-BR
         public NFeLibTests() { Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
         public void Dispose() { Thread.CurrentThread.CurrentCulture = _cultura; }
 

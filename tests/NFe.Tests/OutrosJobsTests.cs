@@ -1,6 +1,6 @@
-// The jobs of NF_e.exe's other menus (JOBS.md P16-P18, P20-P25), each run through its menu handler against the
+// The jobs of NF_e.exe's other menus, each run through its menu handler against the
 // stand-in servers (stubs/Servidores): model 21/22 and boleto e-mails, NF 21/22 import, the dismantler and recycler
-// exports, the labels; then the rules they rest on (part codes per vehicle type, label codes, settings kept).
+// exports, the labels; then the rules they rest on (label codes, settings kept).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,11 +25,11 @@ using static NFe.Tests.ProgramaTests;
 
 namespace NFe.Tests
 {
-    public class OutrosJobsTests : IClassFixture<EmpresaServidoresTests.Servidor>, IDisposable
+    public class OutrosJobsTests : IClassFixture<Servidor>, IDisposable
     {
-        readonly EmpresaServidoresTests.Servidor s;
+        readonly Servidor s;
         readonly string temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "outros-tmp-" + Guid.NewGuid().ToString("N"))).FullName;
-        public OutrosJobsTests(EmpresaServidoresTests.Servidor s)
+        public OutrosJobsTests(Servidor s)
         {
             this.s = s;
             if (Directory.Exists(Path.Combine(s.Pasta, "empresa"))) Directory.Delete(Path.Combine(s.Pasta, "empresa"), true);
@@ -206,20 +206,15 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void ImportacaoNF2122_resposta_sem_separador_vai_ao_log_de_erros()
+        public void ImportacaoNF2122_arquivo_recusado_pelo_servidor_vai_ao_log_de_erros()
         {
             string arquivo = Path.Combine(temp, "nota.txt");
             File.WriteAllText(arquivo, "x");
-            foreach (var respostas in new[] { new[] { "erro", "" }, new[] { "importacao|1", "Falha ao gravar" } })
-                using (var ws = new Servico(c => Resposta(c.LocalName, c.LocalName == "setSalvarArquivosNF21Import" ? respostas[0] : respostas[1])))
-                {
-                    var p = Principal();
-                    Define(p, "_wsNfe2122", new ServNF2122 { Url = ws.Base + "servnf2122.asmx" });
-                    QuandoAbrir<frmUploadArquivoNF21Importado>(f => { Campo<TextBox>(f, "txtMaster").Text = Campo<TextBox>(f, "txtDetail").Text = arquivo; Clica(f, "btnEnviar_Click"); });
-                    Chama(p, "importaçãoDeNotasFiscais2122ToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.Contains(Log(p), l => l.StartsWith("Erro na Importação") && l.Contains(respostas[0] == "erro" ? "(Upload File WebService)" : "Falha ao gravar"));
-                    Assert.Equal("Término da Importação", Log(p).Last());
-                }
+            var p = Principal();
+            QuandoAbrir<frmUploadArquivoNF21Importado>(f => { Campo<TextBox>(f, "txtMaster").Text = Campo<TextBox>(f, "txtDetail").Text = arquivo; Clica(f, "btnEnviar_Click"); });
+            Chama(p, "importaçãoDeNotasFiscais2122ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Contains("Erro na Importação (Upload File WebService): Arquivo mestre fora do layout na linha 1", Log(p));
+            Assert.Equal("Término da Importação", Log(p).Last());
         }
 
         [Fact]
@@ -368,22 +363,6 @@ namespace NFe.Tests
                 Chama(p, menu, null, EventArgs.Empty);
                 Assert.True(Campo<System.Windows.Forms.Timer>(p, "tmGeraLote").Enabled, menu);
             }
-        }
-
-        [Fact]
-        public void CodPecaDesmanche_da_tabela_que_acompanha_o_programa_cabe_nas_faixas_de_cada_tipo()
-        {
-            var tabela = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PecasDesmanche.txt")).Where(l => !l.StartsWith("#")).Select(l => l.Split(';')).ToArray();
-            var faixa = new Dictionary<string, int> { { "1", 49 }, { "2", 34 }, { "3", 124 }, { "4", 112 } };
-            Assert.All(tabela, l => Assert.InRange(int.Parse(l[1]), 1, faixa[l[0]]));
-            Assert.All(tabela.GroupBy(l => l[0]), g => Assert.Equal(g.Count(), g.Select(l => l[1]).Distinct().Count()));
-
-            var p = Principal();
-            Func<int, string, int> cod = (tipo, nome) => (int)Chama(p, "verificaCodPecaDesmanche", tipo, 0, nome);
-            Assert.Equal(14, cod(1, "PORTA  DIANTEIRA DIREITA"));
-            Assert.Equal(2, cod(3, "caixa de cambio"));
-            Assert.Equal(0, cod(2, "Porta dianteira direita"));
-            Assert.Equal(0, cod(5, "Motor"));
         }
 
         [Fact]

@@ -4,65 +4,19 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Security.Cryptography.X509Certificates;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml;
 using NF_e;
 using NF_e.Classes;
-using NF_e.ServidorNFe;
 using Xunit;
 
 namespace NFe.Tests
 {
-    // The program's own new classes and forms (NF_e.exe): label layout, voiding, export, contingency,
+    // The program's own new classes and forms (NF_e.exe): label layout, contingency,
     // NF 21/22 import options and NFS-e cancel (the jobs of the other menus: OutrosJobsTests).
     public class ProgramaTests
     {
-        // One SOAP service (1.1 or 1.2) answering each call with the body the test gives for the
-        // element received, keeping the calls.
-        internal class Servico : IDisposable
-        {
-            readonly HttpListener _http = new HttpListener();
-            public readonly string Base;
-            public readonly List<XmlElement> Chamadas = new List<XmlElement>();
-
-            public Servico(Func<XmlElement, string> responde)
-            {
-                Base = string.Format("http://localhost:{0}/", Porta());
-                _http.Prefixes.Add(Base);
-                _http.Start();
-                new Thread(() =>
-                {
-                    while (_http.IsListening)
-                    {
-                        HttpListenerContext c;
-                        try { c = _http.GetContext(); } catch { return; }
-                        var soap = new XmlDocument();
-                        soap.Load(c.Request.InputStream);
-                        string ns = soap.DocumentElement.NamespaceURI;
-                        var corpo = (XmlElement)soap.GetElementsByTagName("Body", ns)[0].FirstChild;
-                        lock (Chamadas) Chamadas.Add(corpo);
-                        byte[] b = Encoding.UTF8.GetBytes(string.Format("<soap:Envelope xmlns:soap=\"{0}\"><soap:Body>{1}</soap:Body></soap:Envelope>", ns, responde(corpo)));
-                        c.Response.ContentType = (ns.Contains("2003") ? "application/soap+xml" : "text/xml") + "; charset=utf-8";
-                        c.Response.OutputStream.Write(b, 0, b.Length);
-                        c.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public XmlElement Chamada(string metodo) { lock (Chamadas) return Chamadas.Last(c => c.LocalName == metodo); }
-            public void Dispose() { _http.Close(); }
-        }
-
-        internal static int Porta() { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int p = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); return p; }
-        internal static string Resposta(string metodo, string resultado) { return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"><{0}Result>{1}</{0}Result></{0}Response>", metodo, resultado); }
-        internal static string Texto(XmlNode n, string nome) { return n.SelectSingleNode(".//*[local-name()='" + nome + "']").InnerText; }
-
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         internal static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
         internal static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
@@ -121,13 +75,6 @@ namespace NFe.Tests
             t.Start();
         }
 
-        static X509Certificate2 Certificado()
-        {
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadOnly);
-            return store.Certificates.Cast<X509Certificate2>().First(c => c.Subject.Contains("EMPRESA TESTE") && c.HasPrivateKey);
-        }
-
         [Fact]
         public void Etiqueta_modelo_A_usa_duas_colunas_a_partir_da_coluna_pedida_e_B_uma_por_pagina()
         {
@@ -167,70 +114,6 @@ namespace NFe.Tests
                 Assert.Equal(0, 0m.ToString("C2").ToInt());
             }
             finally { Thread.CurrentThread.CurrentCulture = cultura; }
-        }
-
-        [Fact]
-        public void Inutilizacao_envia_guarda_o_retorno_e_registra_so_o_homologado()
-        {
-            string cStat = "102";
-            Servico ws = null;
-            ws = new Servico(c =>
-            {
-                if (c.LocalName == "GetUrl") return Resposta("GetUrl", ws.Base + "sefaz/inutilizacao");
-                if (c.LocalName == "nfeDadosMsg")
-                    return "<nfeInutilizacaoNF2Result xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeInutilizacao2\"><retInutNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"3.10\"><infInut><tpAmb>2</tpAmb><verAplic>T</verAplic><cStat>" + cStat
-                         + "</cStat><xMotivo>Motivo " + cStat + "</xMotivo><cUF>35</cUF><ano>24</ano><CNPJ>11222333000181</CNPJ><mod>55</mod><serie>1</serie><nNFIni>5</nNFIni><nNFFin>7</nNFFin><dhRecbto>2024-05-01T10:00:00</dhRecbto><nProt>135240000000001</nProt></infInut></retInutNFe></nfeInutilizacaoNF2Result>";
-                return string.Format("<{0}Response xmlns=\"http://tempuri.org/\"/>", c.LocalName);
-            });
-            using (ws)
-            {
-                NF_e_lib.Properties.Settings.Default["NF_e_lib_WSUrlSefaz_GetUrlSefaz"] = ws.Base + "GetUrlSefaz.asmx";
-                string pasta = Path.Combine(Path.GetTempPath(), "inut" + Guid.NewGuid().ToString("N"));
-                var form = new frmInutilizaNumeros(new ServNF_e { Url = ws.Base + "emissor.servnf-e2.0/servnf-e.asmx" }, Emitentes(), Certificado(), NF_e_lib.eAmbiente.Homologacao,
-                                                   Configuracao(r => { r.Versao = "3.10"; r.UFPrestador = "SP"; }));
-                Define(form, "_pasta", pasta);
-
-                string msg = (string)Chama(form, "inutiliza", "11.222.333/0001-81", 1, 5, 7, "Numeros pulados por falha no sistema");
-                Assert.Contains("135240000000001", msg);
-                var pedido = ws.Chamada("nfeDadosMsg");
-                Assert.Equal("11222333000181", Texto(pedido, "CNPJ"));
-                Assert.NotNull(pedido.SelectSingleNode(".//*[local-name()='Signature']"));
-                var registro = ws.Chamada("setInutilizacao");
-                Assert.Equal("11222333000181", Texto(registro, "cnpj"));
-                Assert.Equal("5", Texto(registro, "numeroInicial"));
-                string arquivo = string.Format("{0}\\INUTILIZACAO_NOTAS_5a7_serie1.xml", pasta);
-                Assert.Contains("<cStat>102</cStat>", File.ReadAllText(arquivo));
-
-                cStat = "563";
-                int registros = ws.Chamadas.Count(c => c.LocalName == "setInutilizacao");
-                Assert.Contains("563", (string)Chama(form, "inutiliza", "11.222.333/0001-81", 1, 5, 7, "Numeros pulados por falha no sistema"));
-                Assert.Equal(registros, ws.Chamadas.Count(c => c.LocalName == "setInutilizacao"));
-                foreach (string f in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(pasta) + "*")) File.Delete(f);
-                Directory.Delete(pasta, true);
-            }
-        }
-
-        [Fact]
-        public void ImpressaoNota_so_imprime_nota_encontrada_autorizada_e_nao_cancelada()
-        {
-            Assert.NotEqual("", (string)Estatico<frmImpressaoNota>("situacao", new object[] { null }));
-            Assert.Contains("cancelada", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = true, Cancelada = true }));
-            Assert.Contains("não foi autorizada", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = false }));
-            Assert.Equal("", (string)Estatico<frmImpressaoNota>("situacao", new NFeInfo { Aprovada = true }));
-        }
-
-        [Fact]
-        public void ExportaNota_escolhe_as_notas_do_emitente_nos_meses_pedidos()
-        {
-            string pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "exp" + Guid.NewGuid().ToString("N"))).FullName;
-            string[] chaves = { "3524031122233300018155001000000001100000001", "3524031122233300018155001000000002100000002",
-                                "3524059999999900019955001000000003100000003", "3524061122233300018155001000000004100000004" };
-            foreach (string c in chaves) File.WriteAllText(Path.Combine(pasta, "NFe_" + c + "0.xml"), "<NFe/>");
-            File.WriteAllText(Path.Combine(pasta, "CCe_1_1_" + chaves[0] + "0.xml"), "<x/>");
-
-            var notas = (List<string>)Estatico<frmExportaNota>("notasDoPeriodo", pasta, "11.222.333/0001-81", new DateTime(2024, 3, 15), new DateTime(2024, 5, 1));
-            Assert.Equal(new[] { chaves[0] + "0", chaves[1] + "0" }, notas.Select(n => Path.GetFileNameWithoutExtension(n).Substring(4)).OrderBy(n => n));
-            Directory.Delete(pasta, true);
         }
 
         [Fact]

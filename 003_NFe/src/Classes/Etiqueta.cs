@@ -11,14 +11,13 @@ namespace NF_e.Classes
 {
     /// <summary>
     /// Código impresso na etiqueta: QR Code com o código, QR Code com o link da ficha da peça ou
-    /// código de barras (CodigoBarras é o mesmo que Barcode).
+    /// código de barras.
     /// </summary>
     public enum EtiquetaTipo
     {
         QRCode,
         QRCodeLink,
-        Barcode,
-        CodigoBarras = Barcode
+        Barcode
     }
 
     /// <summary>

@@ -37,25 +37,25 @@ namespace Servidores.Empresa
         }
 
         // Parameters, by name.
-        protected XElement E(string n) => Xml.C(P.Operacao, n);
-        protected string S(string n) { var e = E(n); return e == null || (string)e.Attribute(Xsi + "nil") == "true" ? null : e.Value; }
+        protected XElement Parametro(string n) => Xml.C(P.Operacao, n);
+        protected string Texto(string n) { var e = Parametro(n); return e == null || (string)e.Attribute(Xsi + "nil") == "true" ? null : e.Value; }
         static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
-        protected int I(string n) => int.Parse(S(n) ?? "0", Inv);
-        protected bool B(string n) => S(n) == "true";
-        protected decimal D(string n) => decimal.Parse(S(n) ?? "0", Inv);
+        protected int Inteiro(string n) => int.Parse(Texto(n) ?? "0", Inv);
+        protected bool Logico(string n) => Texto(n) == "true";
+        protected decimal ValorDecimal(string n) => decimal.Parse(Texto(n) ?? "0", Inv);
         // A date as the sender wrote it (clock time, offset dropped).
         protected static DateTime Data(string s) => DateTimeOffset.Parse(s, Inv, DateTimeStyles.AssumeLocal).DateTime;
-        protected static string V(XElement e, string n) => e == null ? null : (string)e.Attribute(n) ?? Xml.C(e, n)?.Value;
-        protected static int N(XElement e, string n) { int i; int.TryParse(V(e, n), NumberStyles.Any, Inv, out i); return i; }
+        protected static string Campo(XElement e, string n) => e == null ? null : (string)e.Attribute(n) ?? Xml.C(e, n)?.Value;
+        protected static int Numero(XElement e, string n) { int i; int.TryParse(Campo(e, n), NumberStyles.Any, Inv, out i); return i; }
         protected static string Dig(string s) => new string((s ?? "").Where(char.IsDigit).ToArray());
         protected static string Cnpj(string s) { var d = Dig(s); return d.Length == 14 ? long.Parse(d).ToString(@"00\.000\.000\/0000\-00") : s; }
         protected static string Agora => XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.Local);
         protected static XElement Filho(XElement e, params string[] nomes) { foreach (var n in nomes) e = Xml.C(e, n); return e; }
-        protected static XElement Tx(string nome, object v) => new XElement(T + nome, v);
+        protected static XElement Elemento(string nome, object v) => new XElement(T + nome, v);
         // An object of a data type: its fields in the tempuri namespace, in the order given.
-        protected static XElement Obj(string tipo, params object[] campos) => new XElement(T + tipo, Campos(campos));
-        protected static XElement[] Campos(params object[] c) => Enumerable.Range(0, c.Length / 2).Where(i => c[2 * i + 1] != null).Select(i => Tx((string)c[2 * i], c[2 * i + 1])).ToArray();
-        protected static IEnumerable<XElement> Strings(IEnumerable<string> s) => s.Select(x => Tx("string", x));
+        protected static XElement Objeto(string tipo, params object[] campos) => new XElement(T + tipo, Campos(campos));
+        protected static XElement[] Campos(params object[] c) => Enumerable.Range(0, c.Length / 2).Where(i => c[2 * i + 1] != null).Select(i => Elemento((string)c[2 * i], c[2 * i + 1])).ToArray();
+        protected static IEnumerable<XElement> Strings(IEnumerable<string> s) => s.Select(x => Elemento("string", x));
 
         // A DataTable (or a DataSet holding one) as the .NET client reads it: its IXmlSerializable output.
         // spec: "Nome Coluna:i Outra:d Data:t Flag:b" (default string); a value left out is DBNull.
@@ -98,6 +98,6 @@ namespace Servidores.Empresa
         protected static object[] Atr(params object[] p) =>
             Enumerable.Range(0, p.Length / 2).Where(i => p[2 * i + 1] != null).Select(i => new XAttribute((string)p[2 * i], p[2 * i + 1])).ToArray();
         // Parameters copied as attributes, under their own names.
-        protected object[] Params(params string[] nomes) => Atr(nomes.SelectMany(n => new object[] { n, S(n) }).ToArray());
+        protected object[] Params(params string[] nomes) => Atr(nomes.SelectMany(n => new object[] { n, Texto(n) }).ToArray());
     }
 }

@@ -13,15 +13,15 @@ namespace Servidores.Empresa
     {
         protected override string Arquivo => "servct-e.asmx";
         IEnumerable<XElement> Ctes() => Dados.Todos("empresa/cte");
-        XElement Por(string atributo, string param) => Ctes().FirstOrDefault(c => N(c, atributo) == I(param));
-        object Secao(string nome) => Posicoes(V(Por("ID", "id"), nome));
+        XElement Por(string atributo, string param) => Ctes().FirstOrDefault(c => Numero(c, atributo) == Inteiro(param));
+        object Secao(string nome) => Posicoes(Campo(Por("ID", "id"), nome));
         static object Posicoes(string s) => Strings(s?.Split('|') ?? new string[0]).ToArray();
         object Lista(string atributo, string param, string elemento, string tipo, params string[] campos) =>
-            (Por(atributo, param)?.Elements(elemento) ?? Enumerable.Empty<XElement>()).Select(e => Obj(tipo, campos.SelectMany(c => new object[] { c, V(e, c) }).ToArray())).ToArray();
+            (Por(atributo, param)?.Elements(elemento) ?? Enumerable.Empty<XElement>()).Select(e => Objeto(tipo, campos.SelectMany(c => new object[] { c, Campo(e, c) }).ToArray())).ToArray();
 
-        public object getCTPendentes() => Ctes().Where(c => V(c, "enviado") != "true").Select(c => Obj("CTeInfo", "ID", N(c, "ID"), "CNPJ_Emitente", V(c, "CNPJ_Emitente"),
-            "Numero", N(c, "Numero"), "Serie", N(c, "Serie"), "IDCARGA", N(c, "IDCARGA"), "IDOCC", N(c, "IDOCC"))).ToArray();
-        public object getIdeServ() => Posicoes(V(Ctes().FirstOrDefault(c => Dig(V(c, "CNPJ_Emitente")) == Dig(S("cnpjEmitente")) && N(c, "Numero") == I("numero") && N(c, "Serie") == I("serie")), "ide"));
+        public object getCTPendentes() => Ctes().Where(c => Campo(c, "enviado") != "true").Select(c => Objeto("CTeInfo", "ID", Numero(c, "ID"), "CNPJ_Emitente", Campo(c, "CNPJ_Emitente"),
+            "Numero", Numero(c, "Numero"), "Serie", Numero(c, "Serie"), "IDCARGA", Numero(c, "IDCARGA"), "IDOCC", Numero(c, "IDOCC"))).ToArray();
+        public object getIdeServ() => Posicoes(Campo(Ctes().FirstOrDefault(c => Dig(Campo(c, "CNPJ_Emitente")) == Dig(Texto("cnpjEmitente")) && Numero(c, "Numero") == Inteiro("numero") && Numero(c, "Serie") == Inteiro("serie")), "ide"));
         public object getEmitServ() => Secao("emit");
         public object getRemServ() => Secao("rem");
         public object getExpedServ() => Secao("exped");

@@ -18,18 +18,18 @@ namespace Servidores.Empresa
 
         // Notes: key = emitter digits|serie|numero.
         static string Chave(string emit, object serie, object numero) => Dig(emit) + "|" + serie + "|" + numero;
-        static string Chave(XElement c) => Chave(V(c, "Emitente"), N(c, "Serie"), N(c, "Numero"));
+        static string Chave(XElement c) => Chave(Campo(c, "Emitente"), Numero(c, "Serie"), Numero(c, "Numero"));
         static XElement Inf(XElement nfe) => Xml.C(nfe, "infNFe");
         static string ChaveNota(XElement nfe)
         {
             var ide = Filho(nfe, "infNFe", "ide"); var emit = Filho(nfe, "infNFe", "emit");
-            return Chave(V(emit, "CNPJ") ?? V(emit, "CPF"), N(ide, "serie"), N(ide, "nNF"));
+            return Chave(Campo(emit, "CNPJ") ?? Campo(emit, "CPF"), Numero(ide, "serie"), Numero(ide, "nNF"));
         }
         Dictionary<string, XElement> Notas() => Dados.Todos("empresa/nfe").GroupBy(ChaveNota).ToDictionary(g => g.Key, g => g.Last());
         XElement Nota(string k) => Registrado("nota", "chave", k);
         XElement NotaReg(string k) => Achar("nota", "chave", k);
         static bool Pendente(XElement reg) => reg == null || !reg.HasElements;
-        IEnumerable<XElement> Lista(string n) => (E(n)?.Elements() ?? Enumerable.Empty<XElement>());
+        IEnumerable<XElement> Lista(string n) => (Parametro(n)?.Elements() ?? Enumerable.Empty<XElement>());
 
         static XElement Ambiente(XElement doc, string ambiente, string inf)
         {
@@ -39,40 +39,40 @@ namespace Servidores.Empresa
             return doc;
         }
 
-        public string getVersaoWebService() => V(Dados.Ler("empresa/versoes.xml"), "webservice") ?? "2.0";
-        public string getVersaoERP() => V(Dados.Ler("empresa/versoes.xml"), "erp") ?? "";
+        public string getVersaoWebService() => Campo(Dados.Ler("empresa/versoes.xml"), "webservice") ?? "2.0";
+        public string getVersaoERP() => Campo(Dados.Ler("empresa/versoes.xml"), "erp") ?? "";
         public void setVersoes() { var e = Registrado("versoes"); e.RemoveAttributes(); e.Add(Params("versaoWebService", "versaoEmissor"), Atr("data", Agora)); }
-        public void setTabNFe() { var e = Registrado("tabNFe"); e.SetAttributeValue("ultimo", Agora); e.SetAttributeValue("vezes", N(e, "vezes") + 1); }
+        public void setTabNFe() { var e = Registrado("tabNFe"); e.SetAttributeValue("ultimo", Agora); e.SetAttributeValue("vezes", Numero(e, "vezes") + 1); }
         public bool getPrimeiroLegadoGerado() => Achar("primeiroLegado") == null;
         public void setUpdatePrimeiroLegado() => Registrado("primeiroLegado").SetAttributeValue("data", Agora);
 
         public int getLogin()
         {
             var u = (Dados.Ler("empresa/usuarios.xml")?.Elements() ?? Enumerable.Empty<XElement>())
-                .FirstOrDefault(x => V(x, "login") == S("usuario") && V(x, "senha") == S("senha") && V(x, "permissao") != "false");
-            return u == null ? 0 : N(u, "id");
+                .FirstOrDefault(x => Campo(x, "login") == Texto("usuario") && Campo(x, "senha") == Texto("senha") && Campo(x, "permissao") != "false");
+            return u == null ? 0 : Numero(u, "id");
         }
 
         public void setInutilizacao()
         {
-            int ini = I("numeroInicial"), fim = I("numeroFinal"), serie = I("serie"); var notas = Notas();
-            Reg.Add(new XElement("inutilizacao", Params("cnpj", "numeroInicial", "numeroFinal", "serie", "data"), S("xml")));
-            for (int n = ini; n <= fim; n++) if (notas.ContainsKey(Chave(S("cnpj"), serie, n))) Nota(Chave(S("cnpj"), serie, n)).Add(new XElement("inutilizada", Atr("data", S("data"))));
+            int ini = Inteiro("numeroInicial"), fim = Inteiro("numeroFinal"), serie = Inteiro("serie"); var notas = Notas();
+            Reg.Add(new XElement("inutilizacao", Params("cnpj", "numeroInicial", "numeroFinal", "serie", "data"), Texto("xml")));
+            for (int n = ini; n <= fim; n++) if (notas.ContainsKey(Chave(Texto("cnpj"), serie, n))) Nota(Chave(Texto("cnpj"), serie, n)).Add(new XElement("inutilizada", Atr("data", Texto("data"))));
         }
 
         public object getNotasPendentes() => Notas().Where(n => Pendente(NotaReg(n.Key))).Select(n =>
         {
             var ide = Filho(n.Value, "infNFe", "ide"); var emit = Filho(n.Value, "infNFe", "emit");
-            return Obj("NFeCache", "Emitente", Cnpj(V(emit, "CNPJ") ?? V(emit, "CPF")), "Serie", N(ide, "serie"), "Numero", N(ide, "nNF"));
+            return Objeto("NFeCache", "Emitente", Cnpj(Campo(emit, "CNPJ") ?? Campo(emit, "CPF")), "Serie", Numero(ide, "serie"), "Numero", Numero(ide, "nNF"));
         }).ToArray();
 
         public object getNotas()
         {
             var notas = Notas(); var pedidas = Lista("notas").Select(Chave).ToList();
-            var r = pedidas.Where(notas.ContainsKey).Select(k => Tx("XmlNode", Ambiente(notas[k], S("ambiente"), "ide"))).ToList();
+            var r = pedidas.Where(notas.ContainsKey).Select(k => Elemento("XmlNode", Ambiente(notas[k], Texto("ambiente"), "ide"))).ToList();
             var mails = (Dados.Ler("empresa/nfe-emails.xml")?.Elements() ?? Enumerable.Empty<XElement>())
-                .Where(m => Lista("notas").Any(c => V(c, "Numero") == V(m, "numero") && V(c, "Serie") == V(m, "serie"))).ToList();
-            if (mails.Count > 0) r.Add(Tx("XmlNode", new XElement("emails", mails)));
+                .Where(m => Lista("notas").Any(c => Campo(c, "Numero") == Campo(m, "numero") && Campo(c, "Serie") == Campo(m, "serie"))).ToList();
+            if (mails.Count > 0) r.Add(Elemento("XmlNode", new XElement("emails", mails)));
             return r.ToArray();
         }
 
@@ -80,13 +80,13 @@ namespace Servidores.Empresa
         // (the form NF_e_lib's NFeSerializer reads).
         public object getNota()
         {
-            var k = Chave(E("nota")); XElement nfe;
+            var k = Chave(Parametro("nota")); XElement nfe;
             if (!Notas().TryGetValue(k, out nfe)) throw new Exception("Nota não encontrada");
             nfe = new XElement(nfe);
             var prot = Xml.C(NotaReg(k), "protocolo");
             if (prot != null)
             {
-                if (Inf(nfe).Attribute("Id") == null && V(prot, "chave") != null) Inf(nfe).SetAttributeValue("Id", "NFe" + V(prot, "chave"));
+                if (Inf(nfe).Attribute("Id") == null && Campo(prot, "chave") != null) Inf(nfe).SetAttributeValue("Id", "NFe" + Campo(prot, "chave"));
                 if (Xml.C(prot, "infProt") != null) Inf(nfe).Add(Xml.C(prot, "infProt"));
             }
             return nfe;
@@ -94,69 +94,69 @@ namespace Servidores.Empresa
 
         public object getNotaInfo()
         {
-            var c = E("nota"); var k = Chave(c); XElement nfe; var reg = NotaReg(k);
+            var c = Parametro("nota"); var k = Chave(c); XElement nfe; var reg = NotaReg(k);
             if (!Notas().TryGetValue(k, out nfe) && reg == null) return null;
             var prot = Xml.C(reg, "protocolo"); var inf = Inf(nfe); var canc = Xml.C(reg, "cancelamento");
-            var tpAmb = V(Xml.C(prot, "infProt"), "tpAmb") ?? V(Filho(inf, "ide"), "tpAmb");
-            return Campos("Versao", V(inf, "versao") ?? V(prot, "versao"), "Id_Nota", N(c, "Numero"), "CNPJ_Emitente", Cnpj(V(c, "Emitente")),
-                "Serie", N(c, "Serie"), "Numero", N(c, "Numero"), "Ambiente", tpAmb == "1" ? "Producao" : "Homologacao",
-                "Chave", V(prot, "chave") ?? ((string)inf?.Attribute("Id"))?.Replace("NFe", ""), "Numero_Lote", V(prot, "idLote"),
-                "Numero_Protocolo", V(prot, "numeroProtocolo"), "Status_Protocolo", N(prot, "statusProtocolo"), "Motivo_Protocolo", V(prot, "motivoProtocolo"),
-                "Data_Aprovacao", V(prot, "dataAutorizacao") ?? "0001-01-01T00:00:00", "Aprovada", V(prot, "autorizada") == "true", "Cancelada", V(canc, "cancelada") == "true");
+            var tpAmb = Campo(Xml.C(prot, "infProt"), "tpAmb") ?? Campo(Filho(inf, "ide"), "tpAmb");
+            return Campos("Versao", Campo(inf, "versao") ?? Campo(prot, "versao"), "Id_Nota", Numero(c, "Numero"), "CNPJ_Emitente", Cnpj(Campo(c, "Emitente")),
+                "Serie", Numero(c, "Serie"), "Numero", Numero(c, "Numero"), "Ambiente", tpAmb == "1" ? "Producao" : "Homologacao",
+                "Chave", Campo(prot, "chave") ?? ((string)inf?.Attribute("Id"))?.Replace("NFe", ""), "Numero_Lote", Campo(prot, "idLote"),
+                "Numero_Protocolo", Campo(prot, "numeroProtocolo"), "Status_Protocolo", Numero(prot, "statusProtocolo"), "Motivo_Protocolo", Campo(prot, "motivoProtocolo"),
+                "Data_Aprovacao", Campo(prot, "dataAutorizacao") ?? "0001-01-01T00:00:00", "Aprovada", Campo(prot, "autorizada") == "true", "Cancelada", Campo(canc, "cancelada") == "true");
         }
 
         public void setProtocoloEnvio()
         {
-            var reg = Nota(Chave(E("nota")));
+            var reg = Nota(Chave(Parametro("nota")));
             reg.Elements("protocolo").Remove();
-            var inf = XElement.Parse("<infProt xmlns=\"" + NFe + "\">" + S("infProt") + "</infProt>");
+            var inf = XElement.Parse("<infProt xmlns=\"" + NFe + "\">" + Texto("infProt") + "</infProt>");
             reg.Add(new XElement("protocolo", Params("idLote", "numeroProtocolo", "statusProtocolo", "motivoProtocolo", "dataAutorizacao", "dataRecibo", "formatoImpressao", "formaEmissao", "autorizada", "versao"),
-                Atr("chave", V(inf, "chNFe")), inf));
+                Atr("chave", Campo(inf, "chNFe")), inf));
         }
-        public void setDesmarcaEnvio() => Nota(Chave(E("nota"))).Add(new XElement("desmarcada", Atr("data", Agora), S("motivo")));
+        public void setDesmarcaEnvio() => Nota(Chave(Parametro("nota"))).Add(new XElement("desmarcada", Atr("data", Agora), Texto("motivo")));
         public void setMarcaEnvio() { foreach (var c in Lista("notas")) Nota(Chave(c)).Add(new XElement("enviada", Atr("data", Agora))); }
 
         public void setCancelamento()
         {
-            var chave = S("chave");
-            var reg = Reg.Elements("nota").FirstOrDefault(n => V(Xml.C(n, "protocolo"), "chave") == chave)
+            var chave = Texto("chave");
+            var reg = Reg.Elements("nota").FirstOrDefault(n => Campo(Xml.C(n, "protocolo"), "chave") == chave)
                 ?? Notas().Where(n => ((string)Inf(n.Value).Attribute("Id"))?.EndsWith(chave) == true).Select(n => Nota(n.Key)).FirstOrDefault() ?? Reg;
-            reg.Add(new XElement("cancelamento", Params("chave", "status", "motivo", "protocolo", "dataHora", "cancelada"), new XElement("retorno", S("retorno"))));
+            reg.Add(new XElement("cancelamento", Params("chave", "status", "motivo", "protocolo", "dataHora", "cancelada"), new XElement("retorno", Texto("retorno"))));
         }
 
         // Correction letters: key = emitter digits|idcarta.
-        static string ChaveCarta(XElement ev) { var inf = Xml.C(ev, "infEvento"); return Dig(V(inf, "CNPJ") ?? V(inf, "CPF")) + "|" + N(inf, "idcarta"); }
+        static string ChaveCarta(XElement ev) { var inf = Xml.C(ev, "infEvento"); return Dig(Campo(inf, "CNPJ") ?? Campo(inf, "CPF")) + "|" + Numero(inf, "idcarta"); }
         Dictionary<string, XElement> Cartas() => Dados.Todos("empresa/cce").GroupBy(ChaveCarta).ToDictionary(g => g.Key, g => g.Last());
-        XElement Carta(XElement c) => Registrado("carta", "chave", Dig(V(c, "CNPJEmitente")) + "|" + N(c, "id"));
+        XElement Carta(XElement c) => Registrado("carta", "chave", Dig(Campo(c, "CNPJEmitente")) + "|" + Numero(c, "id"));
 
         public object getCartasPendentes() => Cartas().Where(c => Pendente(Achar("carta", "chave", c.Key))).Select(c =>
-            Obj("CartaCorrecaoCache", "CNPJEmitente", Cnpj(c.Key.Split('|')[0]), "id", int.Parse(c.Key.Split('|')[1]), "Status", 0)).ToArray();
+            Objeto("CartaCorrecaoCache", "CNPJEmitente", Cnpj(c.Key.Split('|')[0]), "id", int.Parse(c.Key.Split('|')[1]), "Status", 0)).ToArray();
         public object getCartas()
         {
             var cartas = Cartas();
-            return Lista("cartas").Select(c => Dig(V(c, "CNPJEmitente")) + "|" + N(c, "id")).Where(cartas.ContainsKey)
-                .Select(k => Tx("XmlNode", Ambiente(cartas[k], S("ambiente"), "infEvento"))).ToArray();
+            return Lista("cartas").Select(c => Dig(Campo(c, "CNPJEmitente")) + "|" + Numero(c, "id")).Where(cartas.ContainsKey)
+                .Select(k => Elemento("XmlNode", Ambiente(cartas[k], Texto("ambiente"), "infEvento"))).ToArray();
         }
-        public void setDesmarcaEnvioCC() => Carta(E("carta")).Add(new XElement("desmarcada", Atr("data", Agora), S("motivo")));
-        public void setMarcaEnvioCC() { foreach (var c in Lista("cartas")) Carta(c).Add(new XElement("enviada", Atr("data", Agora, "status", V(c, "Status"), "erro", V(c, "Erro")))); }
+        public void setDesmarcaEnvioCC() => Carta(Parametro("carta")).Add(new XElement("desmarcada", Atr("data", Agora), Texto("motivo")));
+        public void setMarcaEnvioCC() { foreach (var c in Lista("cartas")) Carta(c).Add(new XElement("enviada", Atr("data", Agora, "status", Campo(c, "Status"), "erro", Campo(c, "Erro")))); }
         public void setProtocoloEnvioCC()
         {
-            var inf = XElement.Parse("<infEvento xmlns=\"" + NFe + "\">" + S("infProt") + "</infEvento>");
-            Carta(E("carta")).Add(new XElement("protocolo", Params("idLote", "numeroProtocolo", "statusProtocolo", "motivoProtocolo", "dataAutorizacao", "dataRecibo", "autorizada", "versao"), inf));
+            var inf = XElement.Parse("<infEvento xmlns=\"" + NFe + "\">" + Texto("infProt") + "</infEvento>");
+            Carta(Parametro("carta")).Add(new XElement("protocolo", Params("idLote", "numeroProtocolo", "statusProtocolo", "motivoProtocolo", "dataAutorizacao", "dataRecibo", "autorizada", "versao"), inf));
         }
 
         // Vehicles and their parts (empresa/veiculos/*.xml): a part's value falls back to its vehicle's.
         IEnumerable<XElement> Veiculos() => Dados.Todos("empresa/veiculos");
-        bool Enviado(string tabela, string id) => V(Achar("envioCodev", "tabela", tabela, "id", id), "enviado") == "true";
-        IEnumerable<Func<string, string>> Pecas() => Veiculos().SelectMany(v => v.Elements("peca"), (v, p) => (Func<string, string>)(n => V(p, n) ?? V(v, n)))
+        bool Enviado(string tabela, string id) => Campo(Achar("envioCodev", "tabela", tabela, "id", id), "enviado") == "true";
+        IEnumerable<Func<string, string>> Pecas() => Veiculos().SelectMany(v => v.Elements("peca"), (v, p) => (Func<string, string>)(n => Campo(p, n) ?? Campo(v, n)))
             .Where(f => !Enviado("VeiculoProduto", f("VeiculoProdutoID")));
-        IEnumerable<Func<string, string>> Carros(bool entrada) => Veiculos().Where(v => string.IsNullOrEmpty(V(v, "VeiculoEntradaVeiculoID")) != entrada)
-            .Select(v => (Func<string, string>)(n => V(v, n)));
+        IEnumerable<Func<string, string>> Carros(bool entrada) => Veiculos().Where(v => string.IsNullOrEmpty(Campo(v, "VeiculoEntradaVeiculoID")) != entrada)
+            .Select(v => (Func<string, string>)(n => Campo(v, n)));
         const string Pc = "VeiculoProdutoID:i VeiculoID:i VeiculoEntradaVeiculoID:i VeiculoTipoDesmancheID:i ProdutoID:i Nome Status:i Chassi Placa Renavam Motor",
             Vc = "VeiculoID:i VeiculoTipoDesmancheID:i TipoCompra:i Chassi Placa Renavam Motor Marca Referencia NumeroNF EstadoVeic DataNFEntrada:t DataNFVenda:t DataBaixa:t DataCadastro:t";
 
         public object getEmpresa() => Tabela("Empresa CNPJ RazaoSocial UF Cidade LogradouroTipo Logradouro Numero Complemento Telefone CEP",
-            (Dados.Ler("empresa/empresa.xml")?.Elements() ?? Enumerable.Empty<XElement>()).Select(e => (Func<string, string>)(n => V(e, n))));
+            (Dados.Ler("empresa/empresa.xml")?.Elements() ?? Enumerable.Empty<XElement>()).Select(e => (Func<string, string>)(n => Campo(e, n))));
         public object getVeiculosProdutosExcelQuavevan() => Tabela("VeiculosProdutosExcelQuavevan " + Pc + " EtiquetaDetran", Pecas());
         public object getVeiculosProdutosExcelQuavevanSegundo() => getVeiculosProdutosExcelQuavevan();
         public object getVeiculosProdutosRecuperadoraExcelQuavevan() => Tabela("VeiculosProdutosRecuperadoraExcelQuavevan " + Pc + " Marca Modelo NumeroNF DataNFVenda:t EtiquetaDetran", Pecas());
@@ -164,18 +164,18 @@ namespace Servidores.Empresa
         public object getVeiculosEntradaExcelQuavevan() => Tabela("VeiculosEntradaExcelQuavevan " + Vc + " VeiculoEntradaVeiculoID:i", Carros(true));
         public object getPeca()
         {
-            var v = Veiculos().FirstOrDefault(x => x.Elements("peca").Any(p => N(p, "VeiculoProdutoID") == I("id")));
+            var v = Veiculos().FirstOrDefault(x => x.Elements("peca").Any(p => Numero(p, "VeiculoProdutoID") == Inteiro("id")));
             if (v == null) return null;
-            var p = v.Elements("peca").First(x => N(x, "VeiculoProdutoID") == I("id"));
-            Func<string, string> c = n => V(p, n) ?? V(v, n);
-            return Campos("VeiculoID", N(v, "VeiculoID"), "VeiculoProdutoID", I("id"), "EtiquetaDiginota", c("Etiqueta"), "EtiquetaDetran", c("EtiquetaDetran"), "Nome", c("Nome"),
+            var p = v.Elements("peca").First(x => Numero(x, "VeiculoProdutoID") == Inteiro("id"));
+            Func<string, string> c = n => Campo(p, n) ?? Campo(v, n);
+            return Campos("VeiculoID", Numero(v, "VeiculoID"), "VeiculoProdutoID", Inteiro("id"), "EtiquetaDiginota", c("Etiqueta"), "EtiquetaDetran", c("EtiquetaDetran"), "Nome", c("Nome"),
                 "Placa", c("Placa"), "Marca", c("Marca"), "Modelo", c("Modelo"), "Ano", c("Ano"), "AnoModel", c("AnoModelo"), "TipoPeca", c("TipoPeca"), "Status", c("Status"),
                 "Localizacao", c("Localizacao"), "Valor", c("Valor") ?? "0");
         }
         void Envio(string tabela, string id)
         {
-            Achar("envioCodev", "tabela", tabela, "id", S(id))?.Remove();
-            Reg.Add(new XElement("envioCodev", Atr("tabela", tabela, "id", S(id)), Params("enviado", "pessoaId", "data", "tipo", "mensagem", "sucesso"), S("log")));
+            Achar("envioCodev", "tabela", tabela, "id", Texto(id))?.Remove();
+            Reg.Add(new XElement("envioCodev", Atr("tabela", tabela, "id", Texto(id)), Params("enviado", "pessoaId", "data", "tipo", "mensagem", "sucesso"), Texto("log")));
         }
         public void setUpdateEnvioCodevProd() => Envio("VeiculoProduto", "veiculoProdutoId");
         public void setUpdateEnvioCodev() => Envio("Veiculo", "veiculoId");
@@ -189,11 +189,11 @@ namespace Servidores.Empresa
             Peca = "VeiculoProdutoID Nome ProdutoID Etiqueta EtiquetaDetran Status Valor TipoPeca Placa VeiculoID Localizacao".Split(' ');
         public object getEtiquetasDesmanche()
         {
-            var v = Veiculos().FirstOrDefault(x => N(x, "VeiculoID") == I("id"));
+            var v = Veiculos().FirstOrDefault(x => Numero(x, "VeiculoID") == Inteiro("id"));
             if (v == null) return new XElement[0];
-            Func<string, string> cab = n => n == "Veiculo" ? V(v, n) ?? (string.IsNullOrEmpty(V(v, "VeiculoEntradaVeiculoID")) ? "true" : "false") : V(v, n);
+            Func<string, string> cab = n => n == "Veiculo" ? Campo(v, n) ?? (string.IsNullOrEmpty(Campo(v, "VeiculoEntradaVeiculoID")) ? "true" : "false") : Campo(v, n);
             return Strings(new[] { string.Join("|", Cabecalho.Select(cab)) }
-                .Concat(v.Elements("peca").Select(p => string.Join("|", Peca.Select(n => n == "Valor" && V(p, n) != null ? decimal.Parse(V(p, n), CultureInfo.InvariantCulture).ToString("0.00", Br) : V(p, n) ?? V(v, n) ?? ""))))).ToArray();
+                .Concat(v.Elements("peca").Select(p => string.Join("|", Peca.Select(n => n == "Valor" && Campo(p, n) != null ? decimal.Parse(Campo(p, n), CultureInfo.InvariantCulture).ToString("0.00", Br) : Campo(p, n) ?? Campo(v, n) ?? ""))))).ToArray();
         }
     }
 }
