@@ -17,6 +17,7 @@ using Microsoft.Win32;
 using NF_e;
 using NF_e.ServidorCTe;
 using Xunit;
+using static NFe.Tests.TelrevanTests;
 
 namespace NFe.Tests
 {
@@ -88,7 +89,6 @@ namespace NFe.Tests
         }
 
         string Arquivo(string nome) => pasta + "\\cte\\" + nome;
-        static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
         static string Ide(int numero) => string.Join("|", V(61, "1000" + numero.ToString("D4"), "5353", "PRESTACAO DE SERVICO", "0", "1", numero.ToString(), "2024-05-10T10:00:00", "1", "0",
             "3550308", "SAO PAULO", "SP", "01", "0", "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "1", "0"));
         const string Emit = "EMPRESA TESTE LTDA|TESTE|RUA A|10||CENTRO|3550308|SAO PAULO|01001-000|1133334444|SP";

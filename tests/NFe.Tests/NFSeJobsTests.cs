@@ -1,4 +1,4 @@
-// NFS-e jobs (DSF batch, cancellation, RPS text import, ABRASF batch) run through the program's own handlers and the libraries against the stand-in
+// NFS-e jobs run through the program's own handlers and the libraries against the stand-in
 // servers (the company's ServNFS_e_DSF and the city services of stubs/Servidores): batches, results, alerts and
 // errors recorded, cancellation, RPS text import, the ABRASF batch's protocol.
 using System;
@@ -15,6 +15,7 @@ using NF_e.ServidorNFSe;
 using NFS_e_Abrasf_Lib.ABRASF;
 using NFS_e_Abrasf_Lib.NF;
 using Xunit;
+using static NFe.Tests.ProgramaTests;
 
 namespace NFe.Tests
 {
@@ -31,21 +32,9 @@ namespace NFe.Tests
             foreach (var f in new[] { "RET_LOTE_NFSE_1.xml", "CONS_LOTE_NFSE_1.xml", "log_envio_nfse.txt" }) File.Delete(Application.StartupPath + "\\" + f);
             if (Directory.Exists(Application.StartupPath + "\\log_envio_rps")) Directory.Delete(Application.StartupPath + "\\log_envio_rps", true);
         }
-        const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
-        static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
-        static void Chama(object o, string metodo, params object[] a) { o.GetType().GetMethod(metodo, Todos).Invoke(o, a); }
         static void Por(Servidor s, string arquivo, string xml) { var f = Path.Combine(s.Pasta, arquivo); Directory.CreateDirectory(Path.GetDirectoryName(f)); File.WriteAllText(f, xml); }
         static void Sh(string comando) { System.Diagnostics.Process.Start("sh", "-c \"" + comando + "\"").WaitForExit(); }
         static XElement Ler(Servidor s, string arquivo) { return XElement.Load(Path.Combine(s.Pasta, arquivo)); }
-        // Runs the action on the UI loop once a form that matches is open (the modal dialogs).
-        static void QuandoAbrir(Func<Form, bool> qual, Action<Form> acao)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (o, e) => { var f = Application.OpenForms.Cast<Form>().FirstOrDefault(qual); if (f != null) { t.Stop(); acao(f); } };
-            t.Start();
-        }
-        static string[] Log(frmPrincipal p) { return Campo<ListView>(p, "lvEventos").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[2].Text).ToArray(); }
 
         // The main form as the program sets it up for the NFS-e jobs (settings and emitter rows, its company
         // service client, log and timers), pointed at the stand-in server; the city's DSF URL is the library's setting.
@@ -142,10 +131,10 @@ namespace NFe.Tests
                 // The second request for the same note is refused by the city: nothing more is recorded.
                 for (int i = 0; i < 2; i++)
                 {
-                    QuandoAbrir(f => f is frmCancelarNFse, f =>
+                    Quando(f => f is frmCancelarNFse, f =>
                     {
                         Campo<TextBox>(f, "txtNumero").Text = "7";
-                        QuandoAbrir(m => m.GetType().Name == "MessageBoxForm", m => m.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes").PerformClick());
+                        Quando(m => m.GetType().Name == "MessageBoxForm", m => m.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes").PerformClick());
                         Chama(f, "btnEnviar_Click", f, EventArgs.Empty);
                     });
                     Chama(p, "cancelarNFseToolStripMenuItem_Click", null, EventArgs.Empty);

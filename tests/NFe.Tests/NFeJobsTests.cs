@@ -1,5 +1,4 @@
-// NF-e jobs (start, settings, batches, import, portal, printing, cancellation, voiding, CC-e, received notes,
-// hidden tools) run through the program's own handlers, joined as frmPrincipal joins them,
+// NF-e jobs run through the program's own handlers, joined as frmPrincipal joins them,
 // against the stand-in servers of stubs/Servidores (company services, portal, SEFAZ and SMTP sink); then the
 // rules they rest on: batch status handling, protocol matching by key and the certificate-expiry gate.
 // The collection runs alone: these tests write the program's files in its folder and one swaps the certificate store.
@@ -24,6 +23,7 @@ using NF_e.ServidorNFe;
 using NF_e_lib;
 using NF_e_lib.SEFAZ;
 using Xunit;
+using static NFe.Tests.ProgramaTests;
 
 namespace NFe.Tests
 {
@@ -34,7 +34,6 @@ namespace NFe.Tests
     public class NFeJobsTests : IClassFixture<Servidor>, IDisposable
     {
         const string Ns = "http://www.portalfiscal.inf.br/nfe", Emitente = "11.222.333/0001-81", Motivo = "Numeros pulados por falha no sistema";
-        const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static readonly string Programa = Application.StartupPath;
         static readonly X509Certificate2 Cert = new NFeLib().FindCertBySubjectName("EMPRESA TESTE LTDA:11222333000181");
         readonly Servidor s;
@@ -57,11 +56,6 @@ namespace NFe.Tests
                 if (Directory.Exists(novo)) Directory.Delete(novo, true); else File.Delete(novo);
         }
 
-        static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
-        static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
-        static object Chama(object o, string metodo, params object[] a) { return o.GetType().GetMethod(metodo, Todos).Invoke(o, a); }
-        static void Clica(object o, string handler) { Chama(o, handler, o, EventArgs.Empty); }
-        static string[] Log(frmPrincipal p) { return Campo<ListView>(p, "lvEventos").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[2].Text).ToArray(); }
         string Pasta(string nome) { return Directory.CreateDirectory(Path.Combine(_dir, nome)).FullName; }
         void Por(string arquivo, string xml) { var f = Path.Combine(s.Pasta, arquivo); Directory.CreateDirectory(Path.GetDirectoryName(f)); File.WriteAllText(f, xml); }
         XElement Registro() { return XElement.Load(Path.Combine(s.Pasta, "empresa/registro-nfe.xml")); }

@@ -52,13 +52,6 @@ namespace NFe.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
             try { return f(); } finally { Thread.CurrentThread.CurrentCulture = c; }
         }
-        // Runs the action on the UI loop as soon as a form that fits is open (a message box, the printer choice).
-        static void Quando(Func<Form, bool> qual, Action<Form> acao)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (o, e) => { var f = Application.OpenForms.Cast<Form>().FirstOrDefault(qual); if (f == null) return; t.Stop(); acao(f); };
-            t.Start();
-        }
         static string[] Log(frmPrincipal p) => Campo<ListView>(p, "lvEventos").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray();
 
         // The main window as its handlers see it (controls, settings, clients), without reading the program's folder.

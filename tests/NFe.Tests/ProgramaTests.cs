@@ -17,13 +17,15 @@ namespace NFe.Tests
     // NF 21/22 import options and NFS-e cancel (the jobs of the other menus: OutrosJobsTests).
     public class ProgramaTests
     {
-        const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        internal const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         internal static T Campo<T>(object o, string nome) { return (T)o.GetType().GetField(nome, Todos).GetValue(o); }
         internal static void Define(object o, string nome, object valor) { o.GetType().GetField(nome, Todos).SetValue(o, valor); }
         internal static object Chama(object o, string metodo, params object[] args) { return o.GetType().GetMethod(metodo, Todos).Invoke(o, args); }
         internal static object Estatico<T>(string metodo, params object[] args) { return typeof(T).GetMethod(metodo, Todos).Invoke(null, args); }
         static bool Pagina(Etiqueta e, Graphics g) { return (bool)Chama(e, "DesenhaPagina", g, new Rectangle(0, 0, 400, 100)); }
         internal static void Clica(Form f, string handler) { Chama(f, handler, f, EventArgs.Empty); }
+        // The main window's log, a line per entry: "identification: message".
+        internal static string[] Log(frmPrincipal p) { return Campo<ListView>(p, "lvEventos").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[2].Text).ToArray(); }
 
         // The settings form with one settings row (no configuracao.xml needed).
         internal static frmConfiguracao Configuracao(Action<configuracao.GeralRow> preenche)
@@ -44,6 +46,14 @@ namespace NFe.Tests
             r.cnpj = "11.222.333/0001-81"; r.descricao = "EMPRESA TESTE"; r.RazaoCertif = "EMPRESA TESTE LTDA"; r.im = "123";
             e.Empresas.AddEmpresasRow(r);
             return e;
+        }
+
+        // Runs the action on the UI loop as soon as a form that fits is open (a message box, a modal dialog).
+        internal static void Quando(Func<Form, bool> qual, Action<Form> acao)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (o, e) => { var f = Application.OpenForms.Cast<Form>().FirstOrDefault(qual); if (f == null) return; t.Stop(); acao(f); };
+            t.Start();
         }
 
         // Runs the action on the UI loop as soon as a form of type T (a modal dialog) is open.

@@ -32,12 +32,11 @@ namespace NFe.Tests
 
         static Lote Autorizado(int numero)
         {
-            var amb = eAmbiente.Homologacao;
             var lote = new Lote { Versao = "3.10", Certificate = Cert, Id = numero.ToString() };
             lote.Notas_Fiscais.Add(Nota(numero));
-            lote.Enviar(amb, "SP");
+            lote.Enviar(eAmbiente.Homologacao, "SP");
             Assert.Equal(eStatusLote.LoteRecebido, lote.StatusLote);
-            lote.ConsultarLote(amb, "SP");
+            lote.ConsultarLote(eAmbiente.Homologacao, "SP");
             Assert.Equal(eStatusLote.Processado, lote.StatusLote);
             return lote;
         }

@@ -53,7 +53,7 @@ namespace NFe.Tests
         // The paths as telrevan builds them; XmlDocument.Load would read them as URIs.
         string Arquivo(string nome) => pasta + "/" + "\\cte\\" + nome;
 
-        static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
+        internal static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
 
         /// <summary>GeraCTe with one sender, the given document rows and optional groups; returns the key.</summary>
         string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null, Action<string[]> muda = null)
