@@ -201,6 +201,7 @@ namespace telrevan
                         {
                             erro++;
                             strErro.Append("##" + erro.ToString() + ". CNPJ (" + vlChave + ") informado na chave de parametros é inválido.\r\n\r\n");
+                            retorno = false;
                         }
                 }
                 catch
@@ -600,7 +601,7 @@ namespace telrevan
             }
             finally
             {
-                regChave.Close();
+                if (regChave != null) regChave.Close();
             }
             return retorno;
         }
@@ -895,7 +896,7 @@ namespace telrevan
             }
             finally
             {
-                regChave.Close();
+                if (regChave != null) regChave.Close();
             }
             return vlChave;
         }
