@@ -258,8 +258,8 @@ namespace NF_e
                     else
                     {
                         // With no procNFe, the response's status and reason go into that row's
-                        // log.
-                        node = notaXml.SelectSingleNode("/nfe:retNFe", nsmgr);
+                        // log: those of retNFe, or of the whole reply when it has no retNFe.
+                        node = notaXml.DocumentElement;
                         string ch = Utils.getElementText(node, nsmgr, "./nfe:chNFe");
                         string sMsg = Utils.getElementText(node, nsmgr, "./nfe:cStat") + " - " + Utils.getElementText(node, nsmgr, "./nfe:xMotivo");
                         _logs[gvNotas.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ChavesNFe"].Value.ToString().Equals(chave)).First().Index] = sMsg;

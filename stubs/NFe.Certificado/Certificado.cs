@@ -32,7 +32,8 @@ namespace NFe.Certificado
 }
 
 /// <summary>Enveloped XML-DSig (RSA-SHA1, C14N) of every element named by the tag, with the Signature
-/// appended to that element's parent; Reference URI "#"+Id of the element.</summary>
+/// appended to that element's parent; Reference URI "#"+Id of the element. The root element is signed
+/// whole (URI ""), with the Signature inside it.</summary>
 public class AssinaturaDigital
 {
     public string mensagemResultado;
@@ -58,12 +59,13 @@ public class AssinaturaDigital
             }
             foreach (XmlElement no in new System.Collections.Generic.List<XmlNode>(System.Linq.Enumerable.Cast<XmlNode>(nos)))
             {
+                bool raiz = no.ParentNode is XmlDocument;
                 string id = no.GetAttribute("Id");
                 if (id == "") id = no.GetAttribute("id");
                 var signedXml = new SignedXml(no.OwnerDocument) { SigningKey = cert.PrivateKey };
                 signedXml.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
                 signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigC14NTransformUrl;
-                var reference = new Reference("#" + id) { DigestMethod = SignedXml.XmlDsigSHA1Url };
+                var reference = new Reference(raiz ? "" : "#" + id) { DigestMethod = SignedXml.XmlDsigSHA1Url };
                 reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
                 reference.AddTransform(new XmlDsigC14NTransform());
                 signedXml.AddReference(reference);
@@ -71,7 +73,7 @@ public class AssinaturaDigital
                 keyInfo.AddClause(new KeyInfoX509Data(cert));
                 signedXml.KeyInfo = keyInfo;
                 signedXml.ComputeSignature();
-                no.ParentNode.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
+                (raiz ? no : no.ParentNode).AppendChild(doc.ImportNode(signedXml.GetXml(), true));
             }
             XMLDocAssinado = doc;
             XMLStringAssinado = doc.OuterXml;

@@ -146,7 +146,7 @@ namespace NFS_e_Abrasf_Lib.ABRASF
                     AssinaturaDigital assinatura = new AssinaturaDigital();
                     // Signing works on the serialized text and replaces _doc with the signed copy,
                     // so nodes taken from the old document no longer belong to the returned one.
-                    assinatura.Assinar(_doc.InnerXml, "InfRps", Certificate);
+                    assinatura.Assinar(_doc.InnerXml, "LoteRps", Certificate);
 
                     _doc = assinatura.XMLDocAssinado;
                 }
