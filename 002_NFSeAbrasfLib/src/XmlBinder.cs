@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Xml;
 
@@ -96,7 +97,7 @@ namespace NFS_e_Abrasf_Lib
                         break;
                     case "Decimal":
                         //Correção para arquivos gerados por sistemas erroneamente
-                        value = value.Replace(".", ",");
+                        value = value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                         // TryParse uses the current culture. For example, "10.50" becomes "10,50"
                         // and reads as 10.5 where the comma is the decimal separator.
                         decimal d;
