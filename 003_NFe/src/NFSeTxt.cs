@@ -102,7 +102,7 @@ namespace NF_e
             newR.RPSRemessaID = _count++;
             // Hyphens are removed before the length cut, e.g. "1234567-8901234" becomes
             // "12345678901".
-            newR.InscricaoMunicipalPrestador = maxLenght(getCampo(campo, 1, _emitente.im.Replace("-", "")),11);
+            newR.InscricaoMunicipalPrestador = maxLenght(getCampo(campo, 1, _emitente.im.Replace("-", "")).Replace("-", ""),11);
             newR.RazaoSocialPrestador = getCampo(campo, 2, _emitente.descricao);
             newR.TipoRPS = getCampo(campo, 3, "RPS");
             newR.SerieRPS = getCampo(campo, 4, "NF");
