@@ -46,8 +46,8 @@ namespace NF_e
 
         /// <summary>
         /// Each read moves configuracao.xml from the common app-data folder to the program folder.
-        /// File.Copy is called without overwrite, so if the file exists in both places it throws
-        /// IOException and the old copy stays.
+        /// File.Copy is called with overwrite, so if the file exists in both places the copy in the
+        /// program folder is replaced.
         /// </summary>
         public string FileName
         {
@@ -55,7 +55,7 @@ namespace NF_e
             {
                 if (System.IO.File.Exists(fileName))
                 {
-                    System.IO.File.Copy(fileName, newFName);
+                    System.IO.File.Copy(fileName, newFName, true);
 
                     System.IO.File.Delete(fileName);
                 }
@@ -86,7 +86,7 @@ namespace NF_e
         }
 
         /// <summary>
-        /// Same one-time move as FileName, for emt.xml, with the same IOException when both copies
+        /// Same one-time move as FileName, for emt.xml, with the same overwrite when both copies
         /// exist.
         /// </summary>
         public string FileNameEmit
@@ -95,7 +95,7 @@ namespace NF_e
             {
                 if (System.IO.File.Exists(fileNameEmit))
                 {
-                    System.IO.File.Copy(fileNameEmit, newFNameEmit);
+                    System.IO.File.Copy(fileNameEmit, newFNameEmit, true);
 
                     System.IO.File.Delete(fileNameEmit);
                 }
@@ -282,16 +282,11 @@ namespace NF_e
 
         /// <summary>
         /// Replaces the whole Geral table with one row built from the controls and writes it to
-        /// disk. The file is deleted before the row is built, so an exception in the int.Parse
-        /// calls below leaves no config file.
+        /// disk. The file is deleted only after the row is built, so an exception in the int.Parse
+        /// calls below leaves the old config file in place.
         /// </summary>
         private configuracao.GeralRow salvaConfiguracao()
         {
-            if (System.IO.File.Exists(FileName))
-            {
-                System.IO.File.Delete(FileName);
-            }
-
             configuracao.GeralDataTable dt = this._cfg.Geral;
             configuracao.GeralRow row = dt.NewGeralRow();
 
@@ -355,6 +350,11 @@ namespace NF_e
             dt.Rows.Clear();
 
             dt.AddGeralRow(row);
+
+            if (System.IO.File.Exists(FileName))
+            {
+                System.IO.File.Delete(FileName);
+            }
 
             this._cfg.WriteXml(FileName);
 

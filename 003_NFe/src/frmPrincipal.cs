@@ -43,7 +43,7 @@ namespace NF_e
                 string oldFile = string.Format("{0}\\configuracao.xml", System.Windows.Forms.Application.CommonAppDataPath);
                 if (File.Exists(oldFile))
                 {
-                    File.Copy(oldFile, _fileName);
+                    File.Copy(oldFile, _fileName, true);
                     File.Delete(oldFile);
                 }
                 return _fileName;

@@ -224,6 +224,9 @@ namespace NFe.Tests
 
                 Clica(f, "btnOk_Click");
                 Assert.Equal(DialogResult.OK, f.DialogResult);
+                // A port that is not a number stops the next save, and the file written above stays.
+                Campo<TextBox>(f, "txtPorta").Text = "x";
+                Assert.ThrowsAny<Exception>(() => Clica(f, "btnOk_Click"));
                 var c = new configuracao(); c.ReadXml(Programa + "\\configuracao.xml");
                 Assert.True(c.Geral[0].GeracaoLoteAutomatica);
                 Assert.Equal(30, c.Geral[0].IntervaloGeracaoLote);
