@@ -540,13 +540,12 @@ namespace NF_e
         }
 
         /// <summary>
-        /// Wired to rbModeloB's CheckedChanged. Any change of that button re-applies the configured
-        /// default. The nested event raised here assigns the same values again, so the recursion
-        /// stops.
+        /// Wired to rbModeloB's CheckedChanged. Any change of that button keeps the user's choice
+        /// and only updates whether the label type group is usable.
         /// </summary>
         private void rbModeloA_CheckedChanged(object sender, EventArgs e)
         {
-            SetModeloEtiqueta();
+            gbEtiqueta.Enabled = rbModeloA.Checked;
         }
 
         private void SetModeloEtiqueta()
