@@ -9,7 +9,7 @@ namespace NF_e
     {
         private Classes.EtiquetaModelo _modelo;
         private frmConfiguracao _configuracoes;
-        private Regex regex = new Regex(@"^[\w\d\s]*$");
+        private Regex regex = new Regex(@"^[A-Za-z0-9]{4,20}$");
 
         public frmEtiquetaLivre()
         {
@@ -20,8 +20,8 @@ namespace NF_e
 
         private void btnEnviar_Click(object sender, EventArgs e)
         {
-            // The pattern also matches an empty string, so the Trim check is what rejects blank or
-            // whitespace-only barcode text.
+            // The pattern requires 4 to 20 letters or digits, so blank or whitespace-only barcode
+            // text is rejected as well.
             if (rbBarcode.Checked && (!regex.IsMatch(txtBarcode.Text) || txtBarcode.Text.Trim().Length == 0))
             {
                 MessageBox.Show("Para impressão de Código de Barras são permitidos somente letras e números e tamanho entre 4 e 20 caracteres.");
@@ -77,11 +77,12 @@ namespace NF_e
         }
 
         /// <summary>
-        /// Clicking either model resets the choice to the saved setting.
+        /// Clicking either model applies the chosen model.
         /// </summary>
         private void rbModeloB_CheckedChanged(object sender, EventArgs e)
         {
-            SetModeloEtiqueta();
+            gbColuna.Enabled = gbTipo.Enabled = rbModeloA.Checked;
+            _modelo = rbModeloA.Checked ? Classes.EtiquetaModelo.Comum : Classes.EtiquetaModelo.Tamanho100x60;
         }
 
         private void SetModeloEtiqueta()

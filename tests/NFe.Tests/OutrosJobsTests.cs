@@ -334,15 +334,19 @@ namespace NFe.Tests
         {
             var form = new frmEtiquetaLivre();
             form.Show();
+            // The model chosen stays chosen.
+            Campo<RadioButton>(form, "rbModeloB").Checked = true;
+            Assert.True(Campo<RadioButton>(form, "rbModeloB").Checked);
+            Campo<RadioButton>(form, "rbModeloA").Checked = true;
             Campo<RadioButton>(form, "rbBarcode").Checked = true;
             var vistos = new List<string>();
-            foreach (var codigo in new[] { "ABC-123", "ABC123" })
+            foreach (var codigo in new[] { "ABC-123", "AB", "ABC123" })
             {
                 Campo<TextBox>(form, "txtBarcode").Text = codigo;
                 Quando(f => f.GetType().Name == "MessageBoxForm" || f.Text == "Print", f => { vistos.Add(f.GetType().Name == "MessageBoxForm" ? "aviso" : f.Text); f.Close(); });
                 Clica(form, "btnEnviar_Click");
             }
-            Assert.Equal(new[] { "aviso", "Print" }, vistos);
+            Assert.Equal(new[] { "aviso", "aviso", "Print" }, vistos);
             form.Close();
         }
 
