@@ -184,6 +184,7 @@ namespace NF_e
                         if (numeroNotas == 20)
                         {
                             numeroNotas = 0;
+                            totalNotas++;
                             break;
                         }
                     }
