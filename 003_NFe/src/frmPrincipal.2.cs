@@ -219,12 +219,9 @@ namespace NF_e
                 foreach (NFSE.tab_nfse_RPSItemRow item in _wsNfseDsf.getRPSItem(remessaRow.RPSRemessaID).Rows)
                 {
                     decimal total = item.ValorTotal;
-                    string t = total.ToString();
-                    // Truncates, not rounds, to two decimals by cutting the text at the comma. For
-                    // example "123,4567" gives "123,45". The value must format with a comma and at
-                    // least two digits after it; "100" or "10,5" makes Substring throw.
-                    string s = t.Substring(t.IndexOf(",") + 1).Substring(0, 2);
-                    string g = t.Substring(0, t.IndexOf(",")) + "," + s;
+                    // Truncates, not rounds, to two decimals. For example 123.4567 gives 123.45,
+                    // whatever the culture's decimal separator.
+                    decimal g = Math.Truncate(total * 100) / 100;
 
 
                     rps.AddItensRps(new ItemRPS()
@@ -232,7 +229,7 @@ namespace NF_e
                         DiscriminacaoServico = item.DiscriminacaoServico,
                         Quantidade = item.Quantidade,
                         ValorUnitario = item.ValorUnitario,
-                        ValorTotal = Decimal.Parse(g)
+                        ValorTotal = g
                     });
                 }
 

@@ -22,7 +22,7 @@ namespace NFe.Tests
     [Collection("NFS-e DSF")]
     public class NFSeJobsTests : IDisposable
     {
-        // The program runs under its users' culture (pt-BR): decimals are cut and parsed with the comma.
+        // The program runs under its users' culture (pt-BR).
         readonly CultureInfo _cultura = Thread.CurrentThread.CurrentCulture;
         public NFSeJobsTests() { Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR"); }
         public void Dispose()
