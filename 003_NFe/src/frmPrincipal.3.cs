@@ -138,13 +138,16 @@ namespace NF_e
         }
         /// <summary>
         /// Handler for the reply to sending a batch. The temp folder must be moved to _guarda
-        /// before the receipt is saved into it. Directory.Move throws if the destination folder
-        /// already exists.
+        /// before the receipt is saved into it. A batch sent again after 15 minutes in processing
+        /// finds its folder there already.
         /// </summary>
         private void lote_MsgEnvio(object sender, NFeEventArgs e)
         {
             NF_e_lib.SEFAZ.Lote lote = (NF_e_lib.SEFAZ.Lote) sender;
-            Directory.Move(string.Format("{0}\\{1}", this._temp, lote.Id.ToString()), string.Format("{0}\\{1}", this._guarda, lote.Id.ToString()));
+            if (!Directory.Exists(string.Format("{0}\\{1}", this._guarda, lote.Id.ToString())))
+            {
+                Directory.Move(string.Format("{0}\\{1}", this._temp, lote.Id.ToString()), string.Format("{0}\\{1}", this._guarda, lote.Id.ToString()));
+            }
             Utils.SaveXmlDocument(e.Document, string.Format("{0}\\{1}\\Recibo_{1}.xml", this._guarda, lote.Id.ToString()));
             if (lote.StatusLote == eStatusLote.LoteRecebido)
             {
