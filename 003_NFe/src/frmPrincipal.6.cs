@@ -546,9 +546,9 @@ namespace NF_e
             // substituted too.
             mail.Body = msgEMail.Replace("[DESTINATARIO]", ((NF_e_lib.Pessoa)nf.InfoNfe.Destinatario).Nome).Replace("[NUMERO]", nf.InfoNfe.Identificacao.Numero.ToString()).Replace("[SERIE]", nf.InfoNfe.Identificacao.Serie.ToString()).Replace("[CHAVE]", nf.InfoNfe.Identificacao.Chave).Replace("[REMETENTE]", _configuracao.config.NomeEmail).Replace("[FONEREMETENTE]", fone);
 
-            // The only recipient is this fixed address. The mails and mailsCopia lists built above
-            // are not added.
-            mail.To.Add(new MailAddress("contato@empresa.example"));
+            // The recipients are the mails list built above, and mailsCopia goes as copies.
+            foreach (string m in mails) mail.To.Add(new MailAddress(m.Trim()));
+            foreach (string m in mailsCopia) mail.CC.Add(new MailAddress(m.Trim()));
 
             // Any send exception is swallowed, and only a generic network message is shown.
             try
