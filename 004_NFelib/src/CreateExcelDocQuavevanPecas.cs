@@ -390,9 +390,9 @@ namespace  NF_e_lib
             {
                 worksheet.Cells[row, col] = data;
 
-                // This reformats every cell on the sheet, not just the target range.
-                worksheet.Cells.NumberFormat = "#0";
-                worksheet.Cells.NumberFormatLocal = "#0";
+                // This reformats the written cell as well as the target range.
+                ((Range)worksheet.Cells[row, col]).NumberFormat = "#0";
+                ((Range)worksheet.Cells[row, col]).NumberFormatLocal = "#0";
 
                 workSheet_range = worksheet.get_Range(cell1, cell2);
                 workSheet_range.NumberFormat = "#0";
@@ -405,10 +405,10 @@ namespace  NF_e_lib
         {
             worksheet.Cells[row, col] = data;
 
-            // Like the line above, this sets the date format on every cell of the sheet. Other
-            // columns lose their formats, so call order matters. The format argument is ignored.
-            worksheet.Cells.NumberFormat = "dd/mm/yyyy";
-            worksheet.Cells.NumberFormatLocal = "dd/mm/yyyy";
+            // This sets the date format on the written cell as well as the target range.
+            // The format argument is ignored.
+            ((Range)worksheet.Cells[row, col]).NumberFormat = "dd/mm/yyyy";
+            ((Range)worksheet.Cells[row, col]).NumberFormatLocal = "dd/mm/yyyy";
 
             workSheet_range = worksheet.get_Range(cell1, cell2);
             workSheet_range.NumberFormat = "dd/mm/yyyy";
