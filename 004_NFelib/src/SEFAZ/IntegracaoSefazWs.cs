@@ -35,8 +35,8 @@ namespace NF_e_lib.SEFAZ
         private static DateTime _idadeCache = DateTime.MinValue;
 
         /// <summary>
-        /// A static Dictionary with no lock, so instances used from several threads at once can
-        /// corrupt it or fail while reading or writing it.
+        /// A static Dictionary shared by all instances. GetUrl locks on it for every read, write
+        /// and clear.
         /// </summary>
         private static Dictionary<string, string> _urls = new Dictionary<string, string>();
 
@@ -89,6 +89,8 @@ namespace NF_e_lib.SEFAZ
         /// </summary>
         public string GetUrl(string funcao)
         {
+            lock (_urls)
+            {
             //Verifica se a cache esta valida
             if (_idadeCache < DateTime.Now.AddHours(-12))
             {
@@ -118,6 +120,7 @@ namespace NF_e_lib.SEFAZ
                 _urls.Add(c_strChave, url);
 
             return url;
+            }
         }      
 
         /// <summary>
