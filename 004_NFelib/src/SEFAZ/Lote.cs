@@ -941,10 +941,10 @@ namespace NF_e_lib.SEFAZ
             manager.AddNamespace("nfe", "http://www.portalfiscal.inf.br/nfe");
 
             XmlDocument nfe_downloadNF = new XmlDocument();
-            // Only the retNFe element is returned, as XML text. This expects the reply to contain
-            // that element.
+            // Only the retNFe element is returned, as XML text. When the reply has no such
+            // element, the whole reply is returned so its status and reason can be read.
             XmlNode node = oRetDownload.SelectSingleNode("/nfe:retDownloadNFe/nfe:retNFe", manager);
-            return node.OuterXml;
+            return node != null ? node.OuterXml : oRetDownload.DocumentElement.OuterXml;
         }
 
         public XmlDocument SetManifestoNFe(XmlDocument doc, eAmbiente tipo)
@@ -1220,12 +1220,11 @@ namespace NF_e_lib.SEFAZ
                 {
                     foreach (XmlNode node in zip)
                     {
-                        // Each docZip holds compressed content. resNFe is looked for in the
-                        // unzipped document, but resCCe is looked for in the raw docZip node, and
-                        // its NSU is read from that node.
+                        // Each docZip holds compressed content. resNFe and resCCe are looked for
+                        // in the unzipped document, and the NSU is read from the docZip node.
                         var _unZipXml = Utils.getUnzipDoc(node.InnerXml);
                         XmlNode prot = _unZipXml.SelectSingleNode("./nfe:resNFe", manager);
-                        XmlNode evtCCe = node.SelectSingleNode("./nfe:resCCe", manager);
+                        XmlNode evtCCe = _unZipXml.SelectSingleNode("./nfe:resCCe", manager);
 
                         // A document that is neither a summary nor a correction event is skipped
                         // without error.
@@ -1257,7 +1256,7 @@ namespace NF_e_lib.SEFAZ
                         {
                             NFeDest.NFeDestDetalhesEventos _resEventoNfeDest_Eventos = new NFeDest.NFeDestDetalhesEventos
                             {
-                                NSU = evtCCe.Attributes.GetNamedItem("NSU").InnerText,
+                                NSU = node.Attributes.GetNamedItem("NSU").InnerText,
                                 CodigoOrgao = Utils.getElementText(evtCCe, manager, "./nfe:cOrgao"),
                                 CNPJ = Utils.getElementText(evtCCe, manager, "./nfe:CNPJ").Equals(string.Empty) ? Utils
                              .getElementText(evtCCe, manager, "./nfe:CPF") : Utils.getElementText(evtCCe, manager, "./nfe:CNPJ"),
