@@ -127,18 +127,18 @@ namespace NF_e_lib.SEFAZ
             {
                 System.Xml.XmlElement prot = (System.Xml.XmlElement)_infProt;
 
-                _ambiente = (eAmbiente)Int32.Parse(Utils.getElementText(doc, "tpAmb"));
-                _versaoAplic = Utils.getElementText(doc, "verAplic");
-                _orgao = Utils.getElementText(doc, "cOrgao");
-                _status_protocolo = Int32.Parse(Utils.getElementText(doc, "cStat"));
-                _motivo_protocolo = Utils.getElementText(doc, "xMotivo");
+                _ambiente = (eAmbiente)Int32.Parse(Utils.getElementText(prot, "tpAmb"));
+                _versaoAplic = Utils.getElementText(prot, "verAplic");
+                _orgao = Utils.getElementText(prot, "cOrgao");
+                _status_protocolo = Int32.Parse(Utils.getElementText(prot, "cStat"));
+                _motivo_protocolo = Utils.getElementText(prot, "xMotivo");
                 _autorizada = (_status_protocolo == 135);
-                _chave = Utils.getElementText(doc, "chNFe");
-                _tpevento = Utils.getElementText(doc, "tpEvento");
-                _seqevento = Utils.getElementText(doc, "nSeqEvento");
-                if (Utils.getElementText(doc, "dhRegEvento") != "")
-                    _data_autorizada = DateTime.Parse(Utils.getElementText(doc, "dhRegEvento"));
-                _numero_protocolo = loteid;
+                _chave = Utils.getElementText(prot, "chNFe");
+                _tpevento = Utils.getElementText(prot, "tpEvento");
+                _seqevento = Utils.getElementText(prot, "nSeqEvento");
+                if (Utils.getElementText(prot, "dhRegEvento") != "")
+                    _data_autorizada = DateTime.Parse(Utils.getElementText(prot, "dhRegEvento"));
+                _numero_protocolo = Utils.getElementText(prot, "nProt");
             }
         }
         
