@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using Microsoft.Win32;
 using System.IO;
@@ -704,9 +705,9 @@ namespace telrevan
                 for (int intCont = 0; intCont < decimais; intCont++)
                     strMascara += "0";
 
-                // '.' is swapped for ',' before parsing, so the parse depends on the current
-                // culture's decimal separator. The ',' in the result is turned back into '.'.
-                return String.Format("{0:0." + strMascara + "}", Convert.ToDouble(valor.Replace(".", ","))).Replace(",", ".");
+                // '.' is swapped for the current culture's decimal separator before parsing. A ','
+                // in the result is turned back into '.'.
+                return String.Format("{0:0." + strMascara + "}", Convert.ToDouble(valor.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))).Replace(",", ".");
             }
             catch (Exception)
             {

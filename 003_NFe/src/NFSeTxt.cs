@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace NF_e
@@ -127,24 +128,24 @@ namespace NF_e
             newR.CEPTomador = getCampo(campo, 23, "-");
             newR.EmailTomador = getCampo(campo, 24, "");
             newR.CodigoAtividade = getCampo(campo, 25, "");
-            // Dots become commas before parsing with the current culture, so "2.5" reads as 2,5
-            // where the comma is the decimal separator.
-            newR.AliquotaAtividade = decimal.Parse(getCampo(campo, 26, "0").Replace(".", ","));
+            // Dots become the current culture's decimal separator before parsing, so "2.5" reads
+            // as 2.5 in any culture.
+            newR.AliquotaAtividade = decimal.Parse(getCampo(campo, 26, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
             newR.TipoRecolhimento = getCampo(campo, 27, "R");
             newR.MunicipioPrestacao = getCampo(campo, 28, "6291");
             newR.MunicipioPrestacaoDescricao = getCampo(campo, 29, "Campinas");
             newR.Operacao = getCampo(campo, 30, "A");
             newR.Tributacao = getCampo(campo, 31, "T");
-            newR.ValorPIS = decimal.Parse(getCampo(campo, 32, "0").Replace(".", ","));
-            newR.ValorCOFINS = decimal.Parse(getCampo(campo, 33, "0").Replace(".", ","));
-            newR.ValorINSS = decimal.Parse(getCampo(campo, 34, "0").Replace(".", ","));
-            newR.ValorIR = decimal.Parse(getCampo(campo, 35, "0").Replace(".", ","));
-            newR.ValorCSLL = decimal.Parse(getCampo(campo, 36, "0").Replace(".", ","));
-            newR.AliquotaPIS = decimal.Parse(getCampo(campo, 37, "0").Replace(".", ","));
-            newR.AliquotaCOFINS = decimal.Parse(getCampo(campo, 38, "0").Replace(".", ","));
-            newR.AliquotaINSS = decimal.Parse(getCampo(campo, 39, "0").Replace(".", ","));
-            newR.AliquotaIR = decimal.Parse(getCampo(campo, 40, "0").Replace(".", ","));
-            newR.AliquotaCSLL = decimal.Parse(getCampo(campo, 41, "0").Replace(".", ","));
+            newR.ValorPIS = decimal.Parse(getCampo(campo, 32, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.ValorCOFINS = decimal.Parse(getCampo(campo, 33, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.ValorINSS = decimal.Parse(getCampo(campo, 34, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.ValorIR = decimal.Parse(getCampo(campo, 35, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.ValorCSLL = decimal.Parse(getCampo(campo, 36, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaPIS = decimal.Parse(getCampo(campo, 37, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaCOFINS = decimal.Parse(getCampo(campo, 38, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaINSS = decimal.Parse(getCampo(campo, 39, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaIR = decimal.Parse(getCampo(campo, 40, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaCSLL = decimal.Parse(getCampo(campo, 41, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
             newR.DescricaoRPS = getCampo(campo, 42, "");
             newR.DDDPrestador = getCampo(campo, 43, "00");
             newR.TelefonePrestador = getCampo(campo, 44, "00000000");
@@ -174,9 +175,9 @@ namespace NF_e
                 ServidorNFSe.NFSE.tab_nfse_RPSItemRow newR = _itens.Newtab_nfse_RPSItemRow();
                 newR.RPSRemessaID = remessaId;
                 newR.DiscriminacaoServico = getCampo(campo, 1, "");
-                newR.Quantidade = decimal.Parse(getCampo(campo, 2, "0").Replace(".", ","));
-                newR.ValorUnitario = decimal.Parse(getCampo(campo, 3, "0").Replace(".", ","));
-                newR.ValorTotal = decimal.Parse(getCampo(campo, 4, "0").Replace(".", ","));
+                newR.Quantidade = decimal.Parse(getCampo(campo, 2, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.ValorUnitario = decimal.Parse(getCampo(campo, 3, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.ValorTotal = decimal.Parse(getCampo(campo, 4, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 
                 if (newR.Quantidade > 0)
                 {
@@ -200,9 +201,9 @@ namespace NF_e
                 newR.TipoDeducao = getCampo(campo, 2, "");
                 newR.CPFCNPJReferencia = getCampo(campo, 3, "");
                 newR.NumeroNFReferencia = int.Parse(getCampo(campo, 4, "0"));
-                newR.ValorTotalReferencia = decimal.Parse(getCampo(campo, 5, "0").Replace(".", ","));
-                newR.PercentualDeduzir = decimal.Parse(getCampo(campo, 6, "0").Replace(".", ","));
-                newR.ValorDeduzir = decimal.Parse(getCampo(campo, 7, "0").Replace(".", ","));
+                newR.ValorTotalReferencia = decimal.Parse(getCampo(campo, 5, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.PercentualDeduzir = decimal.Parse(getCampo(campo, 6, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.ValorDeduzir = decimal.Parse(getCampo(campo, 7, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
 
                 if (!string.IsNullOrEmpty(newR.DeducaoPor))
                 {
