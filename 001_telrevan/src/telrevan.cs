@@ -2213,7 +2213,7 @@ namespace telrevan
             }
             finally
             {
-                key.Close();
+                if (key != null) key.Close();
             }
             return retorno;
         }
@@ -2424,7 +2424,7 @@ namespace telrevan
             }
             finally
             {
-                key.Close();
+                if (key != null) key.Close();
             }
             return retorno;
         }
@@ -3063,7 +3063,7 @@ namespace telrevan
             }
             finally
             {
-                key.Close();
+                if (key != null) key.Close();
             }
         }
 
