@@ -88,7 +88,7 @@ static class Program
         // The company's logo and the DACTE renderer's template, whose paths ValidaRegistro checks (the stand-in renderer reads neither).
         using (var logo = new System.Drawing.Bitmap(120, 40)) logo.Save(Pasta + "/cte/logo.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
         File.WriteAllText(Pasta + "/cte/CteDtPkt.xtr", "");
-        // HKCU\cte as NF_e.exe writes it on its first run (frmPrincipal.5.cs), the URLs at the stand-in. The licence values
+        // HKCU\cte as NF_e.exe writes it on its first run (frmPrincipal.NF2122CTe.cs), the URLs at the stand-in. The licence values
         // (val-ASS, val-MD5) come only from that first run and are left as they are.
         var v = new List<string> { "Ambiente", "2", "AtivaTrace", "0", "AvisoCertificado", "30", "CNPJ", "11.222.333/0001-81", "IE", "123.456.789.110",
             "Modelo", "57", "Serie", "1", "UnidadeFederada", "SP", "UnidadeFederadaCodigo", "35", "VerProc", "2.00", "PathPrincipal", Pasta,

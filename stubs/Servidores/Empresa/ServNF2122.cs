@@ -21,7 +21,7 @@ namespace Servidores.Empresa
         IEnumerable<XElement> Notas() => Dados.Todos("empresa/nf21");
         static string H(string s) => WebUtility.HtmlEncode(s ?? "");
 
-        // One pipe record per note: name|name|number|series|key|e-mails|model|id (read by frmPrincipal.5 enviaEmailNF2122).
+        // One pipe record per note: name|name|number|series|key|e-mails|model|id (read by frmPrincipal enviaEmailNF2122).
         public object getNotas21()
         {
             int ini = Inteiro("numeroInicial"), fim = Inteiro("numeroFinal"), mes = Inteiro("mes"), ano = Inteiro("ano"); bool digi = Logico("diginota");
