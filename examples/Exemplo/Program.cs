@@ -78,7 +78,7 @@ static class Program
         return 0;
     }
 
-    // L01: telrevan (CT-e). Its folder tree (cte\arquivos, lotes, retornos, schemas) is copied to PASTA.
+    // telrevan (CT-e). Its folder tree (cte\arquivos, lotes, retornos, schemas) is copied to PASTA.
     static void Telrevan(System.Security.Cryptography.X509Certificates.X509Certificate2 cert, int numero)
     {
         Console.WriteLine("== telrevan: CT-e, SEFAZ CT-e em " + Base + "/cte/2/");
@@ -143,7 +143,7 @@ static class Program
         return new[] { ch, Tag(M("telrevan.CTeRetRecepcao", () => cte.CTeRetRecepcao(Tag(rec, "nRec"))), "nProt") };
     }
 
-    // L02: NFS_e_Abrasf_Lib, an ABRASF batch at the city stand-in.
+    // NFS_e_Abrasf_Lib, an ABRASF batch at the city stand-in.
     static void Abrasf(System.Security.Cryptography.X509Certificates.X509Certificate2 cert, int numero)
     {
         Console.WriteLine("== NFS_e_Abrasf_Lib: lote ABRASF, prefeitura em " + Base + "/nfse.asmx");
@@ -155,7 +155,7 @@ static class Program
         M("Lote.Enviar", () => { lote.Enviar(); return "Protocolo " + lote.Protocolo; });
     }
 
-    // L03: NF_e_lib's calls without a caller in the program, at the SEFAZ NF-e stand-in (its URLs from GetUrlSefaz).
+    // NF_e_lib's calls without a caller in the program, at the SEFAZ NF-e stand-in (its URLs from GetUrlSefaz).
     static void NFeLibSefaz(System.Security.Cryptography.X509Certificates.X509Certificate2 cert, int numero)
     {
         Console.WriteLine("== NF_e_lib: SEFAZ NF-e, endereços por " + Base + "/portalnfe/GetUrlSefaz.asmx");

@@ -67,7 +67,7 @@ namespace NFe.Tests
                 "<item DiscriminacaoServico=\"Servico {0}\" Quantidade=\"2\" ValorUnitario=\"50.00\" ValorTotal=\"100.00\"/>{3}</rps>", numero, cpf, email, deducao);
 
         [Fact]
-        public void P13_EnviarLoteNFse_emite_as_rps_pendentes_e_registra_numeros_alertas_e_erros()
+        public void EnviarLoteNFse_emite_as_rps_pendentes_e_registra_numeros_alertas_e_erros()
         {
             using (var s = new Servidor())
             {
@@ -122,7 +122,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P14_CancelarNFse_cancela_na_prefeitura_e_registra_no_servidor()
+        public void CancelarNFse_cancela_na_prefeitura_e_registra_no_servidor()
         {
             using (var s = new Servidor())
             {
@@ -151,7 +151,7 @@ namespace NFe.Tests
             string.Join("|", Enumerable.Range(0, 47).Select(i => i == 0 ? "1" : i == 5 ? numero.ToString() : i == 6 ? "10/05/2024" : i == 14 ? cpf : i == 25 ? "620" : i == 26 ? "2.5" : ""));
 
         [Fact]
-        public void P15_Importacao_de_RPS_em_texto_emite_as_notas_e_guarda_o_arquivo()
+        public void Importacao_de_RPS_em_texto_emite_as_notas_e_guarda_o_arquivo()
         {
             using (var s = new Servidor())
             {
@@ -181,7 +181,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void L02_Lote_Abrasf_assinado_recebe_o_protocolo_da_prefeitura()
+        public void Lote_Abrasf_assinado_recebe_o_protocolo_da_prefeitura()
         {
             using (var s = new Servidor())
             {

@@ -179,7 +179,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P01_Inicio_le_as_configuracoes_pergunta_as_versoes_ao_servidor_e_mostra_o_resumo()
+        public void Inicio_le_as_configuracoes_pergunta_as_versoes_ao_servidor_e_mostra_o_resumo()
         {
             Sefaz();
             Por("empresa/versoes.xml", "<versoes webservice=\"9.9\" erp=\"ERP 7\"/>");
@@ -201,7 +201,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P02_Configuracao_reconhece_o_CPF_do_certificado_envia_o_email_de_teste_e_grava_os_arquivos()
+        public void Configuracao_reconhece_o_CPF_do_certificado_envia_o_email_de_teste_e_grava_os_arquivos()
         {
             Arquivos(r => r.EmailCopia = "teste@empresa.example", e => e.CnpjCpfCertif = "123.456.789-09");
             {
@@ -236,7 +236,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P03_GerarLote_autoriza_as_notas_grava_o_nfeProc_de_cada_uma_envia_os_emails_e_registra_os_protocolos()
+        public void GerarLote_autoriza_as_notas_grava_o_nfeProc_de_cada_uma_envia_os_emails_e_registra_os_protocolos()
         {
             Por("empresa/nfe/n301.xml", NotaXml(301));
             Por("empresa/nfe/n302.xml", NotaXml(302));
@@ -266,7 +266,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P04_ImportacaoDeLote_refaz_o_lote_guardado_pela_chave_de_cada_protocolo_e_consulta_o_que_nao_tem_retorno()
+        public void ImportacaoDeLote_refaz_o_lote_guardado_pela_chave_de_cada_protocolo_e_consulta_o_que_nao_tem_retorno()
         {
             var p = Principal();
             string guarda = Campo<string>(p, "_guarda"), xml = Campo<string>(p, "_xmlPath");
@@ -307,7 +307,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P10_P05_Inutilizacao_homologa_a_faixa_livre_e_a_importacao_dos_protocolos_registra_so_os_homologados()
+        public void Inutilizacao_homologa_a_faixa_livre_e_a_importacao_dos_protocolos_registra_so_os_homologados()
         {
             var p = Principal();
             string pasta = Pasta("inutilizacao");
@@ -329,7 +329,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P06_EnvioAoPortal_manda_os_lotes_completos_e_move_cada_pasta_para_portal()
+        public void EnvioAoPortal_manda_os_lotes_completos_e_move_cada_pasta_para_portal()
         {
             var p = Principal(portal: true);
             string guarda = Campo<string>(p, "_guarda"), portal = Campo<string>(p, "_portal");
@@ -345,14 +345,14 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P07_TimerEnvioTab_pede_ao_servidor_o_envio_da_tabela()
+        public void TimerEnvioTab_pede_ao_servidor_o_envio_da_tabela()
         {
             Clica(Principal(), "timerEnvioTab_Tick");
             Assert.Equal("1", (string)Registro().Element("tabNFe").Attribute("vezes"));
         }
 
         [Fact]
-        public void P08_ImprimirNF_abre_a_impressao_so_para_nota_autorizada_e_nao_cancelada()
+        public void ImprimirNF_abre_a_impressao_so_para_nota_autorizada_e_nao_cancelada()
         {
             var p = Principal();
             Por("empresa/nfe/n801.xml", NotaXml(801));
@@ -379,7 +379,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P09_Cancelamento_registra_o_evento_grava_o_procEvento_envia_o_email_e_avisa_servidor_e_portal()
+        public void Cancelamento_registra_o_evento_grava_o_procEvento_envia_o_email_e_avisa_servidor_e_portal()
         {
             var p = Principal(portal: true);
             Por("empresa/nfe/n901.xml", NotaXml(901));
@@ -416,7 +416,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P11_CartaDeCorrecao_registra_os_protocolos_das_aceitas_e_desmarca_as_recusadas()
+        public void CartaDeCorrecao_registra_os_protocolos_das_aceitas_e_desmarca_as_recusadas()
         {
             var p = Principal();
             LoteAutorizado(Pasta("autorizadas"), "1111", 1101, 1102);
@@ -440,7 +440,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P12_NotasDestinadas_lista_as_notas_recebidas_manifesta_e_baixa_as_escolhidas()
+        public void NotasDestinadas_lista_as_notas_recebidas_manifesta_e_baixa_as_escolhidas()
         {
             string[] chaves = new[] { 1201, 1202, 1203 }.Select(n => { string c = "3524059988877700016655001" + n.ToString("D9") + "112345678"; return c + c.calcDV(); }).ToArray();
             foreach (var ch in chaves)
@@ -471,7 +471,7 @@ namespace NFe.Tests
         }
 
         [Fact]
-        public void P26_Ferramentas_ocultas_exportam_as_notas_abrem_a_contingencia_e_verificam_o_schema()
+        public void Ferramentas_ocultas_exportam_as_notas_abrem_a_contingencia_e_verificam_o_schema()
         {
             var p = Principal();
             string xml = Campo<string>(p, "_xmlPath"), destino = Pasta("exportadas");
