@@ -543,7 +543,7 @@ namespace NF_e
         /// Wired to rbModeloB's CheckedChanged. Any change of that button keeps the user's choice
         /// and only updates whether the label type group is usable.
         /// </summary>
-        private void rbModeloA_CheckedChanged(object sender, EventArgs e)
+        private void rbModeloB_CheckedChanged(object sender, EventArgs e)
         {
             gbEtiqueta.Enabled = rbModeloA.Checked;
         }
@@ -694,7 +694,7 @@ namespace NF_e
             this.rbModeloB.TabStop = true;
             this.rbModeloB.Text = "100 x 60";
             this.rbModeloB.UseVisualStyleBackColor = true;
-            this.rbModeloB.CheckedChanged += new System.EventHandler(this.rbModeloA_CheckedChanged);
+            this.rbModeloB.CheckedChanged += new System.EventHandler(this.rbModeloB_CheckedChanged);
             // 
             // rbModeloA
             // 
