@@ -19,6 +19,9 @@ namespace NF_e
 
         private emitentes.EmpresasRow _emitente;
 
+        // The decimal separator of the culture the file is read in.
+        private readonly string _separador = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
         public ServidorNFSe.NFSE.tab_nfse_RPSRemessaDataTable Remessa
         {
             get { return _remessa; }
@@ -130,22 +133,22 @@ namespace NF_e
             newR.CodigoAtividade = getCampo(campo, 25, "");
             // Dots become the current culture's decimal separator before parsing, so "2.5" reads
             // as 2.5 in any culture.
-            newR.AliquotaAtividade = decimal.Parse(getCampo(campo, 26, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.AliquotaAtividade = decimal.Parse(getCampo(campo, 26, "0").Replace(".", _separador));
             newR.TipoRecolhimento = getCampo(campo, 27, "R");
             newR.MunicipioPrestacao = getCampo(campo, 28, "6291");
             newR.MunicipioPrestacaoDescricao = getCampo(campo, 29, "Campinas");
             newR.Operacao = getCampo(campo, 30, "A");
             newR.Tributacao = getCampo(campo, 31, "T");
-            newR.ValorPIS = decimal.Parse(getCampo(campo, 32, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.ValorCOFINS = decimal.Parse(getCampo(campo, 33, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.ValorINSS = decimal.Parse(getCampo(campo, 34, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.ValorIR = decimal.Parse(getCampo(campo, 35, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.ValorCSLL = decimal.Parse(getCampo(campo, 36, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.AliquotaPIS = decimal.Parse(getCampo(campo, 37, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.AliquotaCOFINS = decimal.Parse(getCampo(campo, 38, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.AliquotaINSS = decimal.Parse(getCampo(campo, 39, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.AliquotaIR = decimal.Parse(getCampo(campo, 40, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            newR.AliquotaCSLL = decimal.Parse(getCampo(campo, 41, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+            newR.ValorPIS = decimal.Parse(getCampo(campo, 32, "0").Replace(".", _separador));
+            newR.ValorCOFINS = decimal.Parse(getCampo(campo, 33, "0").Replace(".", _separador));
+            newR.ValorINSS = decimal.Parse(getCampo(campo, 34, "0").Replace(".", _separador));
+            newR.ValorIR = decimal.Parse(getCampo(campo, 35, "0").Replace(".", _separador));
+            newR.ValorCSLL = decimal.Parse(getCampo(campo, 36, "0").Replace(".", _separador));
+            newR.AliquotaPIS = decimal.Parse(getCampo(campo, 37, "0").Replace(".", _separador));
+            newR.AliquotaCOFINS = decimal.Parse(getCampo(campo, 38, "0").Replace(".", _separador));
+            newR.AliquotaINSS = decimal.Parse(getCampo(campo, 39, "0").Replace(".", _separador));
+            newR.AliquotaIR = decimal.Parse(getCampo(campo, 40, "0").Replace(".", _separador));
+            newR.AliquotaCSLL = decimal.Parse(getCampo(campo, 41, "0").Replace(".", _separador));
             newR.DescricaoRPS = getCampo(campo, 42, "");
             newR.DDDPrestador = getCampo(campo, 43, "00");
             newR.TelefonePrestador = getCampo(campo, 44, "00000000");
@@ -175,9 +178,9 @@ namespace NF_e
                 ServidorNFSe.NFSE.tab_nfse_RPSItemRow newR = _itens.Newtab_nfse_RPSItemRow();
                 newR.RPSRemessaID = remessaId;
                 newR.DiscriminacaoServico = getCampo(campo, 1, "");
-                newR.Quantidade = decimal.Parse(getCampo(campo, 2, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-                newR.ValorUnitario = decimal.Parse(getCampo(campo, 3, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-                newR.ValorTotal = decimal.Parse(getCampo(campo, 4, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.Quantidade = decimal.Parse(getCampo(campo, 2, "0").Replace(".", _separador));
+                newR.ValorUnitario = decimal.Parse(getCampo(campo, 3, "0").Replace(".", _separador));
+                newR.ValorTotal = decimal.Parse(getCampo(campo, 4, "0").Replace(".", _separador));
 
                 if (newR.Quantidade > 0)
                 {
@@ -201,9 +204,9 @@ namespace NF_e
                 newR.TipoDeducao = getCampo(campo, 2, "");
                 newR.CPFCNPJReferencia = getCampo(campo, 3, "");
                 newR.NumeroNFReferencia = int.Parse(getCampo(campo, 4, "0"));
-                newR.ValorTotalReferencia = decimal.Parse(getCampo(campo, 5, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-                newR.PercentualDeduzir = decimal.Parse(getCampo(campo, 6, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-                newR.ValorDeduzir = decimal.Parse(getCampo(campo, 7, "0").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
+                newR.ValorTotalReferencia = decimal.Parse(getCampo(campo, 5, "0").Replace(".", _separador));
+                newR.PercentualDeduzir = decimal.Parse(getCampo(campo, 6, "0").Replace(".", _separador));
+                newR.ValorDeduzir = decimal.Parse(getCampo(campo, 7, "0").Replace(".", _separador));
 
                 if (!string.IsNullOrEmpty(newR.DeducaoPor))
                 {

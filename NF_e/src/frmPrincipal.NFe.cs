@@ -144,9 +144,10 @@ namespace NF_e
         private void lote_MsgEnvio(object sender, NFeEventArgs e)
         {
             NF_e_lib.SEFAZ.Lote lote = (NF_e_lib.SEFAZ.Lote) sender;
-            if (!Directory.Exists(string.Format("{0}\\{1}", this._guarda, lote.Id.ToString())))
+            string pastaLote = string.Format("{0}\\{1}", this._guarda, lote.Id.ToString());
+            if (!Directory.Exists(pastaLote))
             {
-                Directory.Move(string.Format("{0}\\{1}", this._temp, lote.Id.ToString()), string.Format("{0}\\{1}", this._guarda, lote.Id.ToString()));
+                Directory.Move(string.Format("{0}\\{1}", this._temp, lote.Id.ToString()), pastaLote);
             }
             Utils.SaveXmlDocument(e.Document, string.Format("{0}\\{1}\\Recibo_{1}.xml", this._guarda, lote.Id.ToString()));
             if (lote.StatusLote == eStatusLote.LoteRecebido)

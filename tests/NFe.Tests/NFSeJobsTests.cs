@@ -199,7 +199,7 @@ namespace NFe.Tests
                 var doc = lote.GetDocument();
                 Assert.Equal(2, doc.GetElementsByTagName("Rps").Count);
                 // Each RPS keeps the one signature of its InfRps, and the batch gets its own.
-                Assert.Equal(new[] { "Rps", "Rps", "LoteRps" }, doc.GetElementsByTagName("Signature", "http://www.w3.org/2000/09/xmldsig#").Cast<System.Xml.XmlNode>().Select(x => x.ParentNode.Name));
+                Assert.Equal(new[] { "Rps", "Rps", "LoteRps" }, doc.GetElementsByTagName("Signature", System.Security.Cryptography.Xml.SignedXml.XmlDsigNamespaceUrl).Cast<System.Xml.XmlNode>().Select(x => x.ParentNode.Name));
                 lote.Enviar();
                 Assert.Equal(2, Ler(s, "nfse-abrasf/lotes/" + lote.Protocolo + ".xml").Element("Notas").Elements("Numero").Count());
                 // The same RPS sent again: the city answers the batch with errors and issues no note.
