@@ -405,7 +405,14 @@ namespace NF_e
 
                 foreach (string dest in destino)
                 {
-                    email.To.Add(new MailAddress(dest));
+                    try
+                    {
+                        // Addresses that MailAddress rejects are skipped, as in the batch e-mail.
+                        email.To.Add(new MailAddress(dest));
+                    }
+                    catch
+                    {
+                    }
                 }
                 if (copia.Length > 0)
                 {
@@ -417,8 +424,7 @@ namespace NF_e
                 }
                 try
                 {
-                    // A send failure only shows a message. The cancellation is already recorded by
-                    // then.
+                    // A send failure only shows a message. The cancellation is recorded after it.
                     mail.Send(email);
                 }
                 catch

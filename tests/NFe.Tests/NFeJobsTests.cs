@@ -383,7 +383,8 @@ namespace NFe.Tests
         {
             var p = Principal(portal: true);
             Por("empresa/nfe/n901.xml", NotaXml(901));
-            Por("empresa/nfe/n902.xml", NotaXml(902));
+            // 902's recipient address is malformed: the cancellation is still recorded.
+            Por("empresa/nfe/n902.xml", NotaXml(902).Replace("cliente@teste.com", "cliente.teste.com"));
             LoteAutorizado(Pasta("guarda/909"), "909", 901, 902);
             Chama(p, "importaLote", Path.Combine(Campo<string>(p, "_guarda"), "909"));
             var f = new frmCancelamentoNota(Campo<frmConfiguracao>(p, "_configuracao").config, Campo<ServNF_e>(p, "_wsNfe"), Campo<NF_e.PortalNFe.NF_e>(p, "_wsPortal"), Campo<emitentes>(p, "_emitentes"), Cert);
