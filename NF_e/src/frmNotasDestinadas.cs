@@ -18,9 +18,9 @@ namespace NF_e
         private string _cnpj;
         private frmConfiguracao _configuracao;
         /// <summary>
-        /// Maps a grid row index to the last message for it. It is kept for the life of the form.
+        /// Maps a note's key to the last message for it. It is kept for the life of the form.
         /// </summary>
-        private Dictionary<int, string> _logs;
+        private Dictionary<string, string> _logs;
 
         public frmNotasDestinadas(string cnpj, frmConfiguracao configuracao, global::NF_e.PortalNFe.NF_e portal)
         {
@@ -28,7 +28,7 @@ namespace NF_e
             _wsPortal = portal;
             _cnpj = cnpj;
             _configuracao = configuracao;
-            _logs = new Dictionary<int, string>();
+            _logs = new Dictionary<string, string>();
             _wsPortal.Url = _configuracao.config.PortalGuarda;
             Eventos();
         }
@@ -199,10 +199,9 @@ namespace NF_e
                         string xMotivo = Utils.getElementText(retNFe, nsMgr, "./nfe:xMotivo");
                         string chave = Utils.getElementText(retNFe, nsMgr, "./nfe:chNFe");
 
-                        // Messages are keyed by the row's current grid index. ValidaRows reads
-                        // them back by index. First() throws if no row has this key, and the outer
-                        // catch reports it.
-                        _logs[gvNotas.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ChavesNFe"].Value.ToString().Equals(chave)).First().Index] = xMotivo;
+                        // Messages are keyed by the note's key, so a sort, filter or rebind keeps
+                        // them on their note. ValidaRows reads them back by the row's key.
+                        _logs[chave] = xMotivo;
 
                         // Only these two status codes record the manifest on the portal and queue
                         // the note for download.
@@ -263,7 +262,7 @@ namespace NF_e
                         node = notaXml.DocumentElement;
                         string ch = Utils.getElementText(node, nsmgr, "./nfe:chNFe");
                         string sMsg = Utils.getElementText(node, nsmgr, "./nfe:cStat") + " - " + Utils.getElementText(node, nsmgr, "./nfe:xMotivo");
-                        _logs[gvNotas.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ChavesNFe"].Value.ToString().Equals(chave)).First().Index] = sMsg;
+                        _logs[chave] = sMsg;
                     }
                 }
                 #endregion
@@ -315,7 +314,7 @@ namespace NF_e
             {
                 // Keys are unique, so there is at most one match. With none, the default pair has
                 // a null Value and the cell is left alone.
-                var log = _logs.Where(x => x.Key == item.Index).LastOrDefault();
+                var log = _logs.Where(x => x.Key == item.Cells["ChavesNFe"].Value.ToString()).LastOrDefault();
                 if (log.Value != null)
                     item.Cells[9].Value = log.Value;
 

@@ -445,7 +445,7 @@ namespace NFe.Tests
         {
             string[] chaves = new[] { 1201, 1202, 1203 }.Select(n => { string c = "3524059988877700016655001" + n.ToString("D9") + "112345678"; return c + c.calcDV(); }).ToArray();
             foreach (var ch in chaves)
-                Por("nfe/" + ch + ".xml", "<nfeProc versao=\"3.10\" xmlns=\"" + Ns + "\"><NFe><infNFe versao=\"3.10\" Id=\"NFe" + ch + "\"><ide><nNF>1</nNF><dhEmi>" + DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz") +
+                Por("nfe/" + ch + ".xml", "<nfeProc versao=\"3.10\" xmlns=\"" + Ns + "\"><NFe><infNFe versao=\"3.10\" Id=\"NFe" + ch + "\"><ide><nNF>1</nNF><dhEmi>" + DateTime.Now.AddDays(-Array.IndexOf(chaves, ch)).ToString("yyyy-MM-ddTHH:mm:sszzz") +
                     "</dhEmi><tpNF>1</tpNF></ide><emit><CNPJ>99888777000166</CNPJ><xNome>FORNECEDOR LTDA</xNome><IE>12345678</IE></emit><dest><CNPJ>11222333000181</CNPJ></dest><total><ICMSTot><vNF>10.50</vNF></ICMSTot></total>" +
                     "</infNFe></NFe><protNFe versao=\"3.10\"><infProt><chNFe>" + ch + "</chNFe><dhRecbto>2024-05-10T10:00:00-03:00</dhRecbto><nProt>135240000001201</nProt><digVal>abc=</digVal><cStat>100</cStat></infProt></protNFe></nfeProc>");
             var p = Principal(portal: true);
@@ -467,6 +467,13 @@ namespace NFe.Tests
                     Assert.True(File.Exists(Path.Combine(s.Pasta, "portal/recebidas/NFe_" + ch + ".xml")));
                 }
                 Assert.False(File.Exists(baixadas + "\\NFe_" + chaves[2] + ".xml"));
+                // Under a filter the note is row 0; its message stays on it after the rebind.
+                Campo<TextBox>(f, "txtChave").Text = chaves[2];
+                Chama(f, "Filtrar");
+                grade.Rows[0].Cells[0].Value = true;
+                Responde("OK");
+                Chama(f, "ManifestoNFe", Campo<Button>(f, "btnCiencia"));
+                Assert.Equal(chaves, grade.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow && r.Cells[9].Value != null).Select(r => r.Cells[1].Value.ToString()));
             }
             finally { f.Close(); if (Directory.Exists(baixadas)) Directory.Delete(baixadas, true); }
         }
