@@ -55,7 +55,7 @@ namespace NF_e
             // Each tax's CST is set here whatever the hidden tax tabs contain.
             this._icms.CST = NF_e_lib.eTributacaoICMS.Isenta;
 
-            this._ipi.CST = NF_e_lib.eCST_IPI.EntradaIsenta;
+            this._ipi.CST = NF_e_lib.eCST_IPI.SaidaIsenta;
 
             this._pis.CST = NF_e_lib.eCST_PIS.IsentaContribuicao;
 

@@ -141,6 +141,7 @@ namespace NFe.Tests
                 Campo<TextBox>(produto, "txtProdDadosTotFrete").Text = "";
                 Clica(produto, "btnSalvar_Click");
                 Assert.Equal(1234.50m, produto.ItemNfe.Produto.Valor_unitario);
+                Assert.Equal(52, (int)produto.ItemNfe.IPI.CST);
 
                 var cfg = Configuracao(r => { r.Versao = "3.10"; r.UFPrestador = "SP"; r.Ambiente = 2; });
                 NF_e_lib.NFe nfe = (NF_e_lib.NFe)Estatico<frmContingencia>("montaNota", Emitentes().Empresas[0], cfg.config, 15, 1, "Venda", "Cliente", "123.456.789-09", new List<NF_e_lib.ItemNFe> { produto.ItemNfe });

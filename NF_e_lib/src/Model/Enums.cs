@@ -14,7 +14,7 @@ namespace NF_e_lib
     public enum eOrigemMercadoria { Nacional = 0, EstrangeiraImportacaoDireta = 1, EstrangeiraMercadoInterno = 2, NacionalImportacao40a70 = 3, NacionalProcessosBasicos = 4, NacionalImportacaoAte40 = 5, EstrangeiraDiretaSemSimilar = 6, EstrangeiraInternoSemSimilar = 7, NacionalImportacaoAcima70 = 8 }
     public enum eModalidadeBC { MargemValorAgregado = 0, Pauta = 1, PrecoTabelado = 2, ValorOperacao = 3 }
     public enum eModalidadeBCST { PrecoTabelado = 0, ListaNegativa = 1, ListaPositiva = 2, ListaNeutra = 3, MargemValorAgregado = 4, Pauta = 5 }
-    public enum eCST_IPI { EntradaRecuperacaoCredito = 0, EntradaIsenta = 2, OutrasEntradas = 49, SaidaTributada = 50, OutrasSaidas = 99 }
+    public enum eCST_IPI { EntradaRecuperacaoCredito = 0, EntradaIsenta = 2, OutrasEntradas = 49, SaidaTributada = 50, SaidaIsenta = 52, OutrasSaidas = 99 }
     public enum eCST_PIS { AliquotaNormal = 1, AliquotaDiferenciada = 2, OperacaoTributavel = 3, AliquotaZeroMono = 4, SubstituicaoTributaria = 5, AliquotaZero = 6, IsentaContribuicao = 7, SemIncidenciaContribuicao = 8, SuspensaoContribuicao = 9 }
     public enum eCST_COFINS { AliquotaNormal = 1, AliquotaDiferenciada = 2, OperacaoTributavel = 3, AliquotaZeroMono = 4, SubstituicaoTributaria = 5, AliquotaZero = 6, IsentaContribuicao = 7, SemIncidenciaContribuicao = 8, SuspensaoContribuicao = 9 }
     // Regime de ICMS / IPI do CFOP (ImpostosRegime.icms / ipi), pelos CST correspondentes
