@@ -79,28 +79,30 @@ namespace NF_e
                 {
                     // The code returned here must fall within the range allowed for the vehicle
                     // type. Otherwise the part is left out of the sheet and is not marked as sent.
-                    int codProduto = this.verificaCodPecaDesmanche(r.VeiculoTipoDesmancheID, r.ProdutoID, r.Nome);
+                    // A null vehicle type counts as 1, as on the vehicle sheet.
+                    int tipo = r.IsVeiculoTipoDesmancheIDNull() ? 1 : r.VeiculoTipoDesmancheID;
+                    int codProduto = this.verificaCodPecaDesmanche(tipo, r.ProdutoID, r.Nome);
 
                     bool isValido = false;
                     // Each vehicle type has its own valid code range, starting at 1: 1–49 for type
                     // 1, 1–34 for type 2, 1–124 for type 3 and 1–112 for type 4. Any other type
                     // id, or a code of 0 or below, leaves isValido false.
-                    if (r.VeiculoTipoDesmancheID == 1) // Automovel
+                    if (tipo == 1) // Automovel
                     {
                         if (codProduto >= 1 && codProduto <= 49)
                             isValido = true;
                     }
-                    else if (r.VeiculoTipoDesmancheID == 2) // Motocicleta
+                    else if (tipo == 2) // Motocicleta
                     {
                         if (codProduto >= 1 && codProduto <= 34)
                             isValido = true;
                     }
-                    else if (r.VeiculoTipoDesmancheID == 3) // Caminhão
+                    else if (tipo == 3) // Caminhão
                     {
                         if (codProduto >= 1 && codProduto <= 124)
                             isValido = true;
                     }
-                    else if (r.VeiculoTipoDesmancheID == 4) // Ônibus
+                    else if (tipo == 4) // Ônibus
                     {
                         if (codProduto >= 1 && codProduto <= 112)
                             isValido = true;

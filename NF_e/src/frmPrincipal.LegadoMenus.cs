@@ -87,7 +87,9 @@ namespace NF_e
                  foreach (MSNotaFiscal.VeiculosProdutosRecuperadoraExcelQuavevanRow lvp in vpetd.Rows)
                 {
 
-                    int cod = verificaCodPecaDesmanche(lvp.VeiculoTipoDesmancheID, lvp.ProdutoID, lvp.Nome);
+                    // A null vehicle type counts as 1, as in the type label below.
+                    int tipo = lvp.IsVeiculoTipoDesmancheIDNull() ? 1 : lvp.VeiculoTipoDesmancheID;
+                    int cod = verificaCodPecaDesmanche(tipo, lvp.ProdutoID, lvp.Nome);
 
                     bool pe = false;
 
@@ -95,20 +97,20 @@ namespace NF_e
                     // A part is exported only if its code is in the range for its vehicle type:
                     // type 1 → 1–49, 2 → 1–34, 3 → 1–124, 4 → 1–112. Any other type, or a code
                     // such as 0, skips the row without using a sequence number.
-                    if ((lvp.VeiculoTipoDesmancheID == 1) && (cod >= 1 && cod <= 49))
+                    if ((tipo == 1) && (cod >= 1 && cod <= 49))
                     {
                         pe = true;
                     
                     }
-                    else if ((lvp.VeiculoTipoDesmancheID == 2) && (cod >= 1 && cod <= 34))
+                    else if ((tipo == 2) && (cod >= 1 && cod <= 34))
                     {
                         pe = true;
                     }
-                    else if ((lvp.VeiculoTipoDesmancheID == 3) && (cod >= 1 && cod <= 124))
+                    else if ((tipo == 3) && (cod >= 1 && cod <= 124))
                     {
                         pe = true;
                     }
-                    else if ((lvp.VeiculoTipoDesmancheID == 4) && (cod >= 1 && cod <= 112))
+                    else if ((tipo == 4) && (cod >= 1 && cod <= 112))
                     {
                         pe = true;
                     }

@@ -70,17 +70,19 @@ namespace NF_e
             {
                 foreach (MSNotaFiscal.VeiculosProdutosExcelQuavevanRow row in veiculosprodutos.Rows)
                 {
-                    int tipocodigo = verificaCodPecaDesmanche(row.VeiculoTipoDesmancheID, row.ProdutoID, row.Nome);
+                    // A null vehicle type counts as 1, as on the vehicle sheet.
+                    int tipo = row.IsVeiculoTipoDesmancheIDNull() ? 1 : row.VeiculoTipoDesmancheID;
+                    int tipocodigo = verificaCodPecaDesmanche(tipo, row.ProdutoID, row.Nome);
                     bool enviaitem = false;
                     // Only parts whose code falls inside the range for their vehicle type are
                     // written and marked as sent. The ranges are 1–49 for type 1, 1–34 for type 2,
                     // 1–124 for type 3 and 1–112 for type 4. Any other type, or a code of zero or
                     // less, skips the row entirely, and its vehicle is not collected for the
                     // vehicle sheet either.
-                    if (row.VeiculoTipoDesmancheID == 1 && tipocodigo >= 1 && tipocodigo <= 49) enviaitem = true;
-                    else if (row.VeiculoTipoDesmancheID == 2 && tipocodigo >= 1 && tipocodigo <= 34) enviaitem = true;
-                    else if (row.VeiculoTipoDesmancheID == 3 && tipocodigo >= 1 && tipocodigo <= 124) enviaitem = true;
-                    else if (row.VeiculoTipoDesmancheID == 4 && tipocodigo >= 1 && tipocodigo <= 112) enviaitem = true;
+                    if (tipo == 1 && tipocodigo >= 1 && tipocodigo <= 49) enviaitem = true;
+                    else if (tipo == 2 && tipocodigo >= 1 && tipocodigo <= 34) enviaitem = true;
+                    else if (tipo == 3 && tipocodigo >= 1 && tipocodigo <= 124) enviaitem = true;
+                    else if (tipo == 4 && tipocodigo >= 1 && tipocodigo <= 112) enviaitem = true;
 
                     if (enviaitem)
                     {

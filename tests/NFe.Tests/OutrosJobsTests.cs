@@ -96,6 +96,8 @@ namespace NFe.Tests
             "<peca VeiculoProdutoID=\"2001\" ProdutoID=\"11\" Nome=\"FAROL\" Status=\"0\" EtiquetaDetran=\"SP000000201\"/><peca VeiculoProdutoID=\"2002\" ProdutoID=\"14\" Nome=\"Porta dianteira direita\" Status=\"1\"/></veiculo>";
         const string V103 = "<veiculo VeiculoID=\"103\" VeiculoEntradaVeiculoID=\"501\" VeiculoTipoDesmancheID=\"3\" TipoCompra=\"1\" Chassi=\"9BM958074XB123456\" Marca=\"MERCEDES-BENZ\" Modelo=\"1620\" DataCadastro=\"2024-04-20\">" +
             "<peca VeiculoProdutoID=\"3001\" ProdutoID=\"6\" Nome=\"Turbina\" Status=\"1\" EtiquetaDetran=\"SP000000301\"/></veiculo>";
+        // A vehicle without a type: its parts count as a car's.
+        const string V105 = "<veiculo VeiculoID=\"105\" TipoCompra=\"1\" Placa=\"FIA4T56\" Marca=\"FIAT\" Modelo=\"UNO\" DataCadastro=\"2024-04-25\"><peca VeiculoProdutoID=\"5001\" ProdutoID=\"14\" Nome=\"Porta dianteira direita\" Status=\"1\"/></veiculo>";
         IEnumerable<string> Marcados(string tabela) => Registro("registro-nfe.xml").Elements("envioCodev").Where(e => (string)e.Attribute("tabela") == tabela).Select(e => (string)e.Attribute("id"));
 
         [Fact]
@@ -213,26 +215,26 @@ namespace NFe.Tests
         [Fact]
         public void LegadoDesmanche_exporta_as_pecas_da_tabela_e_depois_o_complementar_so_as_novas()
         {
-            Por("empresa/veiculos/v101.xml", V101); Por("empresa/veiculos/v102.xml", V102); Por("empresa/veiculos/v103.xml", V103);
+            Por("empresa/veiculos/v101.xml", V101); Por("empresa/veiculos/v102.xml", V102); Por("empresa/veiculos/v103.xml", V103); Por("empresa/veiculos/v105.xml", V105);
             var p = Principal();
             Login(); Responde(DialogResult.OK);
             Chama(p, "gerarPrimeiroLegadoDesmancheToolStripMenuItem1_Click", null, EventArgs.Empty);
 
             string arquivo = temp + "\\ExportacaoPrimeiroLegadoCodev.xls";
             // Not in the part table (Calota), or a car part on a motorcycle: left out and not marked.
-            Assert.Equal(new[] { "014 - Porta dianteira direita", "001 - Motor", "011 - FAROL", "006 - Turbina" }, Planilha(arquivo, "Peças").Skip(2).Select(l => l[0]));
+            Assert.Equal(new[] { "014 - Porta dianteira direita", "001 - Motor", "011 - FAROL", "006 - Turbina", "014 - Porta dianteira direita" }, Planilha(arquivo, "Peças").Skip(2).Select(l => l[0]));
             Assert.Equal(new[] { "5 - Reutilizáveis", "SP000000101" }, Planilha(arquivo, "Peças")[2].Skip(2).Take(2));
-            Assert.Equal(new[] { "1 - Automóvel", "2 - Motocicleta", "3 - Caminhão" }, Planilha(arquivo, "Veiculo").Skip(2).Select(l => l[2]));
+            Assert.Equal(new[] { "1 - Automóvel", "2 - Motocicleta", "1 - Automóvel", "3 - Caminhão" }, Planilha(arquivo, "Veiculo").Skip(2).Select(l => l[2]));
             Assert.Equal("11.222.333/0001-81", Planilha(arquivo, "Dados da Empresa")[1][1]);
-            Assert.Equal(new[] { "1001", "1002", "2001", "3001" }, Marcados("VeiculoProduto"));
-            Assert.Equal(new[] { "101", "102", "103" }, Marcados("Veiculo"));
+            Assert.Equal(new[] { "1001", "1002", "2001", "3001", "5001" }, Marcados("VeiculoProduto"));
+            Assert.Equal(new[] { "101", "102", "105", "103" }, Marcados("Veiculo"));
             Assert.Equal(new[] { "501" }, Marcados("VeiculoEntradaVeiculo"));
             Assert.Equal("7", (string)Registro("registro-nfe.xml").Element("envioCodev").Attribute("pessoaId"));
             Assert.NotNull(Registro("registro-nfe.xml").Element("primeiroLegado"));
             Assert.False(Campo<ToolStripMenuItem>(p, "gerarPrimeiroLegadoDesmancheToolStripMenuItem1").Enabled);
             Assert.True(Campo<ToolStripMenuItem>(p, "gerarSegundoLegadoDesmancheToolStripMenuItem").Enabled);
 
-            Por("empresa/veiculos/v104.xml", "<veiculo VeiculoID=\"104\" VeiculoTipoDesmancheID=\"1\" TipoCompra=\"2\" Placa=\"XYZ9A87\" DataCadastro=\"2024-05-02\"><peca VeiculoProdutoID=\"4001\" ProdutoID=\"18\" Nome=\"Capô\" Status=\"2\"/></veiculo>");
+            Por("empresa/veiculos/v104.xml", "<veiculo VeiculoID=\"104\" TipoCompra=\"2\" Placa=\"XYZ9A87\" DataCadastro=\"2024-05-02\"><peca VeiculoProdutoID=\"4001\" ProdutoID=\"18\" Nome=\"Capô\" Status=\"2\"/></veiculo>");
             Login(); Responde(DialogResult.OK);
             Chama(p, "gerarSegundoLegadoDesmancheToolStripMenuItem_Click", null, EventArgs.Empty);
             string complementar = Directory.GetFiles(temp).Concat(Directory.GetFiles(Path.GetDirectoryName(temp), Path.GetFileName(temp) + "*")).Single(f => f.Contains("ExportacaoLegadoComplementarCodev_"));
@@ -244,17 +246,18 @@ namespace NFe.Tests
         [Fact]
         public void LegadoRecuperadora_numera_as_pecas_numa_aba_e_marca_peca_veiculo_e_entrada()
         {
-            Por("empresa/veiculos/v101.xml", V101); Por("empresa/veiculos/v102.xml", V102); Por("empresa/veiculos/v103.xml", V103);
+            Por("empresa/veiculos/v101.xml", V101); Por("empresa/veiculos/v102.xml", V102); Por("empresa/veiculos/v103.xml", V103); Por("empresa/veiculos/v105.xml", V105);
             var p = Principal();
             Login(); Responde(DialogResult.OK);
             Chama(p, "gerarLegadoToolStripMenuItem_Click", null, EventArgs.Empty);
 
             // A vehicle without sale note or parts intake (101) is exported like the others.
             var linhas = Planilha(temp + "\\ExportacaoRecuperadoraLegadoCodev.xls", "Peças").Skip(1).ToArray();
-            Assert.Equal(new[] { "1", "2", "3", "4" }, linhas.Select(l => l[6]));
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, linhas.Select(l => l[6]));
             Assert.Equal(new[] { "VW", "GOL", "", "", "001 - Motor" }, linhas[1].Skip(8).Take(5));
             Assert.Equal(new[] { "5502", "16/04/2024", "011 - FAROL" }, linhas[2].Skip(10).Take(3));
-            Assert.Equal(new[] { "1001", "1002", "2001", "3001" }, Marcados("VeiculoProduto"));
+            Assert.Equal(new[] { "1 - Automóvel", "014 - Porta dianteira direita" }, new[] { linhas[4][7], linhas[4][12] });
+            Assert.Equal(new[] { "1001", "1002", "2001", "3001", "5001" }, Marcados("VeiculoProduto"));
             Assert.Equal(new[] { "501" }, Marcados("VeiculoEntradaVeiculo"));
             Assert.False(Campo<ToolStripMenuItem>(p, "gerarLegadoToolStripMenuItem").Enabled);
         }
