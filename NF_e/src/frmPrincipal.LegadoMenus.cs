@@ -311,7 +311,7 @@ namespace NF_e
             _CreateExcelDocQuavevanPecas.addData(8, 2, empresa.IsComplementoNull() ? "" : empresa.Complemento, "A2", "A2", "");
 
             _CreateExcelDocQuavevanPecas.addData(9, 1, "pessoa da contato", "A1", "A1", "");
-            _CreateExcelDocQuavevanPecas.addData(9, 2, empresa.RazaoSocial, "A2", "A2", "");
+            _CreateExcelDocQuavevanPecas.addData(9, 2, empresa.IsRazaoSocialNull() ? "" : empresa.RazaoSocial, "A2", "A2", "");
 
             _CreateExcelDocQuavevanPecas.addData(10, 1, "Número de telefone", "A1", "A1", "");
             _CreateExcelDocQuavevanPecas.addData(10, 2, empresa.IsTelefoneNull() ? "" : empresa.Telefone, "A2", "A2", "");

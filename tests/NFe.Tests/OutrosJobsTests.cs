@@ -247,6 +247,7 @@ namespace NFe.Tests
         public void LegadoRecuperadora_numera_as_pecas_numa_aba_e_marca_peca_veiculo_e_entrada()
         {
             Por("empresa/veiculos/v101.xml", V101); Por("empresa/veiculos/v102.xml", V102); Por("empresa/veiculos/v103.xml", V103); Por("empresa/veiculos/v105.xml", V105);
+            Por("empresa/empresa.xml", "<empresas><Empresa CNPJ=\"11.222.333/0001-81\"/></empresas>");
             var p = Principal();
             Login(); Responde(DialogResult.OK);
             Chama(p, "gerarLegadoToolStripMenuItem_Click", null, EventArgs.Empty);
