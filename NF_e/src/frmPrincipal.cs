@@ -519,75 +519,82 @@ namespace NF_e
 
         private void ImportaLoteNFSe() {
             paraEnvio();
-            string dirEnviados = string.Format("{0}\\RPS", this._guarda);
-            string dirLog = string.Format("{0}\\log_envio_rps", Application.StartupPath);
-            if (!Directory.Exists(dirLog))
-                Directory.CreateDirectory(dirLog);
-            else
+            // Sending is resumed even when the import fails, e.g. without the certificate.
+            try
             {
-                foreach (string log in Directory.GetFiles(dirLog, "*.xml"))
-                    File.Delete(log);
-            }
-            if (!Directory.Exists(dirEnviados))
-                Directory.CreateDirectory(dirEnviados);
-            if (!Directory.Exists("C:\\RPS"))
-                Directory.CreateDirectory("C:\\RPS");
-            emitentes.EmpresasRow emitente = this._emitentes.Empresas[0];
-            string[] rpsFiles = Directory.GetFiles("C:\\RPS", "*.txt");
-
-            NF_e_lib.NFeLib nfeLib = new NF_e_lib.NFeLib();
-            System.Security.Cryptography.X509Certificates.X509Certificate2 certificado = nfeLib.FindCertBySubjectName(this._configuracao.config.Certificado);
-            if (certificado == null)
-                throw new Exception("O certificado digital não foi encontrado!");
-
-            NFS_e_DSF_lib.LoteNFSe loteDsf;
-            foreach (string rpsFile in rpsFiles)
-            {
-                #region Trata o envio de RPS para DSF
-                NFS_e_DSF_lib.eAmbiente amb = (NFS_e_DSF_lib.eAmbiente)(this._configuracao.config.IsAmbienteNull() ? 2 : this._configuracao.config.Ambiente);
-                loteDsf = new NFS_e_DSF_lib.LoteNFSe(6291, emitente.CnpjCpfCertif, emitente.RazaoCertif, certificado, amb);
-                loteDsf.MinutosRetorno = emitente.IsMinutosRespostaNull() ? 10 : emitente.MinutosResposta;
-                loteDsf.MsgEnvio += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgEnvioNFSeImport);
-
-                NFSeTxt nfseTxt = new NFSeTxt(rpsFile, emitente);
-                foreach (ServidorNFSe.NFSE.tab_nfse_RPSRemessaRow rpsRow in nfseTxt.Remessa.Rows)
+                string dirEnviados = string.Format("{0}\\RPS", this._guarda);
+                string dirLog = string.Format("{0}\\log_envio_rps", Application.StartupPath);
+                if (!Directory.Exists(dirLog))
+                    Directory.CreateDirectory(dirLog);
+                else
                 {
-                    NFS_e_DSF_lib.RPS rps = fillRps(loteDsf, rpsRow);
-                    foreach (ServidorNFSe.NFSE.tab_nfse_RPSItemRow itemRow in nfseTxt.Itens.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
+                    foreach (string log in Directory.GetFiles(dirLog, "*.xml"))
+                        File.Delete(log);
+                }
+                if (!Directory.Exists(dirEnviados))
+                    Directory.CreateDirectory(dirEnviados);
+                if (!Directory.Exists("C:\\RPS"))
+                    Directory.CreateDirectory("C:\\RPS");
+                emitentes.EmpresasRow emitente = this._emitentes.Empresas[0];
+                string[] rpsFiles = Directory.GetFiles("C:\\RPS", "*.txt");
+
+                NF_e_lib.NFeLib nfeLib = new NF_e_lib.NFeLib();
+                System.Security.Cryptography.X509Certificates.X509Certificate2 certificado = nfeLib.FindCertBySubjectName(this._configuracao.config.Certificado);
+                if (certificado == null)
+                    throw new Exception("O certificado digital não foi encontrado!");
+
+                NFS_e_DSF_lib.LoteNFSe loteDsf;
+                foreach (string rpsFile in rpsFiles)
+                {
+                    #region Trata o envio de RPS para DSF
+                    NFS_e_DSF_lib.eAmbiente amb = (NFS_e_DSF_lib.eAmbiente)(this._configuracao.config.IsAmbienteNull() ? 2 : this._configuracao.config.Ambiente);
+                    loteDsf = new NFS_e_DSF_lib.LoteNFSe(6291, emitente.CnpjCpfCertif, emitente.RazaoCertif, certificado, amb);
+                    loteDsf.MinutosRetorno = emitente.IsMinutosRespostaNull() ? 10 : emitente.MinutosResposta;
+                    loteDsf.MsgEnvio += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgEnvioNFSeImport);
+
+                    NFSeTxt nfseTxt = new NFSeTxt(rpsFile, emitente);
+                    foreach (ServidorNFSe.NFSE.tab_nfse_RPSRemessaRow rpsRow in nfseTxt.Remessa.Rows)
                     {
-                        rps.AddItensRps(new NFS_e_DSF_lib.ItemRPS() { DiscriminacaoServico=itemRow.DiscriminacaoServico, Quantidade=itemRow.Quantidade, ValorUnitario=itemRow.ValorUnitario, ValorTotal=itemRow.ValorTotal });
+                        NFS_e_DSF_lib.RPS rps = fillRps(loteDsf, rpsRow);
+                        foreach (ServidorNFSe.NFSE.tab_nfse_RPSItemRow itemRow in nfseTxt.Itens.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
+                        {
+                            rps.AddItensRps(new NFS_e_DSF_lib.ItemRPS() { DiscriminacaoServico=itemRow.DiscriminacaoServico, Quantidade=itemRow.Quantidade, ValorUnitario=itemRow.ValorUnitario, ValorTotal=itemRow.ValorTotal });
+                        }
+
+                        foreach (ServidorNFSe.NFSE.tab_nfse_RPSDeducaoRow deducaoRow in nfseTxt.Deducoes.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
+                        {
+                            rps.DeducoesRps.Add(new NFS_e_DSF_lib.DeducaoRPS() 
+                                         { CpfCnpjReferencia=deducaoRow.CPFCNPJReferencia, 
+                                           DeducaoPor=deducaoRow.DeducaoPor, 
+                                           NumeroNFReferencia= deducaoRow.NumeroNFReferencia,
+                                           PercentualDeduzir=deducaoRow.PercentualDeduzir,
+                                           TipoDeducao=deducaoRow.TipoDeducao,
+                                           ValorDeduzir=deducaoRow.ValorDeduzir,
+                                           ValorTotalReferencia=deducaoRow.ValorTotalReferencia});
+                        }
+
                     }
 
-                    foreach (ServidorNFSe.NFSE.tab_nfse_RPSDeducaoRow deducaoRow in nfseTxt.Deducoes.Select(string.Format("RPSRemessaID = {0}", rpsRow.RPSRemessaID)))
+                    this._tentativas = 0;
+
+                    loteDsf.MsgRetorno += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgRetornoNFSeImport);
+                    loteDsf.Enviar(amb);
+
+                    while (loteDsf.Alertas.Count > 0 && loteDsf.Alertas[0].Codigo == 203)
                     {
-                        rps.DeducoesRps.Add(new NFS_e_DSF_lib.DeducaoRPS() 
-                                     { CpfCnpjReferencia=deducaoRow.CPFCNPJReferencia, 
-                                       DeducaoPor=deducaoRow.DeducaoPor, 
-                                       NumeroNFReferencia= deducaoRow.NumeroNFReferencia,
-                                       PercentualDeduzir=deducaoRow.PercentualDeduzir,
-                                       TipoDeducao=deducaoRow.TipoDeducao,
-                                       ValorDeduzir=deducaoRow.ValorDeduzir,
-                                       ValorTotalReferencia=deducaoRow.ValorTotalReferencia});
+                        Thread.Sleep(10000);
+
+                        loteDsf.ConsultarLote();
                     }
 
+                    File.Move(rpsFile, string.Format(@"{0}\{1:yyyy-MM-dd_HH-mm-ss-ffff}.{2}", dirEnviados, DateTime.Now, "txt"));
+                    #endregion
                 }
-
-                this._tentativas = 0;
-
-                loteDsf.MsgRetorno += new NFS_e_DSF_lib.IntegracaoNFSeHandle(lote_MsgRetornoNFSeImport);
-                loteDsf.Enviar(amb);
-
-                while (loteDsf.Alertas.Count > 0 && loteDsf.Alertas[0].Codigo == 203)
-                {
-                    Thread.Sleep(10000);
-
-                    loteDsf.ConsultarLote();
-                }
-
-                File.Move(rpsFile, string.Format(@"{0}\{1:yyyy-MM-dd_HH-mm-ss-ffff}.{2}", dirEnviados, DateTime.Now, "txt"));
-                #endregion
             }
-            iniciaEnvio();
+            finally
+            {
+                iniciaEnvio();
+            }
         }
 
         private void lote_MsgEnvioNFSeImport(object sender, NFS_e_DSF_lib.NFeEventArgs e)

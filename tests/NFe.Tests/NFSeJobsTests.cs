@@ -175,6 +175,10 @@ namespace NFe.Tests
                     Assert.Contains("2|Mensalidade", File.ReadAllText(Directory.GetFiles(s.Pasta, "*.txt", SearchOption.AllDirectories).Single()));
                     Assert.Contains("NFS-e ENVIADA COM SUCESSO: 2 notas fiscais de serviço foram enviadas com sucesso!", Log(p));
                     Assert.Equal(60000, Campo<System.Windows.Forms.Timer>(p, "tmImportaNFSe").Interval);
+                    // Without the certificate the import fails, and sending runs again.
+                    Campo<frmConfiguracao>(p, "_configuracao").config.Certificado = "SEM CERTIFICADO";
+                    Assert.Throws<System.Reflection.TargetInvocationException>(() => Chama(p, "tmImportaNFSe_Tick", null, EventArgs.Empty));
+                    Assert.True(Campo<System.Windows.Forms.Timer>(p, "tmImportaNFSe").Enabled);
                 }
                 finally { Sh("rm -rf C:?RPS C:"); }
             }
