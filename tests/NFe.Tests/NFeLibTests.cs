@@ -25,7 +25,7 @@ namespace NFe.Tests
 
         // NF-e 3.10 como o servidor da empresa a envia (sem assinatura)
         internal static readonly string NotaServidor = ("<?xml version=\"1.0\" encoding=\"utf-8\"?><NFe xmlns=\"" + Ns + "\"><infNFe versao=\"3.10\" Id=\"NFe" + Chave + "\">" +
-            "<ide><cUF>35</cUF><cNF>12345678</cNF><natOp>VENDA DE MERCADORIA</natOp><indPag>1</indPag><mod>55</mod><serie>1</serie><nNF>1234</nNF><dhEmi>EMISSAO</dhEmi><dhSaiEnt>EMISSAO</dhSaiEnt><tpNF>1</tpNF><idDest>2</idDest><cMunFG>3550308</cMunFG><tpImp>1</tpImp><tpEmis>1</tpEmis><cDV>9</cDV><tpAmb>2</tpAmb><finNFe>1</finNFe><indFinal>0</indFinal><indPres>1</indPres><procEmi>0</procEmi><verProc>0.1</verProc></ide>" +
+            "<ide><cUF>35</cUF><cNF>12345678</cNF><natOp>VENDA DE MERCADORIA</natOp><indPag>1</indPag><mod>55</mod><serie>1</serie><nNF>1234</nNF><dhEmi>EMISSAO</dhEmi><dhSaiEnt>EMISSAO</dhSaiEnt><tpNF>1</tpNF><idDest>2</idDest><cMunFG>3550308</cMunFG><tpImp>1</tpImp><tpEmis>1</tpEmis><cDV>9</cDV><tpAmb>2</tpAmb><finNFe>1</finNFe><indFinal>0</indFinal><indPres>1</indPres><procEmi>0</procEmi><verProc>0.1</verProc><NFref><refNF><cUF>35</cUF><AAMM>2404</AAMM><CNPJ>99888777000166</CNPJ><mod>01</mod><serie>2</serie><nNF>000000777</nNF></refNF></NFref></ide>" +
             "<emit><CNPJ>11222333000181</CNPJ><xNome>EMPRESA TESTE LTDA</xNome><xFant>TESTE</xFant><enderEmit><xLgr>RUA DAS FLORES</xLgr><nro>100</nro><xCpl>SALA 2</xCpl><xBairro>CENTRO</xBairro><cMun>3550308</cMun><xMun>SAO PAULO</xMun><UF>SP</UF><CEP>01001000</CEP><cPais>1058</cPais><xPais>BRASIL</xPais><fone>1133334444</fone></enderEmit><IE>111222333444</IE><IM>12345</IM><CNAE>4530701</CNAE><CRT>3</CRT></emit>" +
             "<dest><CNPJ>99888777000166</CNPJ><xNome>CLIENTE LTDA</xNome><enderDest><xLgr>AV BRASIL</xLgr><nro>S/N</nro><xBairro>JARDIM</xBairro><cMun>3304557</cMun><xMun>RIO DE JANEIRO</xMun><UF>RJ</UF><CEP>20000000</CEP><cPais>1058</cPais><xPais>BRASIL</xPais></enderDest><indIEDest>1</indIEDest><IE>12345678</IE><email>cliente@teste.com</email></dest>" +
             "<det nItem=\"1\"><prod><cProd>P1</cProd><cEAN></cEAN><xProd>PARAFUSO</xProd><NCM>73181500</NCM><CFOP>6102</CFOP><uCom>UN</uCom><qCom>2.0000</qCom><vUnCom>10.500000000</vUnCom><vProd>21.00</vProd><cEANTrib></cEANTrib><uTrib>UN</uTrib><qTrib>2.0000</qTrib><vUnTrib>10.500000000</vUnTrib><indTot>1</indTot></prod>" +
@@ -95,6 +95,13 @@ namespace NFe.Tests
             Assert.Equal(133.78m, lida.Totais.ICMS.Total_NF);
             Assert.Equal(2.25m, lida.Transporte.Volume[0].Peso_Bruto);
             Assert.Equal("PED-9", lida.Compra.Info_Pedido);
+            Assert.Equal(777, lida.Identificacao.Referencia_nf[0].Numero);
+            Assert.Equal("SP", lida.Identificacao.Referencia_nf[0].Uf);
+            Assert.Empty(lida.Identificacao.Referencia_nfe);
+
+            // duas NF-e referenciadas voltam as duas
+            nfe.InfoNfe.Identificacao.Referencia_nfe.AddRange(new[] { Chave, Chave });
+            Assert.Equal(2, new NFeSerializer(Xml(new NFeSerializer(nfe, null, false, false, "3.10").Document.OuterXml)).NFe.InfoNfe.Identificacao.Referencia_nfe.Count);
         }
 
         [Fact]

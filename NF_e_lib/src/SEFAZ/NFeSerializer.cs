@@ -2369,10 +2369,23 @@ namespace NF_e_lib.SEFAZ
                                                      Consumidor = (eConsumidorFinal)n_consFinal,
                                                      PresencaConsumidor = (ePresencaConsumidor)n_indPres,
                                                  };
-                // Only the refNFe text of each NFref is taken.
-                foreach (XmlNode nfRef in ideNFe.SelectNodes("./nfe:NFref", _nsmgr))
+                // Every refNFe and refNF group is taken, whether under one NFref or one NFref each.
+                foreach (XmlNode nfRef in ideNFe.SelectNodes("./nfe:NFref/nfe:refNFe", _nsmgr))
                 {
-                    _nfe.InfoNfe.Identificacao.Referencia_nfe.Add(Utils.getElementText(nfRef, _nsmgr, "./nfe:refNFe"));
+                    _nfe.InfoNfe.Identificacao.Referencia_nfe.Add(nfRef.InnerText);
+                }
+                foreach (XmlNode nodeRef in ideNFe.SelectNodes("./nfe:NFref/nfe:refNF", _nsmgr))
+                {
+                    int cUFRef;
+                    Utils.getElementText(nodeRef, _nsmgr, "./nfe:cUF", out cUFRef);
+                    var notaRef = new NotaReferenciada { Uf = cUFRef.codIBGE2uf() };
+                    XmlBinder xmlRef = new XmlBinder(nodeRef, _nsmgr, notaRef);
+                    xmlRef.SetValue("./nfe:AAMM", "Ano_mes");
+                    xmlRef.SetValue("./nfe:CNPJ", "Cnpj");
+                    xmlRef.SetValue("./nfe:mod", "Modelo");
+                    xmlRef.SetValue("./nfe:serie", "Serie");
+                    xmlRef.SetValue("./nfe:nNF", "Numero");
+                    _nfe.InfoNfe.Identificacao.Referencia_nf.Add(notaRef);
                 }
                 //Identificação doCódigo e verfificador são gerados com base na chave
                 if(!String.IsNullOrEmpty(chave))
