@@ -1228,10 +1228,11 @@ namespace NF_e_lib.SEFAZ
             Utils.insertIfNotEmpty(doc, nodeVol, "pesoB", vol.Peso_Bruto.dec2str(3, false));
             if (vol.Lacres.Count > 0)
             {
-                var lacres = doc.CreateElement("lacres");
-                nodeVol.AppendChild(lacres);
+                // Each seal goes in its own lacres element, which holds a single nLacre.
                 foreach (var lacre in vol.Lacres)
                 {
+                    var lacres = doc.CreateElement("lacres");
+                    nodeVol.AppendChild(lacres);
                     Utils.insertIfNotEmpty(doc, lacres, "nLacre", lacre);
                 }
             }
