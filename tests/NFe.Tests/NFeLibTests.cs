@@ -34,7 +34,7 @@ namespace NFe.Tests
             "<det nItem=\"2\"><prod><cProd>P2</cProd><cEAN></cEAN><xProd>PORCA</xProd><NCM>73181600</NCM><CFOP>6403</CFOP><uCom>CX</uCom><qCom>1.0000</qCom><vUnCom>100.000000000</vUnCom><vProd>100.00</vProd><cEANTrib></cEANTrib><uTrib>CX</uTrib><qTrib>1.0000</qTrib><vUnTrib>100.000000000</vUnTrib><indTot>1</indTot></prod>" +
             "<imposto><ICMS><ICMS10><orig>1</orig><CST>10</CST><modBC>3</modBC><vBC>100.00</vBC><pICMS>12.00</pICMS><vICMS>12.00</vICMS><modBCST>4</modBCST><pMVAST>40.00</pMVAST><pRedBCST>10.00</pRedBCST><vBCST>126.00</vBCST><pICMSST>18.00</pICMSST><vICMSST>10.68</vICMSST></ICMS10></ICMS>" +
             "<PIS><PISNT><CST>07</CST></PISNT></PIS><COFINS><COFINSNT><CST>07</CST></COFINSNT></COFINS></imposto><infAdProd>LOTE 7</infAdProd></det>" +
-            "<total><ICMSTot><vBC>121.00</vBC><vICMS>14.52</vICMS><vICMSDeson>0.00</vICMSDeson><vBCST>126.00</vBCST><vST>10.68</vST><vProd>121.00</vProd><vFrete>0.00</vFrete><vSeg>0.00</vSeg><vDesc>0.00</vDesc><vII>0.00</vII><vIPI>2.10</vIPI><vPIS>0.35</vPIS><vCOFINS>1.60</vCOFINS><vOutro>0.00</vOutro><vNF>133.78</vNF><vTotTrib>5.00</vTotTrib></ICMSTot></total>" +
+            "<total><ICMSTot><vBC>121.00</vBC><vICMS>14.52</vICMS><vICMSDeson>0.00</vICMSDeson><vBCST>126.00</vBCST><vST>10.68</vST><vProd>121.00</vProd><vFrete>0.00</vFrete><vSeg>0.00</vSeg><vDesc>0.00</vDesc><vII>0.00</vII><vIPI>2.10</vIPI><vPIS>0.35</vPIS><vCOFINS>1.60</vCOFINS><vOutro>0.00</vOutro><vNF>133.78</vNF><vTotTrib>5.00</vTotTrib></ICMSTot><ISSQNtot><vServ>10.00</vServ><vBC>10.00</vBC><vISS>0.50</vISS><dCompet>2024-05-10</dCompet><cRegTrib>6</cRegTrib></ISSQNtot></total>" +
             "<transp><modFrete>0</modFrete><transporta><CNPJ>55444333000122</CNPJ><xNome>TRANSPORTES SA</xNome><IE>998877</IE><xEnder>RUA B 1</xEnder><xMun>CAMPINAS</xMun><UF>SP</UF></transporta><vol><qVol>3</qVol><esp>CAIXA</esp><pesoL>1.500</pesoL><pesoB>2.250</pesoB><lacres><nLacre>L1</nLacre></lacres><lacres><nLacre>L2</nLacre></lacres></vol></transp>" +
             "<cobr><fat><nFat>1234</nFat><vOrig>133.78</vOrig><vLiq>133.78</vLiq></fat></cobr><compra><xPed>PED-9</xPed></compra><infAdic><infCpl>PEDIDO 9 DO CLIENTE</infCpl></infAdic></infNFe></NFe>").Replace("EMISSAO", Emissao);
 
@@ -93,6 +93,7 @@ namespace NFe.Tests
             Assert.Equal(10m, lida.Produtos[1].ICMS.Perc_Reducao_Base_ST);
             Assert.Equal(eCST_PIS.IsentaContribuicao, lida.Produtos[1].PIS.CST);
             Assert.Equal(133.78m, lida.Totais.ICMS.Total_NF);
+            Assert.Equal(new DateTime(2024, 5, 10), lida.Totais.ISSQN.Data_prestacao);
             Assert.Equal(2.25m, lida.Transporte.Volume[0].Peso_Bruto);
             Assert.Equal(new[] { "L1", "L2" }, lida.Transporte.Volume[0].Lacres);
             Assert.Equal("PED-9", lida.Compra.Info_Pedido);

@@ -1121,7 +1121,7 @@ namespace NF_e_lib.SEFAZ
             Utils.insertIfNotEmpty(doc, nodeTotal, "vCOFINS", iss.COFINS.dec2str());
             if (_versao == "3.10")
             {
-                Utils.insertIfNotEmpty(doc, nodeTotal, "dCompet", iss.Data_prestacao.ToString("yyyyMMdd"));
+                Utils.insertIfNotEmpty(doc, nodeTotal, "dCompet", iss.Data_prestacao.date2str());
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vDeducao", iss.Deducao.dec2str());
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vOutro", iss.Outro.dec2str());
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vDescIncond", iss.Descincond.dec2str());
