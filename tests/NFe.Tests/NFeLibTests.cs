@@ -101,9 +101,12 @@ namespace NFe.Tests
             Assert.Equal("SP", lida.Identificacao.Referencia_nf[0].Uf);
             Assert.Empty(lida.Identificacao.Referencia_nfe);
 
-            // duas NF-e referenciadas voltam as duas
+            // duas NF-e referenciadas voltam as duas, cada referência no seu NFref
             nfe.InfoNfe.Identificacao.Referencia_nfe.AddRange(new[] { Chave, Chave });
-            Assert.Equal(2, new NFeSerializer(Xml(new NFeSerializer(nfe, null, false, false, "3.10").Document.OuterXml)).NFe.InfoNfe.Identificacao.Referencia_nfe.Count);
+            var referencias = new NFeSerializer(nfe, cert, false, false, "3.10");
+            Assert.Equal("", referencias.Validate());
+            Assert.Equal(3, referencias.Document.GetElementsByTagName("NFref").Count);
+            Assert.Equal(2, new NFeSerializer(Xml(referencias.Document.OuterXml)).NFe.InfoNfe.Identificacao.Referencia_nfe.Count);
         }
 
         [Fact]

@@ -1432,18 +1432,20 @@ namespace NF_e_lib.SEFAZ
 
         private void getReferencia(XmlDocument doc, XmlElement ide)
         {
-            // All refNFe entries are written before the refNF groups, under one NFref element.
-            // Nothing is written when both lists are empty.
+            // All refNFe entries are written before the refNF groups. In 1.10 they share one NFref
+            // element; from 2.00 on each gets its own. Nothing is written when both lists are empty.
             if (_nfe.InfoNfe.Identificacao.Referencia_nfe.Count > 0 || _nfe.InfoNfe.Identificacao.Referencia_nf.Count > 0)
             {
                 var nodeNF = doc.CreateElement("NFref");
                 ide.AppendChild(nodeNF);
                 foreach (var nfe in _nfe.InfoNfe.Identificacao.Referencia_nfe)
                 {
+                    if (_versao != "1.10" && nodeNF.HasChildNodes) ide.AppendChild(nodeNF = doc.CreateElement("NFref"));
                     Utils.insertXmlElement(doc, nodeNF, "refNFe", nfe.ToString());
                 }
                 foreach (var notaRef in _nfe.InfoNfe.Identificacao.Referencia_nf)
                 {
+                    if (_versao != "1.10" && nodeNF.HasChildNodes) ide.AppendChild(nodeNF = doc.CreateElement("NFref"));
                     var nodeRef = doc.CreateElement("refNF");
                     nodeNF.AppendChild(nodeRef);
                     Utils.insertXmlElement(doc, nodeRef, "cUF", notaRef.Uf.uf2codIBGE());
