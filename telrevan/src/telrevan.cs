@@ -1766,8 +1766,8 @@ namespace telrevan
                     // [ infNF ] INFORMAÇÕES DE NOTAS FISCAIS
                     for(int i = 0;i<remInfNF.GetLength(0); i++ )
                     {
-                        // A row with a key always opens infNF, but it is closed only in the PIN
-                        // branch.
+                        // A row with a key writes infNF with the key and, when given, the PIN.
+                        // Otherwise a document type writes infOutros, or a series a paper infNF.
                         if (remInfNF[i, 11] != string.Empty && remInfNF[i, 11] != null)
                         {
                             GerarXML.WriteLine("         <infNF>");
@@ -1777,36 +1777,36 @@ namespace telrevan
                             if (remInfNF[i, 14] != string.Empty && remInfNF[i, 14] != null)
                             {
                                 GerarXML.WriteLine("          <PIN>" + remInfNF[i, 14] + "</PIN>");
-                                GerarXML.WriteLine("         </infNF>");
                             }
-                            // [ Outras NF's ] Informações da nota fiscal
-                            else if (remInfNF[i, 12] != string.Empty && remInfNF[i, 12] != null)
+                            GerarXML.WriteLine("         </infNF>");
+                        }
+                        // [ Outras NF's ] Informações da nota fiscal
+                        else if (remInfNF[i, 12] != string.Empty && remInfNF[i, 12] != null)
+                        {
+                            GerarXML.WriteLine("         <infOutros>");
+                            GerarXML.WriteLine("          <tpDoc>" + remInfNF[i, 12] + "</tpDoc>");
+
+                            if (remInfNF[i, 13] != string.Empty && remInfNF[i, 13] != null)
                             {
-                                GerarXML.WriteLine("         <infOutros>");
-                                GerarXML.WriteLine("          <tpDoc>" + remInfNF[i, 12] + "</tpDoc>");
-
-                                if (remInfNF[i, 13] != string.Empty && remInfNF[i, 13] != null)
-                                {
-                                    GerarXML.WriteLine("          <descOutros>" + remInfNF[i, 13] + "</descOutros>"); // Campo Opcional somente colocar no xml se tiver conteúdo
-                                }
-
-                                if (remInfNF[i, 1] != string.Empty && remInfNF[i, 1] != null)
-                                {
-                                    GerarXML.WriteLine("          <nDoc>" + remInfNF[i, 1] + "</nDoc>"); // Campo Opcional somente colocar no xml se tiver conteúdo
-                                }
-
-                                if (remInfNF[i, 2] != string.Empty && remInfNF[i, 2] != null)
-                                {
-                                    GerarXML.WriteLine("          <dEmi>" + remInfNF[i, 2] + "</dEmi>"); // Campo Opcional somente colocar no xml se tiver conteúdo
-                                }
-
-                                if (remInfNF[i, 7] != string.Empty && remInfNF[i, 7] != null)
-                                {
-                                    GerarXML.WriteLine("          <vDocFisc>" + remInfNF[i, 7] + "</vDocFisc>"); // Campo Opcional somente colocar no xml se tiver conteúdo
-                                }
-
-                                GerarXML.WriteLine("         </infOutros>");
+                                GerarXML.WriteLine("          <descOutros>" + remInfNF[i, 13] + "</descOutros>"); // Campo Opcional somente colocar no xml se tiver conteúdo
                             }
+
+                            if (remInfNF[i, 1] != string.Empty && remInfNF[i, 1] != null)
+                            {
+                                GerarXML.WriteLine("          <nDoc>" + remInfNF[i, 1] + "</nDoc>"); // Campo Opcional somente colocar no xml se tiver conteúdo
+                            }
+
+                            if (remInfNF[i, 2] != string.Empty && remInfNF[i, 2] != null)
+                            {
+                                GerarXML.WriteLine("          <dEmi>" + remInfNF[i, 2] + "</dEmi>"); // Campo Opcional somente colocar no xml se tiver conteúdo
+                            }
+
+                            if (remInfNF[i, 7] != string.Empty && remInfNF[i, 7] != null)
+                            {
+                                GerarXML.WriteLine("          <vDocFisc>" + remInfNF[i, 7] + "</vDocFisc>"); // Campo Opcional somente colocar no xml se tiver conteúdo
+                            }
+
+                            GerarXML.WriteLine("         </infOutros>");
                         }
                         else if (remInfNF[i, 0] != string.Empty && remInfNF[i, 0] != null)
                         {

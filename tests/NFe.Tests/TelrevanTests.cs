@@ -56,12 +56,13 @@ namespace NFe.Tests
         internal static string[] V(int n, params string[] inicio) => inicio.Concat(Enumerable.Repeat("", n - inicio.Length)).ToArray();
 
         /// <summary>GeraCTe with one sender, the given document rows and optional groups; returns the key.</summary>
-        string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null, Action<string[]> muda = null)
+        string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null, Action<string[]> muda = null,
+            string[] emit = null)
         {
             string[] ide = V(61, "12345678", "5353", "PRESTACAO DE SERVICO", "0", "1", "123", "2024-05-10T10:00:00", "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
                 "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "0", "0");
             muda?.Invoke(ide);
-            string[] emit = V(10, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "10", "", "CENTRO", "3550308", "SAO PAULO", "01001-000", "(11) 3333-4444");
+            emit = emit ?? V(10, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "10", "", "CENTRO", "3550308", "SAO PAULO", "01001-000", "(11) 3333-4444");
             string[] rem = V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "20", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP");
             return cte.GeraCTe(ide, emit, rem, remInfNF, V(12), V(12), V(14), V(4, "150.00", "150.00", "FRETE", "150.00"), V(7, "00", "150.00", "12.00", "18.00"),
                 V(3, "1000.00", "PECAS"), new string[,] { { "01", "PESO", "10.5" } }, docAnt, new string[0], V(5), rodo ?? V(33, "12345678", "2024-05-11", "0"), V(2),
@@ -115,6 +116,15 @@ namespace NFe.Tests
             // Delivery data and observations without a route.
             Assert.Null(doc.SelectSingleNode("//c:fluxo", ns));
             Assert.Equal("0,0,FRAGIL", Todos("//c:compl/c:Entrega/c:semData/c:tpPer|//c:compl/c:Entrega/c:semHora/c:tpHor|//c:compl/c:xObs"));
+
+            // The 1.03 layout: a key without PIN and another document.
+            using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte")) k.SetValue("VerProc", "1.03");
+            chave = Gerar(new[,] { { "", "", "", "", "", "", "", "", "", "", "", "35240599888777000166550010000000111000000112", "", "", "" },
+                { "", "5", "2024-05-01", "", "", "", "", "", "", "", "", "", "99", "RECIBO", "" } }, new string[0, 8], V(39, "12345678", "2024-05-11", "0"),
+                emit: V(11, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "", "", "CENTRO", "3550308", "SAO PAULO", "01001000", "", "SP"));
+            doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
+            Assert.Equal("35240599888777000166550010000000111000000112", Todos("//c:rem/c:infNF/c:chave"));
+            Assert.Equal("RECIBO", Todos("//c:rem/c:infOutros/c:descOutros"));
         }
 
         [Fact]
