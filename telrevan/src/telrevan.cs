@@ -392,7 +392,7 @@ namespace telrevan
 
                     GerarXML.WriteLine("   <ide>");
                     GerarXML.WriteLine("    <cUF>" + util.CodUFIBGE(util.ParametroConfig("UnidadeFederada", "XX")).ToString() + "</cUF>");
-                    GerarXML.WriteLine("    <cCT>" + string.Format("{0:D8}", ide[0]) + "</cCT>");
+                    GerarXML.WriteLine("    <cCT>" + string.Format("{0:D8}", Convert.ToInt32(ide[0])) + "</cCT>");
                     GerarXML.WriteLine("    <CFOP>" + util.LimpaTexto(ide[1]) + "</CFOP>");
                     GerarXML.WriteLine("    <natOp>" + util.RetiraCaracteres(ide[2]) + "</natOp>");
                     GerarXML.WriteLine("    <forPag>" + ide[3] + "</forPag>");
@@ -1490,7 +1490,7 @@ namespace telrevan
                     GerarXML.WriteLine("    <cUF>" + util.CodUFIBGE(util.ParametroConfig("UnidadeFederada", "XX")).ToString() + "</cUF>");
                     // In the 1.03 layout, the location tags use the cMunEmi/xMunEmi/UFEmi names
                     // and the taker group is toma04.
-                    GerarXML.WriteLine("    <cCT>" + string.Format("{0:D9}", ide[0]) + "</cCT>");
+                    GerarXML.WriteLine("    <cCT>" + string.Format("{0:D9}", Convert.ToInt32(ide[0])) + "</cCT>");
                     GerarXML.WriteLine("    <CFOP>" + util.LimpaTexto(ide[1]) + "</CFOP>");
                     GerarXML.WriteLine("    <natOp>" + util.RetiraCaracteres(ide[2]) + "</natOp>");
                     GerarXML.WriteLine("    <forPag>" + ide[3] + "</forPag>");

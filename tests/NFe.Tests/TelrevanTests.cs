@@ -94,7 +94,7 @@ namespace NFe.Tests
                 "12345678909;", "RNTRC1;", "DONO;", "ISENTO;", "SP;", "0;", "L1;L2");
             string chave = Gerar(new string[0, 18], new string[0, 8], rodo, new[] { "1234;5678", "TINTA;COLA", "3;4", "10;20" },
                 new[] { "CH1;CH2", "01;02", "AZUL;PRETO", "M1;M2", "100;200", "10;20" }, new[] { "F1;F2", "100;200", "0;0", "100;200" }, new[] { "D1;D2", "2024-06-01;2024-07-01", "50;50" },
-                ide => { ide[36] = "FRAGIL"; ide[43] = "0"; ide[45] = "0"; });
+                ide => { ide[0] = "123"; ide[36] = "FRAGIL"; ide[43] = "0"; ide[45] = "0"; });
             var doc = new XmlDocument();
             doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
             var ns = new XmlNamespaceManager(doc.NameTable);
@@ -116,13 +116,16 @@ namespace NFe.Tests
             // Delivery data and observations without a route.
             Assert.Null(doc.SelectSingleNode("//c:fluxo", ns));
             Assert.Equal("0,0,FRAGIL", Todos("//c:compl/c:Entrega/c:semData/c:tpPer|//c:compl/c:Entrega/c:semHora/c:tpHor|//c:compl/c:xObs"));
+            // A code shorter than the key's is padded as in the key.
+            Assert.Equal(chave.Substring(35, 8), Todos("//c:ide/c:cCT"));
 
-            // The 1.03 layout: a key without PIN and another document.
+            // The 1.03 layout: a key without PIN and another document, a short code.
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte")) k.SetValue("VerProc", "1.03");
             chave = Gerar(new[,] { { "", "", "", "", "", "", "", "", "", "", "", "35240599888777000166550010000000111000000112", "", "", "" },
                 { "", "5", "2024-05-01", "", "", "", "", "", "", "", "", "", "99", "RECIBO", "" } }, new string[0, 8], V(39, "12345678", "2024-05-11", "0"),
-                emit: V(11, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "", "", "CENTRO", "3550308", "SAO PAULO", "01001000", "", "SP"));
+                muda: ide => ide[0] = "123", emit: V(11, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "", "", "CENTRO", "3550308", "SAO PAULO", "01001000", "", "SP"));
             doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
+            Assert.Equal(chave.Substring(34, 9), Todos("//c:ide/c:cCT"));
             Assert.Equal("35240599888777000166550010000000111000000112", Todos("//c:rem/c:infNF/c:chave"));
             Assert.Equal("RECIBO", Todos("//c:rem/c:infOutros/c:descOutros"));
         }
