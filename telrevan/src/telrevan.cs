@@ -1032,7 +1032,7 @@ namespace telrevan
                             if (docAnt[i, 0].Length > 12)
                                 GerarXML.WriteLine("   <CNPJ>" + docAnt[i, 0] + "</CNPJ>");
                             else
-                                GerarXML.WriteLine("   <CNPJ>" + docAnt[i, 0] + "</CNPJ>");
+                                GerarXML.WriteLine("   <CPF>" + docAnt[i, 0] + "</CPF>");
 
                             GerarXML.WriteLine("   <IE>" + docAnt[i, 1] + "</IE>");
                             GerarXML.WriteLine("   <UF>" + docAnt[i, 2] + "</UF>");
