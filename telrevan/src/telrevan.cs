@@ -1906,9 +1906,7 @@ namespace telrevan
 
                     // [ dest ] DESTINATÁRIO
                     GerarXML.WriteLine("      <dest>");
-                    // The CNPJ/CPF choice for the receiver reads receb[0], while the value written
-                    // is dest[0].
-                    if (util.LimpaTexto(receb[0]).Length > 12)
+                    if (util.LimpaTexto(dest[0]).Length > 12)
                         GerarXML.WriteLine("     <CNPJ>" + util.LimpaTexto(dest[0]) + "</CNPJ>");
                     else
                         GerarXML.WriteLine("     <CPF>" + util.LimpaTexto(dest[0]) + "</CPF>");
