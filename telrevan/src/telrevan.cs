@@ -1691,9 +1691,7 @@ namespace telrevan
                     GerarXML.WriteLine("       <enderEmit>");
                     GerarXML.WriteLine("         <xLgr>" + emit[2] + "</xLgr>");
 
-                    // The number and complement are controlled by ide[3] and ide[4], not by
-                    // emit[3] and emit[4].
-                    if (ide[3] != string.Empty)
+                    if (emit[3] != string.Empty)
                     {
                         GerarXML.WriteLine("         <nro>" + emit[3] + "</nro>");
                     }
@@ -1702,7 +1700,7 @@ namespace telrevan
                         GerarXML.WriteLine("       <nro>0</nro>"); 
                     }
 
-                    if (ide[4] != string.Empty)
+                    if (emit[4] != string.Empty)
                     {
                         GerarXML.WriteLine("         <xCpl>" + emit[4] + "</xCpl>");
                     }

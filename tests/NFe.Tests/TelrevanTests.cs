@@ -120,8 +120,8 @@ namespace NFe.Tests
             Assert.Equal(chave.Substring(35, 8), Todos("//c:ide/c:cCT"));
             Assert.Equal("12345678909", Todos("//c:docAnt/c:emiDocAnt/c:CPF"));
 
-            // The 1.03 layout: a key without PIN and another document, a receiver's CNPJ with no recebedor,
-            // a short code.
+            // The 1.03 layout: a key without PIN and another document, an issuer without number or complement,
+            // a receiver's CNPJ with no recebedor, a short code.
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey("cte")) k.SetValue("VerProc", "1.03");
             chave = Gerar(new[,] { { "", "", "", "", "", "", "", "", "", "", "", "35240599888777000166550010000000111000000112", "", "", "" },
                 { "", "5", "2024-05-01", "", "", "", "", "", "", "", "", "", "99", "RECIBO", "" } }, new string[0, 8], V(39, "12345678", "2024-05-11", "0"),
@@ -131,6 +131,8 @@ namespace NFe.Tests
             Assert.Equal(chave.Substring(34, 9), Todos("//c:ide/c:cCT"));
             Assert.Equal("35240599888777000166550010000000111000000112", Todos("//c:rem/c:infNF/c:chave"));
             Assert.Equal("RECIBO", Todos("//c:rem/c:infOutros/c:descOutros"));
+            Assert.Equal("0", Todos("//c:emit/c:enderEmit/c:nro"));
+            Assert.Null(doc.SelectSingleNode("//c:emit/c:enderEmit/c:xCpl", ns));
             Assert.Equal("55444333000122", Todos("//c:dest/c:CNPJ"));
         }
 
