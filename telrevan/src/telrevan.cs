@@ -2151,13 +2151,14 @@ namespace telrevan
                         GerarXML.WriteLine("        </lacRodo>");
 
                     // [ moto ] INFORMAÇÕES DO CONDUTOR DO VEICULO
-                        for (int i = 0; i < rodoMoto.GetLength(0); i++)
+                        // Driver names and CPFs are parallel ';' lists, one part per driver.
+                        for (int i = 0; rodoMoto[0] != null && i < rodoMoto[0].Split(';').Length; i++)
                         {
-                            if (rodoMoto[0] != string.Empty && rodoMoto[0] != null)
+                            if (rodoMoto[0].Split(';')[i] != string.Empty)
                             {
                                 GerarXML.WriteLine("        <moto>");
-                                GerarXML.WriteLine("          <xNome>" + rodoMoto[0] + "</xNome>");
-                                GerarXML.WriteLine("          <CPF>" + rodoMoto[1] + "</CPF>");
+                                GerarXML.WriteLine("          <xNome>" + rodoMoto[0].Split(';')[i] + "</xNome>");
+                                GerarXML.WriteLine("          <CPF>" + rodoMoto[1].Split(';')[i] + "</CPF>");
                                 GerarXML.WriteLine("        </moto>");
                             }
                         }
