@@ -1743,7 +1743,7 @@ namespace telrevan
 
                     GerarXML.WriteLine("          <enderReme>");
                     GerarXML.WriteLine("            <xLgr>" + rem[4] + "</xLgr>");
-                    if (rem[0] != string.Empty)
+                    if (rem[5] != string.Empty)
                     {
                         GerarXML.WriteLine("            <nro>" + rem[5] + "</nro>");
                     }
@@ -1911,11 +1911,11 @@ namespace telrevan
                     GerarXML.WriteLine("         <ISUF>" + dest[11] + "</ISUF>");
                    
                     GerarXML.WriteLine("     <xNome>" + util.CortaTexto(util.RetiraCaracteres(dest[1]), 60) + "</xNome>");
-                    if (dest[0] != string.Empty) GerarXML.WriteLine("     <fone>" + util.LimpaTexto(dest[2]) + "</fone>");
+                    if (dest[2] != string.Empty) GerarXML.WriteLine("     <fone>" + util.LimpaTexto(dest[2]) + "</fone>");
                    
                     GerarXML.WriteLine("     <enderDest>");
                     GerarXML.WriteLine("     <xLgr>" + util.RetiraCaracteres(dest[3]) + "</xLgr>");
-                    if (dest[5] != string.Empty)
+                    if (dest[4] != string.Empty)
                         GerarXML.WriteLine("         <nro>" + dest[4] + "</nro>");
                     else
                         GerarXML.WriteLine("         <nro>0</nro>"); // Atribui "0" caso o valor do campo seja null

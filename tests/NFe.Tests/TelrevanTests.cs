@@ -57,13 +57,13 @@ namespace NFe.Tests
 
         /// <summary>GeraCTe with one sender, the given document rows and optional groups; returns the key.</summary>
         string Gerar(string[,] remInfNF, string[,] docAnt, string[] rodo = null, string[] peri = null, string[] veicNovos = null, string[] cobr = null, string[] dup = null, Action<string[]> muda = null,
-            string[] emit = null, string[] dest = null, string[] rodoMoto = null)
+            string[] emit = null, string[] dest = null, string[] rodoMoto = null, string[] rem = null)
         {
             string[] ide = V(61, "12345678", "5353", "PRESTACAO DE SERVICO", "0", "1", "123", "2024-05-10T10:00:00", "1", "0", "3550308", "SAO PAULO", "SP", "01", "0",
                 "3550308", "SAO PAULO", "SP", "3304557", "RIO DE JANEIRO", "RJ", "0", "0");
             muda?.Invoke(ide);
             emit = emit ?? V(10, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "10", "", "CENTRO", "3550308", "SAO PAULO", "01001-000", "(11) 3333-4444");
-            string[] rem = V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "20", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP");
+            rem = rem ?? V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "20", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP");
             return cte.GeraCTe(ide, emit, rem, remInfNF, V(12), V(12), dest ?? V(14), V(4, "150.00", "150.00", "FRETE", "150.00"), V(7, "00", "150.00", "12.00", "18.00"),
                 V(3, "1000.00", "PECAS"), new string[,] { { "01", "PESO", "10.5" } }, docAnt, new string[0], V(5), rodo ?? V(33, "12345678", "2024-05-11", "0"), rodoMoto ?? V(2),
                 peri ?? V(4), veicNovos ?? V(6), cobr ?? V(4), dup ?? V(3), V(2), true);
@@ -126,7 +126,8 @@ namespace NFe.Tests
             chave = Gerar(new[,] { { "", "", "", "", "", "", "", "", "", "", "", "35240599888777000166550010000000111000000112", "", "", "" },
                 { "", "5", "2024-05-01", "", "", "", "", "", "", "", "", "", "99", "RECIBO", "" } }, new string[0, 8], V(39, "12345678", "2024-05-11", "0"),
                 muda: ide => ide[0] = "123", emit: V(11, "EMPRESA TESTE LTDA", "TESTE", "RUA A", "", "", "CENTRO", "3550308", "SAO PAULO", "01001000", "", "SP"),
-                dest: V(14, "55.444.333/0001-22", "DESTINATARIO SA"), rodoMoto: new[] { "JOSE;MARIA", "12345678909;98765432100" });
+                dest: V(14, "55.444.333/0001-22", "DESTINATARIO SA", "", "AV C", "30"), rodoMoto: new[] { "JOSE;MARIA", "12345678909;98765432100" },
+                rem: V(27, "11222333/0001-81", "123456789110", "REMETENTE", "", "RUA B", "", "CENTRO", "3550308", "SAO PAULO", "01001000", "SP"));
             doc.LoadXml(File.ReadAllText(Arquivo("arquivos\\CTe" + chave + ".xml")));
             Assert.Equal(chave.Substring(34, 9), Todos("//c:ide/c:cCT"));
             Assert.Equal("35240599888777000166550010000000111000000112", Todos("//c:rem/c:infNF/c:chave"));
@@ -134,6 +135,9 @@ namespace NFe.Tests
             Assert.Equal("0", Todos("//c:emit/c:enderEmit/c:nro"));
             Assert.Null(doc.SelectSingleNode("//c:emit/c:enderEmit/c:xCpl", ns));
             Assert.Equal("55444333000122", Todos("//c:dest/c:CNPJ"));
+            // Sender and receiver numbers follow their own fields; no phone, no fone.
+            Assert.Equal("0,30", Todos("//c:rem/c:enderReme/c:nro|//c:dest/c:enderDest/c:nro"));
+            Assert.Null(doc.SelectSingleNode("//c:dest/c:fone", ns));
             Assert.Equal("JOSE,MARIA", Todos("//c:rodo/c:moto/c:xNome"));
         }
 
