@@ -1025,7 +1025,7 @@ namespace telrevan
                         {
                             // The loop stops at the first row with a null CNPJ or IE, so later
                             // rows are never read.
-                            if (docAnt[i, 0].Equals(null) || docAnt[i, 1] == null) { break; }
+                            if (docAnt[i, 0] == null || docAnt[i, 1] == null) { break; }
 
                             GerarXML.WriteLine("   <emiDocAnt>");
 

@@ -92,7 +92,7 @@ namespace NFe.Tests
             string[] rodo = V(33, "12345678", "2024-05-11", "0", "", "1;2", "10;11", "2024-05-01;2024-05-02", "11222333000181;11222333000181", "", "", "", "",
                 "", "", "", "1;2", "111;222", "ABC1234;DEF5678", "1000;2000", "5000;6000", "20;30", "0;0", "00;01", "01;02", "01;02", "SP;RJ",
                 "12345678909;", "RNTRC1;", "DONO;", "ISENTO;", "SP;", "0;", "L1;L2");
-            string chave = Gerar(new string[0, 18], new[,] { { "12345678909", "ISENTO", "SP", "TRANSPORTADOR", "07", "1", "10", "2024-05-01" } }, rodo, new[] { "1234;5678", "TINTA;COLA", "3;4", "10;20" },
+            string chave = Gerar(new string[0, 18], new[,] { { "12345678909", "ISENTO", "SP", "TRANSPORTADOR", "07", "1", "10", "2024-05-01" }, { null, null, null, null, null, null, null, null } }, rodo, new[] { "1234;5678", "TINTA;COLA", "3;4", "10;20" },
                 new[] { "CH1;CH2", "01;02", "AZUL;PRETO", "M1;M2", "100;200", "10;20" }, new[] { "F1;F2", "100;200", "0;0", "100;200" }, new[] { "D1;D2", "2024-06-01;2024-07-01", "50;50" },
                 ide => { ide[0] = "123"; ide[36] = "FRAGIL"; ide[43] = "0"; ide[45] = "0"; });
             var doc = new XmlDocument();
