@@ -1115,8 +1115,8 @@ namespace NF_e_lib.SEFAZ
             var nodeTotal = doc.CreateElement("ISSQNtot");
             doc.appendChild(node, nodeTotal);
             Utils.insertXmlElement(doc, nodeTotal, "vServ", iss.Servico.dec2str());
-            Utils.insertXmlElement(doc, nodeTotal, "vBC", iss.Base_Calculo.dec2str());
-            Utils.insertXmlElement(doc, nodeTotal, "vISS", iss.ISS.dec2str());
+            Utils.insertIfNotEmpty(doc, nodeTotal, "vBC", iss.Base_Calculo.dec2str());
+            Utils.insertIfNotEmpty(doc, nodeTotal, "vISS", iss.ISS.dec2str());
             Utils.insertIfNotEmpty(doc, nodeTotal, "vPIS", iss.PIS.dec2str());
             Utils.insertIfNotEmpty(doc, nodeTotal, "vCOFINS", iss.COFINS.dec2str());
             if (_versao == "3.10")
@@ -1127,7 +1127,7 @@ namespace NF_e_lib.SEFAZ
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vDescIncond", iss.Descincond.dec2str());
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vDescCond", iss.Desccond.dec2str());
                 Utils.insertIfNotEmpty(doc, nodeTotal, "vISSRet", iss.Issret.dec2str());
-                Utils.insertIfNotEmpty(doc, nodeTotal, "cRegTrib", iss.Regtrib.ToString());
+                Utils.insertIfNotEmpty(doc, nodeTotal, "cRegTrib", iss.Regtrib == 0 ? "" : iss.Regtrib.ToString());
             }
         }
 
