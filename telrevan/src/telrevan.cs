@@ -1908,7 +1908,7 @@ namespace telrevan
                         GerarXML.WriteLine("     <CNPJ>" + util.LimpaTexto(dest[0]) + "</CNPJ>");
                     else
                         GerarXML.WriteLine("     <CPF>" + util.LimpaTexto(dest[0]) + "</CPF>");
-                    GerarXML.WriteLine("         <ISUF>" + dest[11] + "</ISUF>");
+                    if (dest[11] != string.Empty) GerarXML.WriteLine("         <ISUF>" + dest[11] + "</ISUF>");
                    
                     GerarXML.WriteLine("     <xNome>" + util.CortaTexto(util.RetiraCaracteres(dest[1]), 60) + "</xNome>");
                     if (dest[2] != string.Empty) GerarXML.WriteLine("     <fone>" + util.LimpaTexto(dest[2]) + "</fone>");

@@ -135,9 +135,9 @@ namespace NFe.Tests
             Assert.Equal("0", Todos("//c:emit/c:enderEmit/c:nro"));
             Assert.Null(doc.SelectSingleNode("//c:emit/c:enderEmit/c:xCpl", ns));
             Assert.Equal("55444333000122", Todos("//c:dest/c:CNPJ"));
-            // Sender and receiver numbers follow their own fields; no phone, no fone.
+            // Sender and receiver numbers follow their own fields; no phone or ISUF, no element.
             Assert.Equal("0,30", Todos("//c:rem/c:enderReme/c:nro|//c:dest/c:enderDest/c:nro"));
-            Assert.Null(doc.SelectSingleNode("//c:dest/c:fone", ns));
+            Assert.Null(doc.SelectSingleNode("//c:dest/c:fone|//c:dest/c:ISUF", ns));
             Assert.Equal("JOSE,MARIA", Todos("//c:rodo/c:moto/c:xNome"));
         }
 
