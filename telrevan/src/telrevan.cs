@@ -2152,13 +2152,14 @@ namespace telrevan
 
                     // [ moto ] INFORMAÇÕES DO CONDUTOR DO VEICULO
                         // Driver names and CPFs are parallel ';' lists, one part per driver.
-                        for (int i = 0; rodoMoto[0] != null && i < rodoMoto[0].Split(';').Length; i++)
+                        string[] nomeCond = (rodoMoto[0] ?? "").Split(';'), cpfCond = (rodoMoto[1] ?? "").Split(';');
+                        for (int i = 0; i < nomeCond.Length; i++)
                         {
-                            if (rodoMoto[0].Split(';')[i] != string.Empty)
+                            if (nomeCond[i] != string.Empty)
                             {
                                 GerarXML.WriteLine("        <moto>");
-                                GerarXML.WriteLine("          <xNome>" + rodoMoto[0].Split(';')[i] + "</xNome>");
-                                GerarXML.WriteLine("          <CPF>" + rodoMoto[1].Split(';')[i] + "</CPF>");
+                                GerarXML.WriteLine("          <xNome>" + nomeCond[i] + "</xNome>");
+                                GerarXML.WriteLine("          <CPF>" + cpfCond[i] + "</CPF>");
                                 GerarXML.WriteLine("        </moto>");
                             }
                         }

@@ -132,12 +132,10 @@ namespace NFe.Tests
             Assert.Equal(chave.Substring(34, 9), Todos("//c:ide/c:cCT"));
             Assert.Equal("35240599888777000166550010000000111000000112", Todos("//c:rem/c:infNF/c:chave"));
             Assert.Equal("RECIBO", Todos("//c:rem/c:infOutros/c:descOutros"));
-            Assert.Equal("0", Todos("//c:emit/c:enderEmit/c:nro"));
-            Assert.Null(doc.SelectSingleNode("//c:emit/c:enderEmit/c:xCpl", ns));
             Assert.Equal("55444333000122", Todos("//c:dest/c:CNPJ"));
-            // Sender and receiver numbers follow their own fields; no phone or ISUF, no element.
-            Assert.Equal("0,30", Todos("//c:rem/c:enderReme/c:nro|//c:dest/c:enderDest/c:nro"));
-            Assert.Null(doc.SelectSingleNode("//c:dest/c:fone|//c:dest/c:ISUF", ns));
+            // Issuer, sender and receiver numbers follow their own fields; no complement, phone or ISUF, no element.
+            Assert.Equal("0,0,30", Todos("//c:emit/c:enderEmit/c:nro|//c:rem/c:enderReme/c:nro|//c:dest/c:enderDest/c:nro"));
+            Assert.Null(doc.SelectSingleNode("//c:emit/c:enderEmit/c:xCpl|//c:dest/c:fone|//c:dest/c:ISUF", ns));
             Assert.Equal("JOSE,MARIA", Todos("//c:rodo/c:moto/c:xNome"));
         }
 
